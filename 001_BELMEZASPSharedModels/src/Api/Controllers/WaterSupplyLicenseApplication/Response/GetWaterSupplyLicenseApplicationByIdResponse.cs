@@ -1,0 +1,9 @@
+using BELMEZA.SP.Shared.Models.Entities.Database.SP;
+
+namespace BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication.Response
+{
+    public class GetWaterSupplyLicenseApplicationByIdResponse
+    {
+        public WaterSupplyLicenseApplication WaterSupplyLicenseApplication { get; set; }
+    }
+}

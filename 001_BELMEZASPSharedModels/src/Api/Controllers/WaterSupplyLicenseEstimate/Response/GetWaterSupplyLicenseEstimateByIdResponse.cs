@@ -1,0 +1,9 @@
+using BELMEZA.SP.Shared.Models.Entities.Database.SP;
+
+namespace BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseEstimate.Response
+{
+    public class GetWaterSupplyLicenseEstimateByIdResponse
+    {
+        public WaterSupplyLicenseEstimate WaterSupplyLicenseEstimate { get; set; }
+    }
+}

@@ -1,0 +1,279 @@
+using BELMEZA.SP.Shared.Client.Constants;
+using BELMEZA.SP.Shared.Models.Entities.Database.SP;
+using System.Net.Http.Json;
+using BELMEZA.SP.Shared.Client.Models.CallbackArgs;
+using BELMEZA.SP.Web.RCL.Components.Home._Base;
+using BELMEZA.SP.Web.RCL.Components.Home.Enums;
+using BELMEZA.SP.Web.RCL.Components.Home.Modals.Models;
+using BELMEZA.SP.Web.RCL.Shared.Modals;
+using BELMEZA.SP.Web.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication.Request;
+using Microsoft.AspNetCore.Components.Forms;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.Extensions.Logging;
+using Microsoft.JSInterop;
+
+namespace BELMEZA.SP.Web.RCL.Components.Home.Modals;
+
+public partial class ApplicationWizardModal : WaterSupplyLicenseApplicationModalBase
+{
+	private ValidationIssuesModal _validationIssuesModal = default!;
+	private ApplicationWizardStep _currentApplicationWizardStep;
+	private PendingUploads _pendingUploads = new PendingUploads();
+
+	/// <summary>
+	/// _application is still null here, so this first EditContext wraps null; Open replaces it
+	/// before the wizard is rendered.
+	/// </summary>
+	protected override void OnInitialized()
+	{
+		_isLoading = false;
+		_editContext = new EditContext(_application);
+	}
+
+	protected override async Task OnAfterRenderAsync(bool firstRender)
+	{
+		try
+		{
+			if (firstRender)
+			{
+				// Runs once per component instance, not once per Open, since the dialog stays
+				// rendered between openings.
+				await JsRuntime.InvokeVoidAsync("sp.initializeWaterSupplyLicenseApplicationWizard");
+			}
+		}
+		catch (Exception ex)
+		{
+			Logger.LogError(ex, ex.Message);
+
+			Navigation.NavigateTo("/error", true);
+		}
+	}
+
+	public override async Task Open(Guid? applicationId)
+	{
+		try
+		{
+			ResetModal();
+
+			await JsRuntime.InvokeVoidAsync("spShared.showModal", "waterSupplyLicenseApplicationWizardModal",
+				true);
+
+			// A null id means a new application prefilled from the user's claims; it is not saved
+			// until HandleSave or HandleSubmit posts it.
+			if (applicationId != null)
+			{
+				_application = await WaterSupplyLicenseApplicationService.GetById(applicationId.Value);
+			}
+			else
+			{
+				_application = CreateNewWaterSupplyLicenseApplication();
+			}
+
+			// A fresh EditContext is needed for each loaded application, as an EditContext stays
+			// bound to the model it was created with.
+			_editContext = new EditContext(_application);
+		}
+		catch (Exception ex)
+		{
+			Logger.LogError(ex, ex.Message);
+
+			Navigation.NavigateTo("/error", true);
+		}
+		finally
+		{
+			_isLoading = false;
+		}
+
+		StateHasChanged();
+	}
+
+	/// <summary>
+	/// Opens with an application object the caller already holds; the wizard edits that same
+	/// instance.
+	/// </summary>
+	public override async Task Open(WaterSupplyLicenseApplication application)
+	{
+		try
+		{
+			ResetModal();
+
+			await JsRuntime.InvokeVoidAsync("spShared.showModal", "waterSupplyLicenseApplicationWizardModal", true);
+
+			_application = application;
+
+			_editContext = new EditContext(_application);
+		}
+		catch (Exception ex)
+		{
+			Logger.LogError(ex, ex.Message);
+
+			Navigation.NavigateTo("/error", true);
+		}
+		finally
+		{
+			_isLoading = false;
+		}
+
+		StateHasChanged();
+	}
+
+	protected override void ResetModal()
+	{
+		// Every opening starts at the General step, whatever step the last session ended on.
+		_currentApplicationWizardStep = ApplicationWizardStep.General;
+
+		_application = null;
+		_pendingUploads = new PendingUploads();
+		_isLoading = true;
+		StateHasChanged();
+	}
+
+	private async Task HandleWizardStepClick(ApplicationWizardStep wizardStep)
+	{
+		_currentApplicationWizardStep = wizardStep;
+
+		await JsRuntime.InvokeVoidAsync("sp.scrollToTopOfModal");
+
+		StateHasChanged();
+	}
+
+	private async Task HandlePreviousClick()
+	{
+		// No bound check: on the first step this yields a value below the first enum member, so
+		// the wizard must hide Previous there.
+		var upperBound = (int)_currentApplicationWizardStep - 1;
+		_currentApplicationWizardStep = (ApplicationWizardStep)upperBound;
+
+		await JsRuntime.InvokeVoidAsync("sp.scrollToTopOfModal");
+
+		StateHasChanged();
+	}
+
+	private async Task HandleNextClick()
+	{
+		// Likewise unchecked at the top end; the wizard must hide Next on the last step.
+		var upperBound = (int)_currentApplicationWizardStep + 1;
+		_currentApplicationWizardStep = (ApplicationWizardStep)upperBound;
+
+		await JsRuntime.InvokeVoidAsync("sp.scrollToTopOfModal");
+
+		StateHasChanged();
+	}
+
+	protected override async Task HandleSave()
+	{
+		try
+		{
+			// Validate runs every registered validator on the whole model, so issues on steps not
+			// currently shown also block saving.
+			var validation = _editContext.Validate();
+
+			if (!validation)
+			{
+				await _validationIssuesModal.Open(_editContext);
+			}
+			else
+			{
+				// Set and rendered before the await so the button shows "Saving..." during the
+				// request.
+				_isSaving = true;
+				StateHasChanged();
+
+				var request = new SaveWaterSupplyLicenseApplicationRequest
+				{
+					WaterSupplyLicenseApplication = _application
+				};
+
+				(await HttpClient.PostAsJsonAsync("watersupplylicenseapplication/save", request))
+					.EnsureSuccessStatusCode();
+
+				await HandleOpenNotificationModal.InvokeAsync(new NotificationModalCallbackArgs
+				{
+					Title = "Success",
+					Message = $"Your updates have been saved successfully."
+				});
+			}
+		}
+		catch (Exception ex)
+		{
+			Logger.LogError(ex, ex.Message);
+
+			Navigation.NavigateTo("/error", true);
+		}
+		finally
+		{
+			_isSaving = false;
+		}
+
+		StateHasChanged();
+	}
+
+	protected override async Task HandleSubmit()
+	{
+		try
+		{
+			var validation = _editContext.Validate();
+
+			if (!validation)
+			{
+				await _validationIssuesModal.Open(_editContext);
+			}
+			else
+			{
+				_isSubmitting = true;
+				StateHasChanged();
+
+				var request = new SubmitWaterSupplyLicenseApplicationRequest
+				{
+					WaterSupplyLicenseApplication = _application
+				};
+
+				(await HttpClient.PostAsJsonAsync("watersupplylicenseapplication/submit", request))
+					.EnsureSuccessStatusCode();
+
+				// The wizard is hidden before the confirmation dialog is shown, so the two are
+				// never open together.
+				await JsRuntime.InvokeVoidAsync("spShared.showModal", "waterSupplyLicenseApplicationWizardModal", false);
+				await JsRuntime.InvokeVoidAsync("spShared.showModal", "recordSubmittedSuccessfullyModal", true);
+			}
+		}
+		catch (Exception ex)
+		{
+			Logger.LogError(ex, ex.Message);
+
+			Navigation.NavigateTo("/error", true);
+		}
+		finally
+		{
+			_isSubmitting = false;
+		}
+
+		StateHasChanged();
+	}
+
+	/// <summary>
+	/// Builds an unsaved application with a new Id, so a draft saved later keeps the same key on
+	/// each save.
+	/// </summary>
+	private WaterSupplyLicenseApplication CreateNewWaterSupplyLicenseApplication()
+	{
+		var newWaterSupplyLicenseApplication = new WaterSupplyLicenseApplication
+		{
+			Id = Guid.NewGuid(),
+			PropertyOwnerName = UserClaim.Name,
+			PropertyCompanyName = UserClaim.Company,
+			PropertyOwnerAddressStreetAddress = UserClaim.StreetAddress,
+			PropertyOwnerAddressCity = UserClaim.City,
+			PropertyOwnerAddressStateCode = UserClaim.State,
+			PropertyOwnerAddressZipCode = UserClaim.PostalCode,
+			PropertyOwnerPhoneNumber = UserClaim.PhoneNumber
+		};
+
+		// Every new application starts with one status record, "Not Submitted", tied to its own
+		// Id.
+		newWaterSupplyLicenseApplication.WaterSupplyLicenseApplicationStatuses.Add(
+			GenerateWaterSupplyLicenseApplicationStatusRecord(newWaterSupplyLicenseApplication.Id, "Not Submitted"));
+
+		return newWaterSupplyLicenseApplication;
+	}
+}

@@ -1,0 +1,1 @@
+global using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps;
