@@ -7,7 +7,6 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Modals
     using BELMEZA.SP.Web.RCL.Components.Home._Base;
     #nullable restore
     #line (1,2)-(6,1) "Components/Home/Modals/ApplicationSummaryModal.razor"
-using BELMEZA.SP.Shared.Client.Constants;
 
 #line default
 #line hidden

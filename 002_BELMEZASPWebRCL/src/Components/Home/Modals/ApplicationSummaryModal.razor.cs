@@ -1,4 +1,3 @@
-using BELMEZA.SP.Shared.Client.Constants;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 using BELMEZA.SP.Web.RCL.Components.Home._Base;
 using Microsoft.AspNetCore.Components.Forms;

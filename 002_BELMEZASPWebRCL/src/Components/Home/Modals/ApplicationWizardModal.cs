@@ -9,12 +9,10 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Modals
     #line (1,2)-(13,1) "Components/Home/Modals/ApplicationWizardModal.razor"
 using Microsoft.AspNetCore.Components.Forms;
 using System.Net.Http.Json;
-using BELMEZA.SP.Shared.Client.Constants;
 using BELMEZA.SP.Shared.Client.Models.CallbackArgs;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 using BELMEZA.SP.Web.RCL.Components.Home.Enums;
 using BELMEZA.SP.Web.RCL.Shared.Modals;
-using BELMEZA.SP.Web.Shared.Constants;
 using BELMEZA.SP.Web.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication.Request;
 
 #line default

@@ -1,4 +1,3 @@
-using BELMEZA.SP.Shared.Client.Constants;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 using System.Net.Http.Json;
 using BELMEZA.SP.Shared.Client.Models.CallbackArgs;

@@ -6,7 +6,6 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Modals
     using Microsoft.AspNetCore.Components;
     #nullable restore
     #line (1,2)-(6,1) "Components/Home/Modals/_Imports.razor"
-using BELMEZA.SP.Web.RCL.Components.Home.Features.ApplicationHelp;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 
 #line default

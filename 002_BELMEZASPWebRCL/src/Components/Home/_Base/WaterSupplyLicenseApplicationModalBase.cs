@@ -1,6 +1,5 @@
 using BELMEZA.SP.Shared.Models.DTOs;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
-using BELMEZA.SP.Shared.Models.Providers;
 using BELMEZA.SP.Web.RCL._Base;
 using BELMEZA.SP.Web.Shared.Services.Data.Interfaces;
 using Microsoft.AspNetCore.Components;

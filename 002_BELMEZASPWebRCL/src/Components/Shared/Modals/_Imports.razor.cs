@@ -1,7 +1,6 @@
 using Microsoft.AspNetCore.Components;
 using BELMEZA.SP.Shared.RCL.Modals;
 using BELMEZA.SP.Web.RCL.Components.Shared.Modals.CallbackArgs;
-using BELMEZA.SP.Web.RCL.Components.Shared.Modals.CallbackArgs.Interfaces;
 
 using BELMEZA.SP.Web.RCL.Components.Shared.Modals.LoadingIndicator;
 

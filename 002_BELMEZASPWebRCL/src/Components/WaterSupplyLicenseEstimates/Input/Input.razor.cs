@@ -2,7 +2,6 @@ using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 using BELMEZA.SP.Web.RCL.Components.Shared.Input;
 using BELMEZA.SP.Web.RCL.Components.Shared.Input._Shared;
 using BELMEZA.SP.Web.RCL.Components.WaterSupplyLicenseEstimates.Input._Base;
-using BELMEZA.SP.Web.RCL.Components.WaterSupplyLicenseEstimates.Input._Shared;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using BELMEZA.SP.Web.Shared.Extensions;

@@ -4,6 +4,6 @@ namespace BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication
 {
     public class GetWaterSupplyLicenseApplicationByIdResponse
     {
-        public WaterSupplyLicenseApplication WaterSupplyLicenseApplication { get; set; }
+        public Entities.Database.SP.WaterSupplyLicenseApplication WaterSupplyLicenseApplication { get; set; }
     }
 }

@@ -1,9 +1,10 @@
 namespace BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplicationFile.Request
 {
     /// <summary>
-    /// Has no members, so nothing is sent in the body.
+    /// Names the uploaded file to delete.
     /// </summary>
     public class DeleteWaterSupplyLicenseApplicationFileRequest
     {
+        public Guid WaterSupplyLicenseApplicationFileId { get; set; }
     }
 }

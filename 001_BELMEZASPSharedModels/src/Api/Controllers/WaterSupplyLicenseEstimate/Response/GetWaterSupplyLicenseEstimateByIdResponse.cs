@@ -4,6 +4,6 @@ namespace BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseEstimate.Re
 {
     public class GetWaterSupplyLicenseEstimateByIdResponse
     {
-        public WaterSupplyLicenseEstimate WaterSupplyLicenseEstimate { get; set; }
+        public Entities.Database.SP.WaterSupplyLicenseEstimate WaterSupplyLicenseEstimate { get; set; }
     }
 }

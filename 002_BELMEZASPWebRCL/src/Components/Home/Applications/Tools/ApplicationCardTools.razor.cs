@@ -10,7 +10,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace BELMEZA.SP.Web.RCL.Components.Home.Applications.Tools
 {
-    public class ApplicationCardTools : Shared.Tools._Base.RecordCardToolsBase
+    public class ApplicationCardTools : Components.Shared.Tools._Base.RecordCardToolsBase
     {
         [Parameter] public bool IsTableView { get; set; } = false;
         [Parameter] public WaterSupplyLicenseApplicationDTO WaterSupplyLicenseApplicationDTO { get; set; }
@@ -67,7 +67,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Applications.Tools
                 // Payment is blocked while a payment is processing as well as once it is paid, so
                 // a second payment cannot be started before the first settles. Any other status,
                 // including unpaid, leaves the button enabled.
-                builder.AddComponentParameter(13, "IsDisabled", application.PaymentStatus == PaymentStatus.Paid || application.PaymentStatus == PaymentStatus.Processing);
+                builder.AddComponentParameter(13, "IsDisabled", application.PaymentStatus == PaymentStatus.Paid_In_Full || application.PaymentStatus == PaymentStatus.Processing);
                 // The pay button only raises the request; HandleOpenPayBillModal comes from
                 // RecordCardToolsBase, which owns the modal.
                 builder.AddComponentParameter(14, "HandleOpenPayBillModal", EventCallback.Factory.Create<PayBillModalCallbackArgs>(this, HandleOpenPayBillModal));
@@ -157,7 +157,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Applications.Tools
             builder.AddComponentParameter(62, "Icon", "la la-usd");
             // This must stay in step with the table-view pay button so both entry points agree on
             // when payment is allowed.
-            builder.AddComponentParameter(63, "IsDisabled", application.PaymentStatus == PaymentStatus.Paid || application.PaymentStatus == PaymentStatus.Processing);
+            builder.AddComponentParameter(63, "IsDisabled", application.PaymentStatus == PaymentStatus.Paid_In_Full || application.PaymentStatus == PaymentStatus.Processing);
             builder.AddComponentParameter(64, "HandleOpenPayBillModal", EventCallback.Factory.Create<PayBillModalCallbackArgs>(this, HandleOpenPayBillModal));
             builder.AddComponentParameter(65, "AccountNumber", application.AccountNumber);
             builder.AddComponentParameter(66, "CustomerId", application.CustomerId);

@@ -1,5 +1,4 @@
 using BELMEZA.SP.Shared.Client.Utility;
-using BELMEZA.SP.Shared.Constants;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 using BELMEZA.SP.Web.RCL.Shared.DataTableFeatures.Buttons;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -31,7 +30,7 @@ public class ApplicationCardTools : Components.Shared.Tools._Base.RecordCardTool
             // Paying is blocked once the bill is paid in full or a payment is awaiting
             // confirmation, which prevents a second payment. This condition is repeated for the
             // dropdown item below, and both must change together.
-            __builder.AddComponentParameter(10, "IsDisabled", (object)(StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.PaidInFull || StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.PaymentPendingConfirmation));
+            __builder.AddComponentParameter(10, "IsDisabled", (object)(StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Paid_In_Full || StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Processing));
             __builder.AddComponentParameter(11, "HandleOpenPayBillModal", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Components.Shared.Modals.CallbackArgs.PayBillModalCallbackArgs>((object)this, HandleOpenPayBillModal));
             // Account number, customer id and bill are passed so the pay button can build its own
             // modal arguments.
@@ -86,7 +85,7 @@ public class ApplicationCardTools : Components.Shared.Tools._Base.RecordCardTool
         __builder.OpenComponent<Components.Shared.Navigation.NavItems.PayBillNavItem>(44);
         __builder.AddComponentParameter(45, "Text", (object)"Pay Bill");
         __builder.AddComponentParameter(46, "Icon", (object)"la la-usd");
-        __builder.AddComponentParameter(47, "IsDisabled", (object)(StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.PaidInFull || StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.PaymentPendingConfirmation));
+        __builder.AddComponentParameter(47, "IsDisabled", (object)(StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Paid_In_Full || StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Processing));
         __builder.AddComponentParameter(48, "HandleOpenPayBillModal", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Components.Shared.Modals.CallbackArgs.PayBillModalCallbackArgs>((object)this, HandleOpenPayBillModal));
         __builder.AddComponentParameter(49, "AccountNumber", (object)StubInPermitApplication.AccountNumber);
         __builder.AddComponentParameter(50, "CustomerId", (object)StubInPermitApplication.CustomerId);

@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using BELMEZA.SP.Web.RCL.Components.Shared.Features.RecordSummary;
-using BELMEZA.SP.Shared.RCL.Shared.Interfaces;
 
 namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Features.ApplicationSummary
 {

@@ -1,6 +1,5 @@
 using BELMEZA.SP.Shared.Models.DTOs;
 using BELMEZA.SP.Web.RCL.Components.WaterSupplyLicenseEstimates.Estimates._Base;
-using BELMEZA.SP.Web.RCL.Services.Interfaces.Common;
 
 namespace BELMEZA.SP.Web.RCL.Components.WaterSupplyLicenseEstimates.Estimates.Tools;
 

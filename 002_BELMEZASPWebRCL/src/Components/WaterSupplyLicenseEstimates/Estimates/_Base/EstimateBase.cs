@@ -1,6 +1,5 @@
 using BELMEZA.SP.Shared.Models.DTOs;
 using BELMEZA.SP.Web.RCL.Components.Shared.Navigation.NavItems;
-using BELMEZA.SP.Web.RCL.Services.Interfaces.Common;
 
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;

@@ -1,6 +1,4 @@
 using BELMEZA.SP.Shared.Client.Utility;
-using BELMEZA.SP.Web.RCL.Components.Home.Applications.Modals.DownloadFile;
-using BELMEZA.SP.Web.RCL.Components.Home.Applications.Modals.FileMessages;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;

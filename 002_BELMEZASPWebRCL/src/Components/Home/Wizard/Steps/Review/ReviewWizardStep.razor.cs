@@ -1,11 +1,6 @@
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
-using BELMEZA.SP.Shared.Models.Payloads;
-using BELMEZA.SP.Shared.Models.Payloads.PropertyAddresses;
-using BELMEZA.SP.Shared.Models.Payloads.WaterSupplyLicenseApplications;
 using BELMEZA.SP.Web.RCL.Components.Home.Features.ApplicationSummary;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps._Base;
-using BELMEZA.SP.Web.RCL.Components.Shared.ConfirmationContents.OpenFiles;
-using BELMEZA.SP.Web.RCL.Components.Shared.ConfirmationModals;
 using Microsoft.AspNetCore.Components;
 
 namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Review

@@ -19,7 +19,7 @@ public class DistributorAcknowledgmentInput : AcknowledgmentInputBase
         builder.AddComponentParameter(1, "AcknowledgmentType", AcknowledgmentType.Distributor);
         // Any state other than the handwritten flag is shown as an e-signature, so the default
         // selection is ESignature.
-        builder.AddComponentParameter(2, "SelectedSignatureType", Application.DistributorAcknowledgmentHandwrittenSignatureTypeIsSelected ? SignatureType.Handwritten : SignatureType.ESignature);
+        builder.AddComponentParameter(2, "SelectedSignatureType", Application.DistributorAcknowledgmentHandwrittenSignatureTypeIsSelected ? SignatureType.Handwritten : SignatureType.eSignature);
         builder.AddComponentParameter(3, "HandleSignatureTypeChanged", EventCallback.Factory.Create<SignatureType>(this, HandleSignatureTypeChanged));
         builder.AddComponentParameter(4, "Application", Application);
         builder.AddComponentParameter(5, "HandleOpenDownloadApplicationFileModal", EventCallback.Factory.Create(this, HandleOpenDownloadApplicationFileModal));

@@ -23,7 +23,7 @@ public class ParticipationEquivalentAllocationAcknowledgmentInput : Acknowledgme
         builder.AddComponentParameter(2, "SelectedSignatureType",
             Application.ParticipationEquivalentAllocationAcknowledgmentHandwrittenSignatureTypeIsSelected
                 ? SignatureType.Handwritten
-                : SignatureType.ESignature);
+                : SignatureType.eSignature);
         builder.AddComponentParameter(3, "HandleSignatureTypeChanged", EventCallback.Factory.Create<SignatureType>(this, HandleSignatureTypeChanged));
         builder.AddComponentParameter(4, "Application", Application);
         builder.AddComponentParameter(5, "HandleOpenDownloadApplicationFileModal", EventCallback.Factory.Create<WaterSupplyLicenseApplicationFile>(this, HandleOpenDownloadApplicationFileModal));

@@ -1,7 +1,6 @@
 using BELMEZA.SP.Shared.Enums;
 using BELMEZA.SP.Shared.Models.Domain.File;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
-using BELMEZA.SP.Shared.WebApi;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.SignatureProcessSteps._Base;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.SignatureProcessSteps.Shared;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Input.Dropzone;

@@ -1,4 +1,3 @@
-using BELMEZA.SP.Shared.Client.Http;
 using BELMEZA.SP.Shared.Client.Utility;
 using BELMEZA.SP.Shared.Enums;
 using BELMEZA.SP.Shared.Models.Domain.File;

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using BELMEZA.SP.Web.RCL.Components.Shared.Features.RecordSummary.Section.WaterSupplyLicenseCommonRecord;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP.Interfaces;
-using BELMEZA.SP.Web.RCL.Components.Shared.Features.RecordSummary.Section._Base;
 using BELMEZA.SP.Web.Shared.Extensions;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;

@@ -1,0 +1,8 @@
+namespace BELMEZA.SP.Shared.Enums
+{
+    public enum ApplicationType
+    {
+        WaterSupplyLicense,
+        StubInPermitApplication
+    }
+}

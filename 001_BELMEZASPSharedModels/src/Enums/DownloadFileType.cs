@@ -1,0 +1,8 @@
+namespace BELMEZA.SP.Shared.Enums
+{
+    public enum DownloadFileType
+    {
+        Bill,
+        Receipt
+    }
+}

@@ -1,1 +1,0 @@
-global using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Input;

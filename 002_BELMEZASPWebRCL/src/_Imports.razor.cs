@@ -1,1 +1,0 @@
-namespace BELMEZA.SP.Web.RCL{ public class _Imports : global::Microsoft.AspNetCore.Components.ComponentBase { protected override void BuildRenderTree(global::Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder) { } } }
