@@ -1,0 +1,43 @@
+using BELMEZA.SP.Shared.Models.Entities.Database.SP;
+using BELMEZA.SP.Web.RCL.Components.Home;
+using Bunit;
+using Xunit;
+
+namespace BELMEZA.SP.Tests.Home
+{
+    public class ApplicationListTests : PortalContext
+    {
+        private void Seed(params string[] addresses)
+        {
+            foreach (var address in addresses)
+            {
+                Store.SaveApplication(new WaterSupplyLicenseApplication { Id = Guid.NewGuid(), PropertyAddressLine1 = address }, submit: false);
+            }
+        }
+
+        private static List<string> Addresses(IRenderedComponent<HomeComponent> home) =>
+            home.FindAll("tr.datatable-row td:nth-child(2) span").Select(s => s.TextContent).ToList();
+
+        [Fact]
+        public void J7_lists_my_applications_with_search_sort_and_paging()
+        {
+            Seed("3 Oak St", "1 Elm St", "2 Oak St", "4 Ash St", "5 Fir St", "6 Yew St");
+            var home = Render<HomeComponent>();
+
+            home.WaitForAssertion(() => Assert.Equal(5, Addresses(home).Count));
+            Assert.Contains("Showing page 1 of 2", home.Markup);
+
+            home.Find("a[title=Next]").Click();
+            home.WaitForAssertion(() => Assert.Single(Addresses(home)));
+
+            home.FindAll("th").First(th => th.TextContent.Contains("Address")).Click();
+            home.WaitForAssertion(() => Assert.Equal(new[] { "6 Yew St" }, Addresses(home)));
+            home.FindAll("th").First(th => th.TextContent.Contains("Address")).Click();
+            home.WaitForAssertion(() => Assert.Equal(new[] { "1 Elm St" }, Addresses(home)));
+
+            home.Find("input[type=search]").Change("oak");
+            home.Find("span.input-group-text").Click();
+            home.WaitForAssertion(() => Assert.Equal(new[] { "2 Oak St", "3 Oak St" }, Addresses(home).OrderBy(a => a)));
+        }
+    }
+}
