@@ -128,8 +128,8 @@ public class EstimateDeletionConfirmationModal : EstimateModalBase
     }
 
     /// <summary>
-    /// Marks the operation as running, closes this dialog, then raises the notification callback
-    /// with a success title and message.
+    /// Marks the operation as running, deletes the estimate, closes this dialog, then raises the
+    /// notification callback with a success title and message.
     /// </summary>
     protected override async Task HandleDelete()
     {
@@ -138,6 +138,7 @@ public class EstimateDeletionConfirmationModal : EstimateModalBase
             _isDeleting = true;
             // Render now so the button shows its busy state before the awaits below.
             StateHasChanged();
+            (await HttpClient.DeleteAsync($"watersupplylicenseestimate/{_estimate.Id}")).EnsureSuccessStatusCode();
             await JsRuntime.InvokeVoidAsync("spShared.showModal", "waterSupplyLicenseEstimateDeletionConfirmationModal", false);
             await HandleOpenNotificationModal.InvokeAsync(new NotificationModalCallbackArgs { Title = "Success", Message = "The water supply license estimate has been deleted successfully." });
         }

@@ -29,6 +29,11 @@ public class EstimateModal : EstimateModalBase
 
     #endregion Fields
 
+    /// <summary>
+    /// Invoked once the estimate is stored, so the list can reload.
+    /// </summary>
+    [Parameter] public EventCallback HandleEstimateAdded { get; set; }
+
     #region Render Tree
 
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
@@ -141,6 +146,7 @@ public class EstimateModal : EstimateModalBase
                 // together.
                 await JsRuntime.InvokeVoidAsync("spShared.showModal", "waterSupplyLicenseEstimateModal", false);
                 await JsRuntime.InvokeVoidAsync("spShared.showModal", "recordSubmittedSuccessfullyModal", true);
+                await HandleEstimateAdded.InvokeAsync();
             }
             else await _validationIssuesModal!.Open(_editContext);
         }
