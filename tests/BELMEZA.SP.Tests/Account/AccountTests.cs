@@ -31,36 +31,40 @@ namespace BELMEZA.SP.Tests.Account
         private void AssertWentToLogout() => Assert.EndsWith("/authentication/logout", Navigation.Uri);
 
         [Fact]
-        public void J32_changes_the_sign_in_email_with_the_code_sent_to_it()
+        public async Task J32_changes_the_sign_in_email_with_the_code_sent_to_it()
         {
             var page = Render<ChangeEmailComponent>();
-            page.WaitForAssertion(() => page.Find("#newEmail"), TimeSpan.FromSeconds(10));
-            void Send(string email)
+            page.WaitForAssertion(() => page.Find("#newEmail"));
+            // Finds and acts on the renderer's thread, so a render still queued cannot come in between.
+            Task Send(string email) => page.InvokeAsync(() =>
             {
                 page.Find("#newEmail").Change(email);
                 page.FindAll("button").First(b => b.TextContent == "Send verification code").Click();
-            }
+            });
+            Task Submit(string code) => page.InvokeAsync(() =>
+            {
+                if (code != null) page.Find("#verificationCode").Change(code);
+                page.Find("form").Submit();
+            });
 
-            Send("not an address");
+            await Send("not an address");
             page.WaitForAssertion(() => Assert.Contains("New email is not a valid email address.", page.Markup));
-            Send("taken@example.com");
-            page.WaitForAssertion(() => Assert.Contains("This email address is already in use.", page.Markup), TimeSpan.FromSeconds(10));
+            await Send("taken@example.com");
+            page.WaitForAssertion(() => Assert.Contains("This email address is already in use.", page.Markup));
 
-            Send(" new.user@example.com ");
-            page.WaitForAssertion(() => page.Find("#verificationCode"), TimeSpan.FromSeconds(10));
+            await Send(" new.user@example.com ");
+            page.WaitForAssertion(() => page.Find("#verificationCode"));
             Assert.Contains("Verifying email address: new.user@example.com", page.Markup);
             var code = Regex.Match(_log.Lines.Last(l => l.Contains("new.user@example.com")), @"\d{6}$").Value;
 
-            page.Find("form").Submit();
+            await Submit(null);
             Assert.Contains("Verification code is required", page.Markup);
-            page.Find("#verificationCode").Change(code == "000000" ? "111111" : "000000");
-            page.Find("form").Submit();
-            page.WaitForAssertion(() => Assert.Contains("That code is incorrect.", page.Markup), TimeSpan.FromSeconds(10));
+            await Submit(code == "000000" ? "111111" : "000000");
+            page.WaitForAssertion(() => Assert.Contains("That code is incorrect.", page.Markup));
             Assert.Equal("local.user@example.com", Store.AccountEmail);
 
-            page.Find("#verificationCode").Change(code);
-            page.Find("form").Submit();
-            page.WaitForAssertion(AssertWentToLogout, TimeSpan.FromSeconds(10));
+            await Submit(code);
+            page.WaitForAssertion(AssertWentToLogout);
             Assert.Equal("new.user@example.com", Store.AccountEmail);
         }
 
@@ -75,7 +79,7 @@ namespace BELMEZA.SP.Tests.Account
 
             page.FindAll("button").First(b => b.TextContent == "Yes").Click();
 
-            page.WaitForAssertion(AssertWentToLogout, TimeSpan.FromSeconds(10));
+            page.WaitForAssertion(AssertWentToLogout);
             Assert.True(SignedOut);
             Assert.Equal(0, Store.GetEstimatesPage(new() { PageSize = 5, PageIndex = 1 }).TotalRecordCount);
             Assert.Equal(0, Store.GetApplicationsPage(new() { PageSize = 5, PageIndex = 1 }).TotalRecordCount);

@@ -19,45 +19,52 @@ namespace BELMEZA.SP.Tests.Estimates
         private IRenderedComponent<WaterSupplyLicenseEstimatesComponent> RenderPage(string waitFor)
         {
             var page = Render<WaterSupplyLicenseEstimatesComponent>();
-            page.WaitForAssertion(() => Assert.Contains(waitFor, page.Markup), TimeSpan.FromSeconds(10));
+            page.WaitForAssertion(() => Assert.Contains(waitFor, page.Markup));
             return page;
         }
 
         private static List<string> Addresses(IRenderedComponent<WaterSupplyLicenseEstimatesComponent> page) =>
             page.FindAll("tr.datatable-row td:nth-child(2) span").Select(s => s.TextContent).ToList();
 
-        private static void SortBy(IRenderedComponent<WaterSupplyLicenseEstimatesComponent> page, string column) =>
-            page.FindAll("th").First(th => th.TextContent.Contains(column)).Click();
+        // Finds and acts on the renderer's thread, so a render that a finished load still queues cannot come in between.
+        private static Task Act(IRenderedComponent<WaterSupplyLicenseEstimatesComponent> page, Action action) => page.InvokeAsync(action);
 
-        private static void Click(IRenderedComponent<WaterSupplyLicenseEstimatesComponent> page, string text) =>
-            page.FindAll("a.navi-link").First(a => a.TextContent.Contains(text)).Click();
+        private static Task SortBy(IRenderedComponent<WaterSupplyLicenseEstimatesComponent> page, string column) =>
+            Act(page, () => page.FindAll("th").First(th => th.TextContent.Contains(column)).Click());
+
+        private static Task Search(IRenderedComponent<WaterSupplyLicenseEstimatesComponent> page, string term) => Act(page, () =>
+        {
+            page.Find("input[type=search]").Change(term);
+            page.Find("span.input-group-text").Click();
+        });
+
+        private static Task Click(IRenderedComponent<WaterSupplyLicenseEstimatesComponent> page, string selector, string text) =>
+            Act(page, () => page.FindAll(selector).First(a => a.TextContent.Trim() == text).Click());
 
         [Fact]
-        public void J29_lists_my_estimates_with_search_sort_page_size_and_paging()
+        public async Task J29_lists_my_estimates_with_search_sort_page_size_and_paging()
         {
             Seed("3 Oak St", "2\""); Seed("1 Elm St", "3/4\""); Seed("2 Oak St", "1\""); Seed("4 Ash St"); Seed("5 Fir St"); Seed("6 Yew St", "12\"");
             var page = RenderPage("Showing page 1 of 2");
             page.WaitForAssertion(() => Assert.Equal(5, Addresses(page).Count));
             Assert.Contains("[pending]", page.Markup);
 
-            page.Find("a[title=Next]").Click();
+            await Act(page, () => page.Find("a[title=Next]").Click());
             page.WaitForAssertion(() => Assert.Single(Addresses(page)));
 
-            SortBy(page, "Tap Size");
+            await SortBy(page, "Tap Size");
             page.WaitForAssertion(() => Assert.Equal(new[] { "6 Yew St" }, Addresses(page)));
-            SortBy(page, "Tap Size");
+            await SortBy(page, "Tap Size");
             page.WaitForAssertion(() => Assert.Equal(new[] { "1 Elm St" }, Addresses(page)));
 
-            page.Find("select[aria-label='Page size']").Change("10");
+            await Act(page, () => page.Find("select[aria-label='Page size']").Change("10"));
             page.WaitForAssertion(() => Assert.Equal(6, Addresses(page).Count));
             Assert.Contains("Showing page 1 of 1 (6 records)", page.Markup);
 
-            page.Find("input[type=search]").Change("oak");
-            page.Find("span.input-group-text").Click();
+            await Search(page, "oak");
             page.WaitForAssertion(() => Assert.Equal(new[] { "3 Oak St", "2 Oak St" }, Addresses(page)));
 
-            page.Find("input[type=search]").Change("nowhere");
-            page.Find("span.input-group-text").Click();
+            await Search(page, "nowhere");
             page.WaitForAssertion(() => Assert.Contains("No estimates found", page.Markup));
         }
 
@@ -66,24 +73,27 @@ namespace BELMEZA.SP.Tests.Estimates
         {
             await LoadApplicationState();
             var page = RenderPage("No estimates found");
-            page.Find("button.btn-primary").Click();
-            page.FindAll("button").First(b => b.TextContent == "Submit").Click();
+            await Click(page, "button", "Request Estimate");
+            await Click(page, "button", "Submit");
 
             page.WaitForAssertion(() => Assert.Contains("Acknowledgement of disclaimer is required.", page.Find("#validationIssuesModal").TextContent));
-            Assert.True(ModalShown("validationIssuesModal"));
+            page.WaitForAssertion(() => Assert.True(ModalShown("validationIssuesModal")));
             Assert.Contains("Tapping fee estimates are non-binding", page.Find("#waterSupplyLicenseEstimateModal").TextContent);
             Assert.Contains("Acknowledgement of disclaimer is required.", page.Find("#waterSupplyLicenseEstimateModal input[type=checkbox]").Closest(".form-group").TextContent);
             Assert.Empty(Store.GetEstimatesPage(new() { PageSize = 5, PageIndex = 1 }).WaterSupplyLicenseEstimateDTOs);
 
             void Set(string field, string value) => page.Find($"[name='WaterSupplyLicenseCommonRecord.{field}']").Change(value);
-            Set("PropertyAddressLine1", "7 Pine St"); Set("PropertyAddressCity", "Northfield"); Set("PropertyAddressZipCode", "80000");
-            Set("PropertyCountyValueId", Lookups.Counties[0].Id.ToString());
-            Set("LegalDescriptionIsDescribedInTheMetesAndBoundsSystem", "False");
-            Set("LegalDescriptionSubdivision", "Pines"); Set("LegalDescriptionBlock", "2"); Set("LegalDescriptionLot", "9"); Set("LegalDescriptionLotSizeInSqFt", "6000");
-            Set("TapSizeValueId", Lookups.TapSizes[0].Id.ToString()); Set("TapAreExistingTapsWithinPropertyBoundariesId", Lookups.NoYesUnsureAnswers[0].Id.ToString());
-            Set("WaterUseTypeValueId", Lookups.WaterUseTypes.First(w => w.Value == "Single family residence").Id.ToString());
-            page.Find("#waterSupplyLicenseEstimateModal input[type=checkbox]").Change(true);
-            page.FindAll("button").First(b => b.TextContent == "Submit").Click();
+            await Act(page, () =>
+            {
+                Set("PropertyAddressLine1", "7 Pine St"); Set("PropertyAddressCity", "Northfield"); Set("PropertyAddressZipCode", "80000");
+                Set("PropertyCountyValueId", Lookups.Counties[0].Id.ToString());
+                Set("LegalDescriptionIsDescribedInTheMetesAndBoundsSystem", "False");
+                Set("LegalDescriptionSubdivision", "Pines"); Set("LegalDescriptionBlock", "2"); Set("LegalDescriptionLot", "9"); Set("LegalDescriptionLotSizeInSqFt", "6000");
+                Set("TapSizeValueId", Lookups.TapSizes[0].Id.ToString()); Set("TapAreExistingTapsWithinPropertyBoundariesId", Lookups.NoYesUnsureAnswers[0].Id.ToString());
+                Set("WaterUseTypeValueId", Lookups.WaterUseTypes.First(w => w.Value == "Single family residence").Id.ToString());
+                page.Find("#waterSupplyLicenseEstimateModal input[type=checkbox]").Change(true);
+            });
+            await Click(page, "button", "Submit");
 
             page.WaitForAssertion(() => Assert.True(ModalShown("recordSubmittedSuccessfullyModal")));
             var stored = Assert.Single(Store.GetEstimatesPage(new() { PageSize = 5, PageIndex = 1 }).WaterSupplyLicenseEstimateDTOs);
@@ -94,7 +104,7 @@ namespace BELMEZA.SP.Tests.Estimates
         }
 
         [Fact]
-        public void J31_views_the_summary_downloads_the_record_summary_and_deletes_the_estimate()
+        public async Task J31_views_the_summary_downloads_the_record_summary_and_deletes_the_estimate()
         {
             var id = Seed("8 Birch St");
             byte[] pdf = null;
@@ -107,18 +117,18 @@ namespace BELMEZA.SP.Tests.Estimates
             }).SetVoidResult();
             var page = RenderPage("8 Birch St");
 
-            page.Find("a[title=View]").Click();
-            Assert.True(ModalShown("waterSupplyLicenseEstimateSummaryModal"));
+            await Act(page, () => page.Find("a[title=View]").Click());
+            page.WaitForAssertion(() => Assert.True(ModalShown("waterSupplyLicenseEstimateSummaryModal")));
             page.WaitForAssertion(() => Assert.Contains("8 Birch St", page.Find("#waterSupplyLicenseEstimateSummaryModal").TextContent));
             Assert.Contains("Single family residence", page.Find("#waterSupplyLicenseEstimateSummaryModal").TextContent);
 
-            Click(page, "Download Record Summary");
+            await Click(page, "a.navi-link", "Download Record Summary");
             page.WaitForAssertion(() => Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(pdf, 0, 4)));
 
-            Click(page, "Delete");
-            Assert.True(ModalShown("waterSupplyLicenseEstimateDeletionConfirmationModal"));
+            await Click(page, "a.navi-link", "Delete");
+            page.WaitForAssertion(() => Assert.True(ModalShown("waterSupplyLicenseEstimateDeletionConfirmationModal")));
             page.WaitForAssertion(() => Assert.Contains("8 Birch St", page.Find("#waterSupplyLicenseEstimateDeletionConfirmationModal").TextContent));
-            page.FindAll("#waterSupplyLicenseEstimateDeletionConfirmationModal button").First(b => b.TextContent == "Delete").Click();
+            await Click(page, "#waterSupplyLicenseEstimateDeletionConfirmationModal button", "Delete");
 
             page.WaitForAssertion(() => Assert.True(ModalShown("notificationModal")));
             Assert.Null(Store.GetEstimate(id));
