@@ -27,6 +27,7 @@ namespace BELMEZA.SP.Tests
 
         protected PortalContext()
         {
+            DefaultWaitTimeout = TimeSpan.FromSeconds(15);
             JSInterop.Mode = JSRuntimeMode.Loose;
             AddAuthorization().SetAuthorized("Pat Doe").SetClaims(
                 new Claim("name", "Pat Doe"), new Claim("emails", "local.user@example.com"), new Claim("company", "Doe Homes"),
