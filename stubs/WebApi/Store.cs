@@ -138,6 +138,11 @@ namespace BELMEZA.SP.Stubs.WebApi
             lock (_lock) _accessRequests.Add(request);
         }
 
+        public List<SaveApplicationAccessRequestRequest> AccessRequests
+        {
+            get { lock (_lock) return Copy(_accessRequests); }
+        }
+
         #endregion
 
         #region Files

@@ -27,6 +27,8 @@ namespace BELMEZA.SP.Tests
 
         protected PortalContext()
         {
+            // The first calls to the in-process API can take longer than bunit's one second.
+            DefaultWaitTimeout = TimeSpan.FromSeconds(10);
             JSInterop.Mode = JSRuntimeMode.Loose;
             AddAuthorization().SetAuthorized("Pat Doe").SetClaims(
                 new Claim("name", "Pat Doe"), new Claim("emails", "local.user@example.com"), new Claim("company", "Doe Homes"),

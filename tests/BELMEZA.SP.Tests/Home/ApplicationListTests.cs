@@ -1,4 +1,3 @@
-using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 using BELMEZA.SP.Web.RCL.Components.Home;
 using Bunit;
 using Xunit;
@@ -11,12 +10,18 @@ namespace BELMEZA.SP.Tests.Home
         {
             foreach (var address in addresses)
             {
-                Store.SaveApplication(new WaterSupplyLicenseApplication { Id = Guid.NewGuid(), PropertyAddressLine1 = address }, submit: false);
+                Store.SaveApplication(Applications.Draft(address), submit: false);
             }
         }
 
         private static List<string> Addresses(IRenderedComponent<HomeComponent> home) =>
             home.FindAll("tr.datatable-row td:nth-child(2) span").Select(s => s.TextContent).ToList();
+
+        private static void Search(IRenderedComponent<HomeComponent> home, string term)
+        {
+            home.InvokeAsync(() => home.Find("input[type=search]").Change(term)).Wait();
+            home.InvokeAsync(() => home.Find("span.input-group-text").Click()).Wait();
+        }
 
         [Fact]
         public void J7_lists_my_applications_with_search_sort_and_paging()
@@ -38,6 +43,16 @@ namespace BELMEZA.SP.Tests.Home
             home.Find("input[type=search]").Change("oak");
             home.Find("span.input-group-text").Click();
             home.WaitForAssertion(() => Assert.Equal(new[] { "2 Oak St", "3 Oak St" }, Addresses(home).OrderBy(a => a)));
+
+            Search(home, "");
+            home.WaitForAssertion(() => Assert.Equal(5, Addresses(home).Count));
+            home.InvokeAsync(() => home.Find("select[aria-label='Page size']").Change("10")).Wait();
+            home.WaitForAssertion(() => Assert.Equal(6, Addresses(home).Count));
+            Assert.Contains("Showing page 1 of 1 (6 records)", home.Markup);
+
+            Search(home, "Maple");
+            home.WaitForAssertion(() => Assert.Contains("No applications found", home.Markup));
+            Assert.Empty(Addresses(home));
         }
     }
 }

@@ -207,11 +207,13 @@ public class WaterSupplyLicenseApplications : ApplicationTableBase<WaterSupplyLi
 
         builder.OpenComponent<BELMEZA.SP.Web.RCL.Components.Home.Modals.ApplicationDeletionConfirmationModal>(82);
         builder.AddComponentParameter(83, "HandleOpenNotificationModal", EventCallback.Factory.Create<NotificationModalCallbackArgs>(this, HandleOpenNotificationModal));
+        builder.AddComponentParameter(99, "HttpClient", HttpClient);
         builder.AddComponentReferenceCapture(84, value => _applicationDeletionConfirmationModal = (BELMEZA.SP.Web.RCL.Components.Home.Modals.ApplicationDeletionConfirmationModal)value);
         builder.CloseComponent();
 
         builder.OpenComponent<BELMEZA.SP.Web.RCL.Components.Shared.Modals.DownloadApplicationFileModal>(85);
         builder.AddComponentParameter(86, "IsTopmostStackedModal", true);
+        builder.AddComponentParameter(100, "HttpClient", HttpClient);
         builder.AddComponentReferenceCapture(87, value => _downloadApplicationFileModal = (BELMEZA.SP.Web.RCL.Components.Shared.Modals.DownloadApplicationFileModal)value);
         builder.CloseComponent();
 

@@ -8,8 +8,8 @@ using Microsoft.JSInterop;
 namespace BELMEZA.SP.Web.RCL.Components.Home.Modals;
 
 /// <summary>
-/// Confirmation dialog for deleting an application; on confirm it closes itself and reports success
-/// through HandleOpenNotificationModal.
+/// Confirmation dialog for deleting an application; on confirm it deletes it through the API, closes
+/// itself and reports success through HandleOpenNotificationModal.
 /// </summary>
 public class ApplicationDeletionConfirmationModal : WaterSupplyLicenseApplicationModalBase
 {
@@ -51,6 +51,8 @@ public class ApplicationDeletionConfirmationModal : WaterSupplyLicenseApplicatio
 			_isDeleting = true;
 			StateHasChanged();
 
+			(await HttpClient.DeleteAsync($"watersupplylicenseapplication/{_applicationDTO.Id}")).EnsureSuccessStatusCode();
+
 			// Close the modal...
 
 			await JsRuntime.InvokeVoidAsync("spShared.showModal", "waterSupplyLicenseApplicationDeletionConfirmationModal", false);
@@ -66,8 +68,8 @@ public class ApplicationDeletionConfirmationModal : WaterSupplyLicenseApplicatio
 		catch (Exception ex)
 		{
 			Logger.LogError(ex, ex.Message);
-			// Any failure while closing or notifying sends the user to the error page with a
-			// forced reload.
+			// Any failure while deleting, closing or notifying sends the user to the error page
+			// with a forced reload.
 			Navigation.NavigateTo("/error", true);
 		}
 		finally

@@ -9,6 +9,8 @@ using BELMEZA.SP.Shared.RCL.Modals;
 using BELMEZA.SP.Web.RCL.Components.Shared.Modals.LoadingIndicator;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP.Base.Interfaces;
 using System.Threading.Tasks;
+using System.Net.Http.Json;
+using BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplicationFile.Request;
 
 namespace BELMEZA.SP.Web.RCL.Components.Shared.Modals
 {
@@ -150,9 +152,10 @@ namespace BELMEZA.SP.Web.RCL.Components.Shared.Modals
 
                 Logger.LogInformation($"Retrieving the application file download url for '{applicationFile.Filename}'...");
 
-                // The URL is set to a placeholder of "#", so the link state is shown rather than
-                // not-found.
-                _fileDownloadUrl = "#";
+                // The API answers "" when it does not hold the file, which shows not-found.
+                var response = await HttpClient.PostAsJsonAsync("watersupplylicenseapplicationfile/getdownloadurl", new GetWaterSupplyLicenseApplicationFileDownloadUrlRequest { FileName = applicationFile.FilenameAndExtension });
+                response.EnsureSuccessStatusCode();
+                _fileDownloadUrl = await response.Content.ReadFromJsonAsync<string>();
             }
             catch (Exception e)
             {
