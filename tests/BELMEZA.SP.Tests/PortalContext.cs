@@ -27,6 +27,7 @@ namespace BELMEZA.SP.Tests
 
         protected PortalContext()
         {
+            DefaultWaitTimeout = TimeSpan.FromSeconds(15);
             JSInterop.Mode = JSRuntimeMode.Loose;
             // Test classes run side by side and each starts the stand-in: a render may take longer than bunit's default second.
             DefaultWaitTimeout = TimeSpan.FromSeconds(10);
