@@ -29,8 +29,6 @@ namespace BELMEZA.SP.Tests
         {
             DefaultWaitTimeout = TimeSpan.FromSeconds(15);
             JSInterop.Mode = JSRuntimeMode.Loose;
-            // Test classes run side by side and each starts the stand-in: a render may take longer than bunit's default second.
-            DefaultWaitTimeout = TimeSpan.FromSeconds(10);
             AddAuthorization().SetAuthorized("Pat Doe").SetClaims(
                 new Claim("name", "Pat Doe"), new Claim("emails", "local.user@example.com"), new Claim("company", "Doe Homes"),
                 new Claim("streetAddress", "1 Main St"), new Claim("city", "Northfield"), new Claim("state", "CO"),
