@@ -182,6 +182,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications
             __builder.OpenComponent<ApplicationDeletionConfirmationModal>(61);
             __builder.AddComponentParameter(62, "HandleOpenNotificationModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EventCallback<NotificationModalCallbackArgs>>(
                 EventCallback.Factory.Create<NotificationModalCallbackArgs>((object)this, HandleOpenNotificationModal)));
+            __builder.AddComponentParameter(78, "HttpClient", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<HttpClient>(HttpClient));
             __builder.AddComponentReferenceCapture(63, (Action<object>)(__value => _applicationDeletionConfirmationModal = (BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals.ApplicationDeletionConfirmationModal)__value));
             __builder.CloseComponent();
             __builder.AddMarkupContent(64, "\r\n\r\n");

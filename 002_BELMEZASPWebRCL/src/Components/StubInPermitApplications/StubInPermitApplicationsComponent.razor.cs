@@ -9,7 +9,8 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications
 {
     /// <summary>
     /// Page host for the stub-in permits section. It shows a loading alert until the first render
-    /// has set the active menu item, then renders the applications list.
+    /// has set the active menu item and loaded the lookups (the form's states, the payment site's
+    /// SS), then renders the applications list.
     /// </summary>
     public class StubInPermitApplicationsComponent : PageComponentBase
     {
@@ -57,6 +58,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications
                 {
                     // Wait to set active menu item on page render so that the main menu is rendered before attempting to do so.
                     await SetActiveMenuItem("stubInPermitApplicationsMenuItem");
+                    await ApplicationStateService.SetAll();
                 }
                 catch (Exception ex)
                 {

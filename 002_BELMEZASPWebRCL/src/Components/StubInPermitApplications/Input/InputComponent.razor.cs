@@ -1,4 +1,5 @@
 using System.IO;
+using BELMEZA.SP.Shared.Client.Utility;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 using BELMEZA.SP.Web.RCL.Components.Shared.Input._Shared;
 using Microsoft.AspNetCore.Components;
@@ -25,6 +26,23 @@ public class InputComponent : ComponentBase
     public EventCallback HandleSubmit { get; set; }
 
     #endregion
+
+    /// <summary>
+    /// The picked application file, which the modal uploads on submit.
+    /// </summary>
+    public IBrowserFile File { get; private set; }
+
+    private EditContext _fileEditContext;
+    private ValidationMessageStore _fileMessages;
+
+    /// <summary>
+    /// Each new form (one per Open) starts with no file and its own store for the file's messages.
+    /// </summary>
+    protected override void OnParametersSet()
+    {
+        if (_fileEditContext != EditContext)
+            (_fileEditContext, _fileMessages, File) = (EditContext, new(EditContext), null);
+    }
 
     #region Rendering
 
@@ -107,6 +125,13 @@ public class InputComponent : ComponentBase
             Application.FileExtension = fileInfo.Extension;
             Application.FileSizeInBytes = file.Size;
         }
+
+        // A file that is not a PDF the upload takes keeps its messages on the file field, and so
+        // blocks the submit, until another file is picked.
+        File = e.FileCount == 0 ? null : e.File;
+        _fileMessages.Clear();
+        if (File != null)
+            _fileMessages.Add(EditContext.Field(nameof(Application.Filename)), WaterSupplyLicenseFileClientUtil.ValidateBrowserFiles([File]).InputFileValidationResults[0].ValidationMessages);
         
         // Validate the whole form here, so required-file errors appear or clear at once without
         // waiting for a submit.

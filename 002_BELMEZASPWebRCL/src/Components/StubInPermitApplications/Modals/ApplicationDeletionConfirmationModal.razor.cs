@@ -96,8 +96,8 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals
         #region Event Handlers
 
         /// <summary>
-        /// Hides the dialog and then raises the success notice through the parent callback. The
-        /// shown code performs no data call here.
+        /// Deletes the application, hides the dialog and then raises the success notice through the
+        /// parent callback. The list shows the deletion when it is next fetched.
         /// </summary>
         protected override async Task HandleDelete()
         {
@@ -107,6 +107,8 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals
 
                 // Forces a render so the button shows "Deleting..." before the awaited calls run.
                 StateHasChanged();
+
+                (await HttpClient.DeleteAsync($"stubinpermitapplication/{_application.Id}")).EnsureSuccessStatusCode();
 
                 await JsRuntime.InvokeVoidAsync("spShared.showModal", "stubInPermitApplicationDeletionConfirmationModal", false);
 

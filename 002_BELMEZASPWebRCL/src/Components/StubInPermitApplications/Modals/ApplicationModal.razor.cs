@@ -1,5 +1,7 @@
+using BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplicationFile.Request;
 using BELMEZA.SP.Shared.RCL.Modals;
 using BELMEZA.SP.Shared.RCL.Modals.Buttons;
+using BELMEZA.SP.Shared.Utility;
 using BELMEZA.SP.Web.RCL.Components.StubInPermitApplications._Base;
 using BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Input;
 using BELMEZA.SP.Web.Shared.Models.Api.Controllers.StubInPermitApplication.Request;
@@ -17,6 +19,8 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals
     /// </summary>
     public class ApplicationModal : StubInPermitApplicationModalBase
     {
+        private InputComponent _inputComponent;
+
         #region Rendering
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
@@ -43,7 +47,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals
             builder.AddAttribute(12, "ChildContent", (RenderFragment)RenderModalBody);
             builder.CloseComponent();
 
-            // Sequence numbers 13 to 16 are used by RenderModalBody, so the footer starts at 18 to
+            // Sequence numbers 13 to 17 are used by RenderModalBody, so the footer starts at 18 to
             // keep them unique.
             builder.OpenElement(18, "div");
             builder.AddAttribute(19, "class", "modal-footer");
@@ -71,6 +75,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals
             // Passes the same handler as the footer button, so submitting from inside the form
             // goes through the same validation and posting path.
             builder.AddComponentParameter(16, "HandleSubmit", EventCallback.Factory.Create(this, HandleSubmit));
+            builder.AddComponentReferenceCapture(17, component => _inputComponent = (InputComponent)component);
             builder.CloseComponent();
         }
 
@@ -98,6 +103,23 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals
                     _isSubmitting = true;
 
                     StateHasChanged();
+
+                    // The file's bytes go first, in compressed chunks under the record's new Id;
+                    // add then stores the record under that Id with the file.
+                    _application.Id = Guid.NewGuid();
+                    IBrowserFile file = _inputComponent.File;
+                    using var stream = file.OpenReadStream(maxAllowedSize: 1073741824);
+                    byte[] buffer = new byte[262144];
+                    for (int offset = 0, count; (count = await stream.ReadAsync(buffer)) != 0; offset += count)
+                    {
+                        var chunkResponse = await HttpClient.PostAsJsonAsync($"stubinpermitapplicationfile/uploadchunk/{_application.Id}", new WaterSupplyLicenseApplicationFileChunkRequest
+                        {
+                            FileName = file.Name,
+                            FileSize = file.Size,
+                            FileChunk = new() { IsFirstChunk = offset == 0, IsLastChunk = offset + count >= file.Size, Buffer = CompressionUtil.Compress(buffer), BufferByteCount = count, Offset = offset }
+                        });
+                        chunkResponse.EnsureSuccessStatusCode();
+                    }
 
                     var response = await HttpClient.PostAsJsonAsync("stubinpermitapplication/add",
                                                                  new AddStubInPermitApplicationRequest { StubInPermitApplication = _application });
