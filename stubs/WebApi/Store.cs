@@ -359,6 +359,19 @@ namespace BELMEZA.SP.Stubs.WebApi
         }
 
         /// <summary>
+        /// For tests only (no route calls it): sets the payment status billing reports for the record.
+        /// </summary>
+        public bool SetPaymentStatus(Guid recordId, PaymentStatus paymentStatus)
+        {
+            lock (_lock)
+            {
+                if (!_billing.TryGetValue(recordId, out var billing)) return false;
+                billing.PaymentStatus = paymentStatus;
+                return true;
+            }
+        }
+
+        /// <summary>
         /// Opens an account with an unpaid bill for the record, once; the bill image is a small PDF.
         /// </summary>
         private void Bill(Guid recordId, (string Label, string? Value) recordLine)
