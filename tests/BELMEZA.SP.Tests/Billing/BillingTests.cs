@@ -99,6 +99,19 @@ namespace BELMEZA.SP.Tests.Billing
             Assert.Contains("returned payments incur fees", page.Find("#returnedPaymentModal").TextContent);
         }
 
+        [Fact]
+        public async Task A_row_handed_another_record_shows_that_record_s_status_and_receipt()
+        {
+            Seed(true);
+            Store.MarkBillPaid(Seed(true), Receipt);
+            var page = RenderList(true, 2);
+
+            await page.FindAll("th").First(th => th.TextContent.Trim() == "Date Submitted").ClickAsync(new());
+            page.WaitForAssertion(() => Assert.Contains("Paid in Full", Rows(page)[0].TextContent));
+            Assert.Contains("Not Yet Due", Rows(page)[1].TextContent);
+            Assert.Equal("Unavailable", NavLink(Rows(page)[1].QuerySelectorAll("a.navi-link"), "Download Receipt").GetAttribute("title"));
+        }
+
         [Theory]
         [InlineData(PaymentStatus.Not_Said_Due, "1234567890", "9876543210", 10, true)]
         [InlineData(PaymentStatus.Paid_In_Full, "1234567890", "9876543210", 10, false)]

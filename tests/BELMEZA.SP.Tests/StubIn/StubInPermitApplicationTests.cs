@@ -128,6 +128,7 @@ namespace BELMEZA.SP.Tests.StubIn
 
             await Click(page, "a.navi-link", "Delete");
             Assert.True(ModalShown("stubInPermitApplicationDeletionConfirmationModal"));
+            Assert.Contains("Not Yet Due", page.Find("#stubInPermitApplicationDeletionConfirmationModal").TextContent);
             await Click(page, "#stubInPermitApplicationDeletionConfirmationModal button", "Delete");
             page.WaitForAssertion(() => Assert.True(ModalShown("notificationModal")));
             Assert.Null(Store.GetStubIn(id));

@@ -13,8 +13,8 @@ namespace BELMEZA.SP.Web.RCL.Components.Shared.Billing
 {
     /// <summary>
     /// Shows one bill's payment status as a file icon beside a status line and an optional
-    /// description. Status text, description and margins are computed once in OnInitialized, so
-    /// later parameter changes do not refresh them.
+    /// description. Status text, description and margins are computed when the parameters are set,
+    /// so a list row that is handed another record shows that record's status.
     /// </summary>
     public class PaymentStatusDisplay : ComponentBase
     {
@@ -93,7 +93,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Shared.Billing
         }
 
 
-        protected override void OnInitialized()
+        protected override void OnParametersSet()
         {
             _paymentStatusText = BillingUtil.GetPaymentStatusText(PaymentStatus);
             _paymentStatusDescription = BillingUtil.GetPaymentStatusDescription(PaymentStatus, Bill, Payment);

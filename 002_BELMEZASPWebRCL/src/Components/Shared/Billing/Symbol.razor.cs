@@ -69,7 +69,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Shared.Billing
         }
 
 
-        protected override void OnInitialized()
+        protected override void OnParametersSet()
         {
             #region File Logic
 

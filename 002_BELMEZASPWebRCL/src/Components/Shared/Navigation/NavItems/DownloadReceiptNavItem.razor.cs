@@ -16,14 +16,11 @@ public class DownloadReceiptNavItem : NavItemBase
     #region Lifecycle Methods
 
     /// <inheritdoc />
-    protected override void OnInitialized()
+    protected override void OnParametersSet()
     {
-        // The receipt is captured once at initialization; a Payment passed in later renders is not
-        // picked up, and a null Payment leaves the item disabled.
-        if (Payment != null)
-        {
-            _receipt = Payment.Receipt;
-        }
+        // The receipt is taken from each Payment passed in, so a list row that is handed another
+        // record offers that record's receipt; a null Payment leaves the item disabled.
+        _receipt = Payment?.Receipt;
     }
 
     #endregion Lifecycle Methods
@@ -54,8 +51,7 @@ public class DownloadReceiptNavItem : NavItemBase
             builder.OpenComponent<NavItem>(0);
             builder.AddComponentParameter(1, nameof(NavItem.Text), Text);
             builder.AddComponentParameter(2, nameof(NavItem.Icon), Icon);
-            // The click downloads the receipt bytes captured at initialization, not the Payment
-            // parameter's current value.
+            // The click downloads the receipt bytes taken when the parameters were last set.
             builder.AddComponentParameter(3, nameof(NavItem.HandleClick), EventCallback.Factory.Create(this, () => HandleDownloadFile(_receipt, Filename)));
             builder.AddComponentParameter(4, nameof(NavItem.Tooltip), Filename);
             builder.CloseComponent();

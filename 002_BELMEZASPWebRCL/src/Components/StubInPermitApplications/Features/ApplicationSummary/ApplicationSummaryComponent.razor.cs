@@ -15,7 +15,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Features.Applic
     public class ApplicationSummaryComponent : ComponentBase
     {
         /// <summary>
-        /// Required: OnInitialized and every render read members of it with no null check.
+        /// Required: OnParametersSet and every render read members of it with no null check.
         /// </summary>
         [Parameter]
         public StubInPermitApplication Application { get; set; }
@@ -28,8 +28,8 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Features.Applic
         public EventCallback<StubInPermitApplication> HandleOpenDownloadApplicationFileModal { get; set; }
 
         /// <summary>
-        /// These three are computed once in OnInitialized. A later change to Application does not
-        /// refresh them unless OnParametersSet recomputes them.
+        /// These three are computed in OnParametersSet, so a modal that hands over another
+        /// application shows its figures.
         /// </summary>
         string _paymentStatusText;
         string _paymentStatusDescription;
@@ -37,10 +37,10 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Features.Applic
 
 
         /// <summary>
-        /// Precomputes the display strings so that rendering does not call the utilities again on
-        /// every re-render.
+        /// Precomputes the display strings from the parameters, so that rendering does not call the
+        /// utilities itself.
         /// </summary>
-        protected override void OnInitialized()
+        protected override void OnParametersSet()
         {
             _paymentStatusText = BillingUtil.GetPaymentStatusText(Application.PaymentStatus);
             _paymentStatusDescription = BillingUtil.GetPaymentStatusDescription(Application.PaymentStatus, Application.Bill, Application.Payment);
