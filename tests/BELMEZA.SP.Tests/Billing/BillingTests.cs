@@ -20,8 +20,6 @@ namespace BELMEZA.SP.Tests.Billing
     /// </summary>
     public class BillingTests : PortalContext
     {
-        private static readonly TimeSpan FirstLoad = TimeSpan.FromSeconds(10);
-
         private static readonly byte[] Receipt = Encoding.ASCII.GetBytes("%PDF-1.4 receipt");
 
         /// <summary>
@@ -40,7 +38,7 @@ namespace BELMEZA.SP.Tests.Billing
         private IRenderedComponent<ContainerFragment> RenderList(bool stubIn, int records)
         {
             var page = Render(b => { b.OpenComponent(0, stubIn ? typeof(StubInPermitApplicationsComponent) : typeof(HomeComponent)); b.CloseComponent(); });
-            page.WaitForAssertion(() => Assert.Equal(records, Rows(page).Count), FirstLoad);
+            page.WaitForAssertion(() => Assert.Equal(records, Rows(page).Count));
             return page;
         }
 

@@ -1,6 +1,4 @@
-using System.Net.Http.Json;
 using System.Text;
-using BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplicationFile.Request;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 using BELMEZA.SP.Web.RCL.Components.StubInPermitApplications;
 using Bunit;
@@ -12,8 +10,6 @@ namespace BELMEZA.SP.Tests.StubIn
 {
     public class StubInPermitApplicationTests : PortalContext
     {
-        private static readonly TimeSpan FirstLoad = TimeSpan.FromSeconds(10);
-
         private static readonly byte[] SignedPermit = Encoding.ASCII.GetBytes("%PDF-1.4 signed stub-in permit application");
 
         private Guid Seed(string owner, string fileName = "permit.pdf")
@@ -49,7 +45,7 @@ namespace BELMEZA.SP.Tests.StubIn
             foreach (var owner in new[] { "Cy", "Al", "Bo", "Di", "Ed", "Fay" }) Seed(owner);
             var page = Render<StubInPermitApplicationsComponent>();
 
-            page.WaitForAssertion(() => Assert.Equal(new[] { "Cy", "Al", "Bo", "Di", "Ed" }, Owners(page)), FirstLoad);
+            page.WaitForAssertion(() => Assert.Equal(new[] { "Cy", "Al", "Bo", "Di", "Ed" }, Owners(page)));
             Assert.Contains("Showing page 1 of 2", page.Markup);
             await page.Find("a[title=Next]").ClickAsync(new());
             page.WaitForAssertion(() => Assert.Equal(new[] { "Fay" }, Owners(page)));
@@ -71,7 +67,7 @@ namespace BELMEZA.SP.Tests.StubIn
         public async Task J27_submits_a_new_stub_in_application_with_its_pdf_after_the_form_flags_bad_input()
         {
             var page = Render<StubInPermitApplicationsComponent>();
-            page.WaitForAssertion(() => Assert.Contains("No applications found", page.Markup), FirstLoad);
+            page.WaitForAssertion(() => Assert.Contains("No applications found", page.Markup));
             await Click(page, "button", "New Application");
             Assert.True(ModalShown("stubInPermitApplicationModal"));
             var form = () => page.Find("#stubInPermitApplicationModal");
@@ -108,7 +104,7 @@ namespace BELMEZA.SP.Tests.StubIn
         {
             var id = Seed("Al Owner", "signed permit.pdf");
             var page = Render<StubInPermitApplicationsComponent>();
-            page.WaitForAssertion(() => Assert.Single(Owners(page)), FirstLoad);
+            page.WaitForAssertion(() => Assert.Single(Owners(page)));
 
             await page.Find("a[title=View]").ClickAsync(new());
             page.WaitForAssertion(() => Assert.Contains("Al Owner", page.Find("#stubInPermitApplicationSummaryModal").TextContent));
@@ -116,9 +112,7 @@ namespace BELMEZA.SP.Tests.StubIn
             await Click(page, "#stubInPermitApplicationSummaryModal a", "signed permit.pdf");
             Assert.True(ModalShown("downloadApplicationFileModal"));
             using var api = ApiClient();
-            var request = new GetWaterSupplyLicenseApplicationFileDownloadUrlRequest { FileName = page.Find("#downloadApplicationFileModal a[download] h4").TextContent.Trim() };
-            var url = await (await api.PostAsJsonAsync("watersupplylicenseapplicationfile/getdownloadurl", request)).Content.ReadFromJsonAsync<string>();
-            Assert.Equal(SignedPermit, await api.GetByteArrayAsync(url));
+            Assert.Equal(SignedPermit, await api.GetByteArrayAsync(page.Find("#downloadApplicationFileModal a[download]").GetAttribute("href")));
 
             await Click(page, "a.navi-link", "Download Record Summary");
             page.WaitForAssertion(() => Assert.Single(JSInterop.Invocations["window.downloadFileFromStream"]));

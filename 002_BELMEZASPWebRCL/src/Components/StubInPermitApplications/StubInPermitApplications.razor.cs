@@ -190,6 +190,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications
             // Marked topmost because it can open on top of the summary modal through that modal's
             // file-download callback.
             __builder.AddComponentParameter(66, "IsTopmostStackedModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+            __builder.AddComponentParameter(79, "HttpClient", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<HttpClient>(HttpClient));
             __builder.AddComponentReferenceCapture(67, (Action<object>)(__value => _downloadApplicationFileModal = (BELMEZA.SP.Web.RCL.Components.Shared.Modals.DownloadApplicationFileModal)__value));
             __builder.CloseComponent();
             __builder.AddMarkupContent(68, "\r\n\r\n");
