@@ -60,6 +60,7 @@ namespace BELMEZA.SP.Tests.Billing
 
             await page.Find("a[title='Pay Bill']").ClickAsync(new());
             Assert.True(ModalShown("payBillModal"));
+            Assert.Equal("Pay Bill | $1,250.00", page.Find("#payBillModal .modal-title").TextContent);
             await page.Find("#payBillModal button.btn-primary").ClickAsync(new());
 
             var launch = JSInterop.Invocations["sp.launchSpeedpay"].Single().Arguments;

@@ -45,7 +45,10 @@ namespace BELMEZA.SP.Web.RCL.Components.Shared.Modals
 
                 dialogBuilder.OpenElement(8, "div");
                 dialogBuilder.AddAttribute(9, "class", "modal-header");
-                dialogBuilder.AddMarkupContent(10, "<h5 class=\"modal-title\"></h5>");
+                dialogBuilder.OpenElement(10, "h5");
+                dialogBuilder.AddAttribute(17, "class", "modal-title");
+                dialogBuilder.AddContent(36, "Pay Bill | " + _billAmount.FormatToCurrency());
+                dialogBuilder.CloseElement();
                 dialogBuilder.OpenElement(11, "button");
                 dialogBuilder.AddAttribute(12, "type", "button");
                 dialogBuilder.AddAttribute(13, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => HandleCloseModal("payBillModal")));
