@@ -99,6 +99,7 @@ namespace BELMEZA.SP.Tests.Estimates
             var stored = Assert.Single(Store.GetEstimatesPage(new() { PageSize = 5, PageIndex = 1 }).WaterSupplyLicenseEstimateDTOs);
             Assert.Equal(("7 Pine St", null), (stored.PropertyAddressLine1, stored.Estimate));
             Assert.True(ModalShown("waterSupplyLicenseEstimateModal", false));
+            await Act(page, () => page.Find("span.input-group-text").Click());
             page.WaitForAssertion(() => Assert.Equal(new[] { "7 Pine St" }, Addresses(page)));
             Assert.Contains("[pending]", page.Find("tr.datatable-row td:nth-child(5)").TextContent);
         }
@@ -133,6 +134,7 @@ namespace BELMEZA.SP.Tests.Estimates
             page.WaitForAssertion(() => Assert.True(ModalShown("notificationModal")));
             Assert.Null(Store.GetEstimate(id));
             Assert.Contains("has been deleted successfully", page.Markup);
+            await Act(page, () => page.Find("span.input-group-text").Click());
             page.WaitForAssertion(() => Assert.Contains("No estimates found", page.Markup));
         }
     }

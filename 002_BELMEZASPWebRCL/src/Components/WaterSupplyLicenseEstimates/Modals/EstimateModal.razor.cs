@@ -29,11 +29,6 @@ public class EstimateModal : EstimateModalBase
 
     #endregion Fields
 
-    /// <summary>
-    /// Invoked once the estimate is stored, so the list can reload.
-    /// </summary>
-    [Parameter] public EventCallback HandleEstimateAdded { get; set; }
-
     #region Render Tree
 
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
@@ -146,7 +141,6 @@ public class EstimateModal : EstimateModalBase
                 // together.
                 await JsRuntime.InvokeVoidAsync("spShared.showModal", "waterSupplyLicenseEstimateModal", false);
                 await JsRuntime.InvokeVoidAsync("spShared.showModal", "recordSubmittedSuccessfullyModal", true);
-                await HandleEstimateAdded.InvokeAsync();
             }
             else await _validationIssuesModal!.Open(_editContext);
         }
