@@ -21,7 +21,9 @@ namespace BELMEZA.SP.Stubs.WebApi
         public static readonly List<WaterSupplyLicenseApplicationStatusValue> Statuses = Ordered<WaterSupplyLicenseApplicationStatusValue>(
             "Not Submitted", "Received", "In review", "Returned to Customer", "On hold", "Rejected", "Approved", "Complete");
 
-        public static readonly List<WaterSupplyLicenseApplicationFileTypeValue> FileTypes = Values<WaterSupplyLicenseApplicationFileTypeValue>("Site Plan", "Other");
+        // Signed acknowledgment forms are uploaded as files of the last two types.
+        public static readonly List<WaterSupplyLicenseApplicationFileTypeValue> FileTypes = Values<WaterSupplyLicenseApplicationFileTypeValue>("Site Plan", "Other",
+            "Distributor Acknowledgment", "Participation Equivalent Allocation Acknowledgment");
 
         public static readonly List<WaterSupplyLicenseApplicationFileStatusValue> FileStatuses = Ordered<WaterSupplyLicenseApplicationFileStatusValue>("Received", "Accepted", "Rejected");
 

@@ -83,8 +83,8 @@ applications.MapDelete("{id:guid}", (Guid id, Store store) => store.DeleteApplic
 var files = app.MapGroup("watersupplylicenseapplicationfile");
 files.MapPost("uploadchunk/{applicationId:guid}/{fileTypeValueId:guid}/{temporaryFileId:guid}",
     (Guid applicationId, Guid fileTypeValueId, Guid temporaryFileId, WaterSupplyLicenseApplicationFileChunkRequest request, Store store) =>
-        UploadChunk(request, temporaryFileId, store, bytes => store.AddApplicationFile(applicationId, fileTypeValueId, request.FileName, bytes)));
-files.MapPost("delete", (DeleteFileRequest request, Store store) => store.DeleteApplicationFile(request.WaterSupplyLicenseApplicationFileId) ? Results.Ok() : Results.NotFound());
+        UploadChunk(request, temporaryFileId, store, bytes => store.AddApplicationFile(applicationId, fileTypeValueId, temporaryFileId, request.FileName, bytes)));
+files.MapPost("delete", (DeleteWaterSupplyLicenseApplicationFileRequest request, Store store) => store.DeleteApplicationFile(request.WaterSupplyLicenseApplicationFileId) ? Results.Ok() : Results.NotFound());
 files.MapPost("getdownloadurl", (GetWaterSupplyLicenseApplicationFileDownloadUrlRequest request, Store store, HttpRequest http) =>
     Results.Json(store.GetFile(request.FileName ?? "") == null ? ""
         : $"{http.Scheme}://{http.Host}{http.PathBase}/watersupplylicenseapplicationfile/get?FileName={Uri.EscapeDataString(request.FileName)}"));
@@ -187,10 +187,5 @@ static IResult UploadChunk(WaterSupplyLicenseApplicationFileChunkRequest request
     if (store.AddChunk(temporaryFileId, request.FileChunk) is { } bytes) complete(bytes);
     return Results.Ok(new UploadWaterSupplyLicenseApplicationFileChunkResponse());
 }
-
-/// <summary>
-/// The body of watersupplylicenseapplicationfile/delete (the shared request model has no members yet).
-/// </summary>
-record DeleteFileRequest(Guid WaterSupplyLicenseApplicationFileId);
 
 public partial class Program { }

@@ -98,7 +98,10 @@ namespace BELMEZA.SP.Stubs.WebApi
                     application.WaterSupplyLicenseApplicationFiles = Union(stored.WaterSupplyLicenseApplicationFiles, application.WaterSupplyLicenseApplicationFiles, f => f.Id);
                 }
                 if (_pendingApplicationFiles.Remove(application.Id, out var pending))
-                    application.WaterSupplyLicenseApplicationFiles = Union(application.WaterSupplyLicenseApplicationFiles, pending, f => f.Id);
+                    application.WaterSupplyLicenseApplicationFiles = Union(pending, application.WaterSupplyLicenseApplicationFiles, f => f.Id);
+                // A signed acknowledgment form is one of the files; the stored one wins over the copy sent.
+                application.DistributorAcknowledgmentHandwrittenSignatureFile = StoredFile(application, application.DistributorAcknowledgmentHandwrittenSignatureFile);
+                application.ParticipationEquivalentAllocationAcknowledgmentHandwrittenSignatureFile = StoredFile(application, application.ParticipationEquivalentAllocationAcknowledgmentHandwrittenSignatureFile);
                 application.Bill = null;
                 application.Payment = null;
                 application.PaymentStatus = PaymentStatus.Unknown;
@@ -163,15 +166,16 @@ namespace BELMEZA.SP.Stubs.WebApi
 
         /// <summary>
         /// Stores an uploaded file under a name unique in the store and adds it, with the first file
-        /// status, to its application, or keeps it until that application is saved.
+        /// status, to its application, or keeps it until that application is saved. The file's Id is
+        /// the client's temporary file id, so the client can name the file before it is saved.
         /// </summary>
-        public void AddApplicationFile(Guid applicationId, Guid fileTypeValueId, string fileName, byte[] bytes)
+        public void AddApplicationFile(Guid applicationId, Guid fileTypeValueId, Guid fileId, string fileName, byte[] bytes)
         {
             lock (_lock)
             {
                 var file = new WaterSupplyLicenseApplicationFile
                 {
-                    Id = Guid.NewGuid(), WaterSupplyLicenseApplicationId = applicationId, WaterSupplyLicenseApplicationFileTypeValueId = fileTypeValueId,
+                    Id = fileId, WaterSupplyLicenseApplicationId = applicationId, WaterSupplyLicenseApplicationFileTypeValueId = fileTypeValueId,
                     FileSizeInBytes = bytes.Length, DateUploaded = DateTime.UtcNow,
                 };
                 StoreBytes(file, fileName, bytes);
@@ -430,6 +434,9 @@ namespace BELMEZA.SP.Stubs.WebApi
                 .Concat(_stubIns.Values.Select(s => s.FilenameAndExtension)).ToHashSet(StringComparer.OrdinalIgnoreCase);
             foreach (var name in fileNames.Where(n => !inUse.Contains(n))) _files.Remove(name);
         }
+
+        private static WaterSupplyLicenseApplicationFile? StoredFile(WaterSupplyLicenseApplication application, WaterSupplyLicenseApplicationFile? file) =>
+            application.WaterSupplyLicenseApplicationFiles.FirstOrDefault(f => f.Id == file?.Id) ?? file;
 
         private static IEnumerable<WaterSupplyLicenseApplicationFile> FilesOf(WaterSupplyLicenseApplication a) =>
             a.WaterSupplyLicenseApplicationFiles.Append(a.DistributorAcknowledgmentHandwrittenSignatureFile)

@@ -283,6 +283,14 @@ using BELMEZA.SP.Web.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication
             }
             );
             __builder.CloseComponent();
+            __builder.AddMarkupContent(44, "\r\n\r\n");
+            // Uploads the pending files when Save or Submit is clicked; also kept outside the
+            // wizard modal.
+            __builder.OpenComponent<global::BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Modals.ApplicationUploadFileModal>(45);
+            __builder.AddComponentParameter(46, "HttpClient", HttpClient);
+            __builder.AddComponentParameter(47, "HandleUploadFilesComplete", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleUploadFilesComplete));
+            __builder.AddComponentReferenceCapture(48, __value => _applicationUploadFileModal = (global::BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Modals.ApplicationUploadFileModal)__value);
+            __builder.CloseComponent();
         }
         #pragma warning restore 1998
     }

@@ -1,15 +1,19 @@
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
+using BELMEZA.SP.Shared.Utility;
 using System.Net.Http.Json;
 using BELMEZA.SP.Shared.Client.Models.CallbackArgs;
 using BELMEZA.SP.Web.RCL.Components.Home._Base;
 using BELMEZA.SP.Web.RCL.Components.Home.Enums;
 using BELMEZA.SP.Web.RCL.Components.Home.Modals.Models;
+using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Modals;
+using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Models;
 using BELMEZA.SP.Web.RCL.Shared.Modals;
 using BELMEZA.SP.Web.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication.Request;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.Extensions.Logging;
 using Microsoft.JSInterop;
+using File = BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Models.File;
 
 namespace BELMEZA.SP.Web.RCL.Components.Home.Modals;
 
@@ -18,6 +22,13 @@ public partial class ApplicationWizardModal : WaterSupplyLicenseApplicationModal
 	private ValidationIssuesModal _validationIssuesModal = default!;
 	private ApplicationWizardStep _currentApplicationWizardStep;
 	private PendingUploads _pendingUploads = new PendingUploads();
+	private ApplicationUploadFileModal _applicationUploadFileModal = default!;
+	private List<File> _uploadFiles = new();
+	private bool _isUploadComplete;
+
+	// The file types a signed acknowledgment form is uploaded as.
+	private const string DistributorAcknowledgmentFileType = "Distributor Acknowledgment";
+	private const string ParticipationEquivalentAllocationAcknowledgmentFileType = "Participation Equivalent Allocation Acknowledgment";
 
 	/// <summary>
 	/// _application is still null here, so this first EditContext wraps null; Open replaces it
@@ -163,6 +174,11 @@ public partial class ApplicationWizardModal : WaterSupplyLicenseApplicationModal
 	{
 		try
 		{
+			if (!await UploadPendingFiles())
+			{
+				return;
+			}
+
 			// Validate runs every registered validator on the whole model, so issues on steps not
 			// currently shown also block saving.
 			var validation = _editContext.Validate();
@@ -211,6 +227,11 @@ public partial class ApplicationWizardModal : WaterSupplyLicenseApplicationModal
 	{
 		try
 		{
+			if (!await UploadPendingFiles())
+			{
+				return;
+			}
+
 			var validation = _editContext.Validate();
 
 			if (!validation)
@@ -248,6 +269,94 @@ public partial class ApplicationWizardModal : WaterSupplyLicenseApplicationModal
 		}
 
 		StateHasChanged();
+	}
+
+	/// <summary>
+	/// Uploads the pending files in chunks before Save or Submit validates the application, as the
+	/// pending-upload notices promise, so that a chosen Site Plan counts as uploaded. True when
+	/// there was nothing to upload or the upload job completed; otherwise the upload dialog stays
+	/// open with its reasons.
+	/// </summary>
+	private async Task<bool> UploadPendingFiles()
+	{
+		var pendingUploads = new[]
+			{
+				(_pendingUploads.SitePlan, "Site Plan"),
+				(_pendingUploads.DistributorAcknowledgment, DistributorAcknowledgmentFileType),
+				(_pendingUploads.ParticipationEquivalentAllocationAcknowledgment, ParticipationEquivalentAllocationAcknowledgmentFileType)
+			}
+			.Concat(_pendingUploads.OtherFiles.Select(o => (o, "Other"))).Where(p => p.Item1 != null).ToList();
+
+		if (!pendingUploads.Any())
+		{
+			return true;
+		}
+
+		var browserFiles = pendingUploads.Select(p => p.Item1.File).ToList();
+		_uploadFiles = pendingUploads.Select(p => new File
+		{
+			ApplicationId = _application.Id,
+			ApplicationFileTypeValueId = ApplicationState.WaterSupplyLicenseApplicationFileTypeValues.First(v => v.Value == p.Item2).Id,
+			BrowserFile = p.Item1.File,
+			PendingFileUploads = browserFiles
+		}).ToList();
+		_isUploadComplete = false;
+
+		await _applicationUploadFileModal.Open(_uploadFiles);
+
+		return _isUploadComplete;
+	}
+
+	/// <summary>
+	/// Hides the upload dialog and puts each uploaded file on the application as the API now holds
+	/// it (under its temporary id), a signed acknowledgment form also in its acknowledgment's field.
+	/// Uploaded files leave the pending uploads; any not uploaded (a cancel) stay pending.
+	/// </summary>
+	private async Task HandleUploadFilesComplete()
+	{
+		_isUploadComplete = true;
+
+		await JsRuntime.InvokeVoidAsync("spShared.showModal", "waterSupplyLicenseApplicationUploadFileModal", false);
+
+		var uploadedFiles = _uploadFiles.Where(f => f.UploadStatus == FileUploadStatusEnum.Complete).ToList();
+
+		foreach (var file in uploadedFiles)
+		{
+			var fileTypeValue = ApplicationState.WaterSupplyLicenseApplicationFileTypeValues.First(v => v.Id == file.ApplicationFileTypeValueId);
+			var applicationFile = new WaterSupplyLicenseApplicationFile
+			{
+				Id = file.TemporaryFileId,
+				WaterSupplyLicenseApplicationId = file.ApplicationId,
+				WaterSupplyLicenseApplicationFileTypeValueId = fileTypeValue.Id,
+				WaterSupplyLicenseApplicationFileTypeValue = fileTypeValue,
+				Filename = Path.GetFileNameWithoutExtension(file.BrowserFile.Name),
+				FileExtension = FileSharedUtil.GetFileExtension(file.BrowserFile.Name, false),
+				FileSizeInBytes = file.BrowserFile.Size,
+				DateUploaded = DateTime.UtcNow
+			};
+
+			_application.WaterSupplyLicenseApplicationFiles.Add(applicationFile);
+
+			if (fileTypeValue.Value == DistributorAcknowledgmentFileType)
+			{
+				_application.DistributorAcknowledgmentHandwrittenSignatureFile = applicationFile;
+			}
+			else if (fileTypeValue.Value == ParticipationEquivalentAllocationAcknowledgmentFileType)
+			{
+				_application.ParticipationEquivalentAllocationAcknowledgmentHandwrittenSignatureFile = applicationFile;
+			}
+		}
+
+		PendingUpload StillPending(PendingUpload pendingUpload) =>
+			pendingUpload != null && !uploadedFiles.Any(f => f.BrowserFile == pendingUpload.File) ? pendingUpload : null;
+
+		_pendingUploads = new PendingUploads
+		{
+			SitePlan = StillPending(_pendingUploads.SitePlan),
+			DistributorAcknowledgment = StillPending(_pendingUploads.DistributorAcknowledgment),
+			ParticipationEquivalentAllocationAcknowledgment = StillPending(_pendingUploads.ParticipationEquivalentAllocationAcknowledgment),
+			OtherFiles = _pendingUploads.OtherFiles.Where(o => StillPending(o) != null).ToList()
+		};
 	}
 
 	/// <summary>

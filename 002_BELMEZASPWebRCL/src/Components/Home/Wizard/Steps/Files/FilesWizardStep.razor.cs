@@ -21,6 +21,8 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files
         [Parameter] public EventCallback<WaterSupplyLicenseApplicationFile> HandleOpenApplicationFileMessagesModal { get; set; }
         [Parameter] public EventCallback<NotificationModalCallbackArgs> HandleOpenNotificationModal { get; set; }
 
+        [Inject] private HttpClient HttpClient { get; set; }
+
         private ApplicationFileDeletionConfirmationModal _applicationFileDeletionConfirmationModal;
         
         /// <summary>
@@ -78,6 +80,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files
             builder.OpenComponent<ApplicationFileDeletionConfirmationModal>(27);
             builder.AddComponentParameter(28, "IsTopmostStackedModal", true);
             builder.AddComponentParameter(29, "HandleOpenNotificationModal", HandleOpenNotificationModal);
+            builder.AddComponentParameter(31, "HttpClient", HttpClient);
             // The modal reference is captured only once the modal renders, and it is rendered
             // after both file inputs, so on the first render those inputs receive null; a later
             // render passes the captured instance.

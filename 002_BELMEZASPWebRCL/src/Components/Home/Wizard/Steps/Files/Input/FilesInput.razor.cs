@@ -53,10 +53,10 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Input
         #region Lifecycle Methods
 
         /// <summary>
-        /// Runs once per instance, so the uploaded file list is not rebuilt when Application
-        /// changes afterwards.
+        /// Runs on every parameter set, so the lists follow the files that Save, Submit or a delete
+        /// moved or removed.
         /// </summary>
-        protected override void OnInitialized()
+        protected override void OnParametersSet()
         {
             ExtractPendingUploads();
             ExtractUploadedApplicationFiles();

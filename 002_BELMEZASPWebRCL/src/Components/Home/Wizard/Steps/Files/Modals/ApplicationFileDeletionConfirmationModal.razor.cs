@@ -7,6 +7,8 @@ using Microsoft.JSInterop;
 using Microsoft.Extensions.Logging;
 using BELMEZA.SP.Shared.RCL.LoadingIndicator;
 using BELMEZA.SP.Web.RCL.Components.Home._Base;
+using BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplicationFile.Request;
+using System.Net.Http.Json;
 
 namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Modals;
 
@@ -17,6 +19,11 @@ public partial class ApplicationFileDeletionConfirmationModal : WaterSupplyLicen
     /// and prompt.
     /// </summary>
     private WaterSupplyLicenseApplicationFile? _applicationFile;
+
+    /// <summary>
+    /// The application in the wizard, which loses the deleted file.
+    /// </summary>
+    [CascadingParameter] public WaterSupplyLicenseApplication Application { get; set; }
 
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
@@ -111,8 +118,8 @@ public partial class ApplicationFileDeletionConfirmationModal : WaterSupplyLicen
     }
 
     /// <summary>
-    /// This method never calls a delete service itself. It hides the modal and asks the parent to
-    /// show a success notice, so any real removal is up to the parent's callback or the base class.
+    /// Deletes the file through the API and takes it off the application, then hides the modal and
+    /// asks the parent to show a success notice.
     /// </summary>
     protected override async Task HandleDelete()
     {
@@ -123,6 +130,10 @@ public partial class ApplicationFileDeletionConfirmationModal : WaterSupplyLicen
             _isDeleting = true;
 
             StateHasChanged();
+
+            (await HttpClient.PostAsJsonAsync("watersupplylicenseapplicationfile/delete", new DeleteWaterSupplyLicenseApplicationFileRequest { WaterSupplyLicenseApplicationFileId = _applicationFile!.Id }))
+                .EnsureSuccessStatusCode();
+            Application.WaterSupplyLicenseApplicationFiles.Remove(_applicationFile);
 
             await JsRuntime.InvokeVoidAsync("spShared.showModal", "waterSupplyLicenseApplicationFileDeletionConfirmationModal", false);
 

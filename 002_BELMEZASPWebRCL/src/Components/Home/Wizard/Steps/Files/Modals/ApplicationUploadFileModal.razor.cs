@@ -4,6 +4,9 @@ using BELMEZA.SP.Shared.Utility;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Models;
 using BELMEZA.SP.Shared.Client;
 using BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplicationFile.Request;
+using BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplicationFile.Response;
+using System.Net;
+using System.Net.Http.Json;
 using BELMEZA.SP.Shared.RCL.LoadingIndicator;
 using Microsoft.JSInterop;
 using Microsoft.Extensions.Logging;
@@ -297,8 +300,23 @@ public partial class ApplicationUploadFileModal : WaterSupplyLicenseApplicationM
         }
     }
 
+    /// <summary>
+    /// Sends one chunk. A 400 carries the API's validation errors, which the file shows; it then
+    /// throws like any other failure, so the loop stops and Open skips the complete callback.
+    /// </summary>
     private async Task UploadFileChunk(File file, FileChunk fileChunk, int offset)
     {
+        var response = await HttpClient.PostAsJsonAsync($"watersupplylicenseapplicationfile/uploadchunk/{file.ApplicationId}/{file.ApplicationFileTypeValueId}/{file.TemporaryFileId}",
+            new WaterSupplyLicenseApplicationFileChunkRequest { FileName = file.BrowserFile.Name, FileSize = file.BrowserFile.Size, FileChunk = fileChunk });
+
+        if (response.StatusCode == HttpStatusCode.BadRequest)
+        {
+            file.BadRequestResponse = (await response.Content.ReadFromJsonAsync<UploadWaterSupplyLicenseApplicationFileChunkResponse>())?.BadRequestResponse;
+        }
+
+        response.EnsureSuccessStatusCode();
+
+        file.PercentageComplete = CalculateFileUploadPercentageComplete(file.BrowserFile.Size, offset);
     }
 
     /// <summary>

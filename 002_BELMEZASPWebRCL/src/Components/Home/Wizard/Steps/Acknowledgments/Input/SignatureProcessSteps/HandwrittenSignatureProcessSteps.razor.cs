@@ -1,6 +1,7 @@
 using BELMEZA.SP.Shared.Enums;
 using BELMEZA.SP.Shared.Models.Domain.File;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
+using BELMEZA.SP.Web.RCL.Components.Home.Modals.Models;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.SignatureProcessSteps._Base;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.SignatureProcessSteps.Shared;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Input.Dropzone;
@@ -38,10 +39,19 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
         /// </summary>
         private InputFileCollectionValidationResult? _inputFileCollectionValidationResult;
         /// <summary>
-        /// Held only until Save or Submit, as the markup tells the user; it is set only after
-        /// validation passes.
+        /// Held in the wizard's pending uploads until Save or Submit uploads it, as the markup tells
+        /// the user; it is set only after validation passes.
         /// </summary>
-        private IBrowserFile? _fileToUpload;
+        private IBrowserFile? _fileToUpload
+        {
+            get => (AcknowledgmentType == AcknowledgmentType.Distributor ? PendingUploads.DistributorAcknowledgment : PendingUploads.ParticipationEquivalentAllocationAcknowledgment)?.File;
+            set
+            {
+                var pendingUpload = value == null ? null : new PendingUpload(value);
+                if (AcknowledgmentType == AcknowledgmentType.Distributor) PendingUploads.DistributorAcknowledgment = pendingUpload;
+                else PendingUploads.ParticipationEquivalentAllocationAcknowledgment = pendingUpload;
+            }
+        }
 
         /// <summary>
         /// Cache for UploadedHandwrittenSignatureFile; while it stays null the getter re-reads the
@@ -63,6 +73,11 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
         /// Handles opening the download application file modal.
         /// </summary>
         [Parameter] public EventCallback<WaterSupplyLicenseApplicationFile> HandleOpenDownloadApplicationFileModal { get; set; }
+
+        /// <summary>
+        /// The wizard's files waiting for Save or Submit.
+        /// </summary>
+        [CascadingParameter] public PendingUploads PendingUploads { get; set; } = default!;
 
         #endregion
 

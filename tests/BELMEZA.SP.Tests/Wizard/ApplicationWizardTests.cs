@@ -1,0 +1,243 @@
+using System.Text;
+using AngleSharp.Dom;
+using BELMEZA.SP.Shared.Models.Entities.Database.SP;
+using BELMEZA.SP.Stubs.WebApi;
+using BELMEZA.SP.Web.RCL.Components.Home;
+using Bunit;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Forms;
+using Microsoft.AspNetCore.Components.Web;
+using Xunit;
+
+namespace BELMEZA.SP.Tests.Wizard
+{
+    public class ApplicationWizardTests : PortalContext
+    {
+        private static readonly byte[] Signature = Encoding.UTF8.GetBytes("<svg><polyline points=\"1,1 2,2\"></polyline></svg>");
+
+        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
+
+        private IRenderedComponent<HomeComponent> _home;
+
+        private void Wait(Action assertion) => _home.WaitForAssertion(assertion, Timeout);
+
+        /// <summary>
+        /// A stored application that passes every rule but the ones the change undoes.
+        /// </summary>
+        private WaterSupplyLicenseApplication Seed(string status = "Not Submitted", bool withSitePlan = true, Action<WaterSupplyLicenseApplication> change = null)
+        {
+            var application = new WaterSupplyLicenseApplication
+            {
+                Id = Guid.NewGuid(), RequestorName = "Lee Smith", RequestorPhoneNumber = "303-555-0100", RequestorCompanyName = "Smith Build", RequestorEmailAddress = "lee@example.com",
+                PropertyAddressLine1 = "9 Pine St", PropertyAddressCity = "Northfield", PropertyCountyValueId = Lookups.Counties[3].Id, PropertyAddressZipCode = "80202",
+                LegalDescriptionIsDescribedInTheMetesAndBoundsSystem = false, LegalDescriptionSubdivision = "Pines", LegalDescriptionBlock = "1", LegalDescriptionLot = "2", LegalDescriptionLotSizeInSqFt = 5000,
+                PropertyOwnerName = "Pat Doe", PropertyRoleValueId = Lookups.PropertyRoles[0].Id, PropertyOwnerAddressStreetAddress = "1 Main St", PropertyOwnerAddressCity = "Northfield",
+                PropertyOwnerAddressStateCode = "CO", PropertyOwnerAddressZipCode = "80000", PropertyOwnerPhoneNumber = "555-555-0101",
+                TapSizeValueId = Lookups.TapSizes[0].Id, TapAreExistingTapsWithinPropertyBoundariesId = Lookups.NoYesUnsureAnswers[0].Id,
+                WaterUseTypeValueId = Lookups.WaterUseTypes.First(t => t.Value == "Single family residence").Id,
+                AdditionalWaterUseIsHasAdditionalSourcesOfWater = false, AdditionalWaterUseIsPropertyHasCoolingTower = false,
+                CrossConnectionAcknowledgmentESignature = Signature, OwnerOrAuthorizedAgentAcknowledgmentESignature = Signature,
+                IsAreConditionsReadAndAgreedUpon = true, IsAccuracyNoticeReadAndAgreedUpon = true, IsAgreementReadAndAgreedUpon = true,
+            };
+            application.WaterSupplyLicenseApplicationStatuses.Add(new() { Id = Guid.NewGuid(), Date = DateTime.UtcNow.AddDays(-1), WaterSupplyLicenseApplicationStatusValueId = Lookups.Statuses.First(s => s.Value == status).Id });
+            change?.Invoke(application);
+            Store.SaveApplication(application, submit: false);
+            if (withSitePlan) Store.AddApplicationFile(application.Id, Lookups.FileTypes[0].Id, Guid.NewGuid(), "seeded plan.pdf", [1, 2, 3]);
+            return application;
+        }
+
+        private WaterSupplyLicenseApplication Stored(Guid id) => Store.GetApplication(id);
+
+        private void OpenHome()
+        {
+            _home = Render<HomeComponent>();
+            Wait(() => Assert.Contains("Showing page", _home.Markup));
+        }
+
+        private void OpenNew()
+        {
+            OpenHome();
+            _home.FindAll("button").First(b => b.TextContent == "New Application").Click();
+            Wait(() => Assert.Contains("kt_wizard", _home.Markup));
+        }
+
+        private void OpenEdit(WaterSupplyLicenseApplication application)
+        {
+            OpenHome();
+            _home.WaitForElement("a[title=Edit]", Timeout).Click();
+            Wait(() => Assert.Equal(application.RequestorName, Field("RequestorName").GetAttribute("value")));
+        }
+
+        private IElement Wizard => _home.Find("#waterSupplyLicenseApplicationWizardModal");
+
+        private string CurrentStep => Wizard.QuerySelector(".wizard-step[data-wizard-state=current]").TextContent.Trim();
+
+        private void Step(string title)
+        {
+            _home.FindAll(".wizard-step").First(s => s.TextContent.Contains(title)).Click();
+            Wait(() => Assert.Equal(title, CurrentStep));
+        }
+
+        private IElement Field(string name) => _home.Find($"#waterSupplyLicenseApplicationWizardModal [name$='.{name}']");
+
+        private IElement Button(string text) => Wizard.QuerySelectorAll("button").First(b => b.TextContent.Trim() == text);
+
+        private IElement Link(string text) => Wizard.QuerySelectorAll("a").First(a => a.TextContent.Trim() == text);
+
+        /// <summary>
+        /// Picks a value in a select and clicks it, as a click is what resets the dependent fields.
+        /// </summary>
+        private void Choose(string name, string text)
+        {
+            Field(name).Change(Field(name).QuerySelectorAll("option").First(o => o.TextContent == text).GetAttribute("value"));
+            Field(name).Click();
+        }
+
+        private void Save() => _home.Find("#waterSupplyLicenseApplicationWizardModal .modal-footer .btn-primary").Click();
+
+        private static byte[] Bytes(int size) => Enumerable.Range(0, size).Select(i => (byte)(i % 251)).ToArray();
+
+        [Fact]
+        public void J16_new_application_prefills_the_owner_and_every_step_is_reachable()
+        {
+            var returned = Seed("Returned to Customer");
+            OpenNew();
+
+            Step("Property");
+            Assert.Equal("Pat Doe", Field("PropertyOwnerName").GetAttribute("value"));
+            Assert.Equal("Doe Homes", Field("PropertyCompanyName").GetAttribute("value"));
+            Assert.Equal("CO", Field("PropertyOwnerAddressStateCode").GetAttribute("value"));
+
+            foreach (var title in new[] { "Water Use", "Files", "Acknowledgments", "Review" })
+            {
+                Button("Next").Click();
+                Wait(() => Assert.Equal(title, CurrentStep));
+            }
+            Assert.Contains(_home.FindAll("button"), b => b.TextContent == "Submit");
+            Button("Previous").Click();
+            Wait(() => Assert.Contains("Owner or authorized agent acknowledgment", Wizard.TextContent));
+
+            Step("General");
+            Assert.DoesNotContain(_home.FindAll("button"), b => b.TextContent == "Previous");
+            Wizard.QuerySelector("label + button").Click();
+            Assert.True(ModalShown("waterSupplyLicenseApplicationProjectIdFieldExplanationModal"));
+            Assert.True(ModalShown("waterSupplyLicenseApplicationWizardModal"));
+
+            _home.Find("a[title=Edit]").Click();
+            Wait(() => Assert.Equal(returned.RequestorName, Field("RequestorName").GetAttribute("value")));
+        }
+
+        [Fact]
+        public void J17_general_property_and_water_use_show_messages_and_reset_dependent_fields()
+        {
+            OpenNew();
+            Field("RequestorPhoneNumber").Change("123");
+            Field("RequestorEmailAddress").Change("nobody");
+            Assert.Contains("Please enter a valid US phone number in the format of 999-999-9999", Wizard.TextContent);
+            Assert.Contains("Please enter a valid email address.", Wizard.TextContent);
+
+            Step("Property");
+            Choose("PropertyCountyValueId", "Unincorporated Area");
+            Field("PropertyUnincorporatedArea").Change("Far out");
+            Choose("PropertyCountyValueId", "Denver");
+            Assert.Empty(_home.FindAll("[name$='.PropertyUnincorporatedArea']"));
+            Choose("PropertyCountyValueId", "Unincorporated Area");
+            Assert.Equal("", Field("PropertyUnincorporatedArea").GetAttribute("value") ?? "");
+
+            Choose("LegalDescriptionIsDescribedInTheMetesAndBoundsSystem", "Yes");
+            Field("LegalDescriptionMetesAndBoundsDescription").Change("From the oak, north 40 feet");
+            Choose("LegalDescriptionIsDescribedInTheMetesAndBoundsSystem", "No");
+            Field("LegalDescriptionBlock").Change("7");
+            Field("PropertyOwnerAddressZipCode").Change("8000");
+            Assert.Contains("Zip code is invalid.", Wizard.TextContent);
+            Choose("LegalDescriptionIsDescribedInTheMetesAndBoundsSystem", "Yes");
+            Assert.Equal("", Field("LegalDescriptionMetesAndBoundsDescription").GetAttribute("value") ?? "");
+            Choose("LegalDescriptionIsDescribedInTheMetesAndBoundsSystem", "No");
+            Assert.Equal("", Field("LegalDescriptionBlock").GetAttribute("value") ?? "");
+
+            Step("Water Use");
+            Choose("WaterUseTypeValueId", "Commercial");
+            Field("WaterUseCommercialTypeOfBusiness").Change("Bakery");
+            Choose("WaterUseTypeValueId", "Multi-family residential");
+            Field("WaterUseNumberOfMultiFamilyResidentialUnits").Change("1");
+            Assert.Contains("Number of units must be a whole number within the range of 2 to 250,000.", Wizard.TextContent);
+            Assert.Empty(_home.FindAll("[name$='.WaterUseCommercialTypeOfBusiness']"));
+            Choose("WaterUseTypeValueId", "Commercial");
+            Assert.Equal("", Field("WaterUseCommercialTypeOfBusiness").GetAttribute("value") ?? "");
+        }
+
+        [Fact]
+        public void J18_files_are_checked_uploaded_in_chunks_listed_and_deleted()
+        {
+            var application = Seed(withSitePlan: false);
+            OpenEdit(application);
+            Step("Files");
+            var bytes = Bytes(600_000);
+
+            _home.Find(".dropzone").Click();
+            Assert.Single(JSInterop.Invocations["sp.openInputFileBrowseDialog"]);
+            _home.FindComponents<InputFile>()[0].UploadFiles(InputFileContent.CreateFromText("plan", "plan.txt"));
+            Assert.Contains("The file type is not allowed.  Allowable file types are: .pdf, .xlsx.", Wizard.TextContent);
+            _home.FindComponents<InputFile>()[0].UploadFiles(InputFileContent.CreateFromBinary(bytes, "site plan.pdf"));
+            Assert.Contains("Pending uploads", Wizard.TextContent);
+
+            Save();
+            Wait(() => Assert.True(ModalShown("waterSupplyLicenseApplicationUploadFileModal", false)));
+            var file = Assert.Single(Stored(application.Id).WaterSupplyLicenseApplicationFiles);
+            Assert.Equal("Site Plan", file.WaterSupplyLicenseApplicationFileTypeValue.Value);
+            Assert.Equal(bytes, Store.GetFile("site plan.pdf"));
+            Wait(() => Assert.Contains("Your updates have been saved successfully.", _home.Markup));
+            Assert.DoesNotContain("Pending uploads", Wizard.TextContent);
+            Assert.Contains("site plan.pdf", Wizard.QuerySelector(".card-body").TextContent);
+
+            Link("Delete").Click();
+            Wait(() => Assert.Contains("Are you sure you want to delete \"site plan.pdf\"?", _home.Markup));
+            _home.Find("#waterSupplyLicenseApplicationFileDeletionConfirmationModal .modal-footer .btn-danger, #waterSupplyLicenseApplicationFileDeletionConfirmationModal .modal-footer button:last-child").Click();
+            Wait(() => Assert.Empty(Stored(application.Id).WaterSupplyLicenseApplicationFiles));
+            Assert.Null(Store.GetFile("site plan.pdf"));
+            Assert.Contains("\"site plan.pdf\" has been deleted successfully.", _home.Markup);
+            Assert.Empty(Wizard.QuerySelectorAll(".card-body"));
+        }
+
+        [Fact]
+        public void J19_acknowledgments_are_signed_the_signed_form_uploads_with_save_and_an_esignature_request_is_dated()
+        {
+            var application = Seed(change: a =>
+            {
+                a.CrossConnectionAcknowledgmentESignature = a.OwnerOrAuthorizedAgentAcknowledgmentESignature = null;
+                a.DistributorAcknowledgmentIsRequired = a.ParticipationEquivalentAllocationAcknowledgmentIsRequired = true;
+            });
+            OpenEdit(application);
+            Step("Acknowledgments");
+            foreach (var pad in _home.FindAll("svg[aria-label='Signature pad']").Select((_, i) => i))
+            {
+                var svg = _home.FindAll("svg[aria-label='Signature pad']")[pad];
+                svg.PointerDown(new PointerEventArgs { OffsetX = 10, OffsetY = 10 });
+                _home.FindAll("svg[aria-label='Signature pad']")[pad].PointerMove(new PointerEventArgs { OffsetX = 40, OffsetY = 30 });
+                _home.FindAll("svg[aria-label='Signature pad']")[pad].PointerUp(new PointerEventArgs { OffsetX = 40, OffsetY = 30 });
+            }
+
+            Link("Download").Click();
+            Wait(() => Assert.Equal("BELMEZA Water Supply License Application - 9 Pine St - Distributor Acknowledgment.pdf",
+                JSInterop.Invocations["window.downloadFileFromStream"].Single().Arguments[0]));
+            _home.FindComponents<InputFile>()[0].UploadFiles(InputFileContent.CreateFromBinary(Bytes(1000), "signed form.pdf"));
+            Assert.Contains("\"signed form.pdf\" will be uploaded when you click Save or Submit.", Wizard.TextContent);
+
+            _home.FindAll("input[type=radio]").Last().Change(true);
+            Link("here").Click();
+            Wait(() => Assert.Contains("Request sent", Wizard.TextContent));
+
+            Save();
+            Wait(() => Assert.Contains("Your updates have been saved successfully.", _home.Markup));
+            var stored = Stored(application.Id);
+            Assert.StartsWith("<svg", Encoding.UTF8.GetString(stored.CrossConnectionAcknowledgmentESignature));
+            Assert.StartsWith("<svg", Encoding.UTF8.GetString(stored.OwnerOrAuthorizedAgentAcknowledgmentESignature));
+            Assert.True(stored.DistributorAcknowledgmentHandwrittenSignatureFileIsDownloaded);
+            Assert.Equal("signed form.pdf", stored.DistributorAcknowledgmentHandwrittenSignatureFile.FilenameAndExtension);
+            Assert.Equal("Distributor Acknowledgment", stored.DistributorAcknowledgmentHandwrittenSignatureFile.WaterSupplyLicenseApplicationFileTypeValue.Value);
+            Assert.NotNull(Store.GetFile("signed form.pdf"));
+            Assert.False(stored.ParticipationEquivalentAllocationAcknowledgmentHandwrittenSignatureTypeIsSelected);
+            Assert.NotNull(stored.ParticipationEquivalentAllocationAcknowledgmentESignatureRequestSentOn);
+        }
+    }
+}
