@@ -7,6 +7,7 @@ using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Web;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace BELMEZA.SP.Tests.Wizard
@@ -63,7 +64,7 @@ namespace BELMEZA.SP.Tests.Wizard
 
         private void OpenEdit(WaterSupplyLicenseApplication application)
         {
-            OpenHome();
+            if (_home == null) OpenHome();
             _home.WaitForElement("a[title=Edit]", Timeout).Click();
             Wait(() => Assert.Equal(application.RequestorName, Field("RequestorName").GetAttribute("value")));
         }
@@ -123,8 +124,7 @@ namespace BELMEZA.SP.Tests.Wizard
             Assert.True(ModalShown("waterSupplyLicenseApplicationProjectIdFieldExplanationModal"));
             Assert.True(ModalShown("waterSupplyLicenseApplicationWizardModal"));
 
-            _home.Find("a[title=Edit]").Click();
-            Wait(() => Assert.Equal(returned.RequestorName, Field("RequestorName").GetAttribute("value")));
+            OpenEdit(returned);
         }
 
         [Fact]
@@ -238,6 +238,68 @@ namespace BELMEZA.SP.Tests.Wizard
             Assert.NotNull(Store.GetFile("signed form.pdf"));
             Assert.False(stored.ParticipationEquivalentAllocationAcknowledgmentHandwrittenSignatureTypeIsSelected);
             Assert.NotNull(stored.ParticipationEquivalentAllocationAcknowledgmentESignatureRequestSentOn);
+        }
+
+        [Fact]
+        public void J20_review_shows_the_summary_and_the_agreement_checkboxes()
+        {
+            var application = Seed(change: a => a.IsAreConditionsReadAndAgreedUpon = a.IsAccuracyNoticeReadAndAgreedUpon = a.IsAgreementReadAndAgreedUpon = false);
+            OpenEdit(application);
+            Step("Review");
+            Assert.Contains("9 Pine St", Wizard.TextContent);
+            Assert.Contains("seeded plan.pdf", Wizard.TextContent);
+            foreach (var heading in new[] { "License Conditions", "Accuracy of Information Provided", "Agreement" })
+                Assert.Contains(Wizard.QuerySelectorAll("h2"), h => h.TextContent == heading);
+
+            foreach (var index in Enumerable.Range(0, 3)) Wizard.QuerySelectorAll("input[type=checkbox]")[index].Change(true);
+            Save();
+            Wait(() => Assert.Contains("Your updates have been saved successfully.", _home.Markup));
+            var stored = Stored(application.Id);
+            Assert.True(stored.IsAreConditionsReadAndAgreedUpon && stored.IsAccuracyNoticeReadAndAgreedUpon && stored.IsAgreementReadAndAgreedUpon);
+        }
+
+        [Fact]
+        public void J21_save_lists_the_validation_issues_or_stores_the_application()
+        {
+            var application = Seed(withSitePlan: false);
+            OpenNew();
+            Save();
+            Wait(() => Assert.Contains("Requested by is required.", _home.Find("#validationIssuesModal").TextContent));
+            Assert.True(ModalShown("validationIssuesModal"));
+            Assert.Contains("Acknowledgement of agreement is required.", _home.Find("#validationIssuesModal").TextContent);
+            Assert.Equal(1, Store.GetApplicationsPage(new() { PageSize = 5, PageIndex = 1 }).TotalRecordCount);
+
+            OpenEdit(application);
+            Save();
+            Wait(() => Assert.Contains("Site Plan is required.", _home.Find("#validationIssuesModal").TextContent));
+
+            // A chosen Site Plan is uploaded by Save before the rules run, so it counts.
+            Field("ProjectName").Change("Pine duplex");
+            Step("Files");
+            _home.FindComponents<InputFile>()[0].UploadFiles(InputFileContent.CreateFromBinary(Bytes(10), "new plan.pdf"));
+            Save();
+            Wait(() => Assert.Contains("Your updates have been saved successfully.", _home.Markup));
+            var stored = Stored(application.Id);
+            Assert.Equal("Pine duplex", stored.ProjectName);
+            Assert.Equal("new plan.pdf", stored.WaterSupplyLicenseApplicationFiles.Single().FilenameAndExtension);
+            Assert.Equal("Not Submitted", stored.CurrentWaterSupplyLicenseApplicationStatusValue);
+        }
+
+        [Fact]
+        public void J22_submit_stores_the_date_and_next_status_and_links_to_response_times()
+        {
+            var application = Seed();
+            OpenEdit(application);
+            Step("Review");
+            _home.Find("#waterSupplyLicenseApplicationWizardModal form").Submit();
+            Wait(() => Assert.True(ModalShown("recordSubmittedSuccessfullyModal")));
+            Assert.True(ModalShown("waterSupplyLicenseApplicationWizardModal", false));
+            var stored = Stored(application.Id);
+            Assert.NotNull(stored.DateSubmitted);
+            Assert.Equal("Received", stored.CurrentWaterSupplyLicenseApplicationStatusValue);
+
+            _home.Find("#recordSubmittedSuccessfullyModal a").Click();
+            Wait(() => Assert.EndsWith("/responsetimes", Services.GetRequiredService<NavigationManager>().Uri));
         }
     }
 }
