@@ -83,7 +83,7 @@ applications.MapDelete("{id:guid}", (Guid id, Store store) => store.DeleteApplic
 var files = app.MapGroup("watersupplylicenseapplicationfile");
 files.MapPost("uploadchunk/{applicationId:guid}/{fileTypeValueId:guid}/{temporaryFileId:guid}",
     (Guid applicationId, Guid fileTypeValueId, Guid temporaryFileId, WaterSupplyLicenseApplicationFileChunkRequest request, Store store) =>
-        UploadChunk(request, temporaryFileId, store, bytes => store.AddApplicationFile(applicationId, fileTypeValueId, temporaryFileId, request.FileName, bytes)));
+        UploadChunk(request, temporaryFileId, store, bytes => store.AddApplicationFile(applicationId, fileTypeValueId, request.FileName, bytes, temporaryFileId)));
 files.MapPost("delete", (DeleteWaterSupplyLicenseApplicationFileRequest request, Store store) => store.DeleteApplicationFile(request.WaterSupplyLicenseApplicationFileId) ? Results.Ok() : Results.NotFound());
 files.MapPost("getdownloadurl", (GetWaterSupplyLicenseApplicationFileDownloadUrlRequest request, Store store, HttpRequest http) =>
     Results.Json(store.GetFile(request.FileName ?? "") == null ? ""

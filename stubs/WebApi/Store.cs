@@ -171,16 +171,16 @@ namespace BELMEZA.SP.Stubs.WebApi
 
         /// <summary>
         /// Stores an uploaded file under a name unique in the store and adds it, with the first file
-        /// status, to its application, or keeps it until that application is saved. The file's Id is
-        /// the client's temporary file id, so the client can name the file before it is saved.
+        /// status, to its application, or keeps it until that application is saved. An upload's file
+        /// Id is the client's temporary file id, so the client can name the file before it is saved.
         /// </summary>
-        public void AddApplicationFile(Guid applicationId, Guid fileTypeValueId, Guid fileId, string fileName, byte[] bytes)
+        public void AddApplicationFile(Guid applicationId, Guid fileTypeValueId, string fileName, byte[] bytes, Guid? fileId = null)
         {
             lock (_lock)
             {
                 var file = new WaterSupplyLicenseApplicationFile
                 {
-                    Id = fileId, WaterSupplyLicenseApplicationId = applicationId, WaterSupplyLicenseApplicationFileTypeValueId = fileTypeValueId,
+                    Id = fileId ?? Guid.NewGuid(), WaterSupplyLicenseApplicationId = applicationId, WaterSupplyLicenseApplicationFileTypeValueId = fileTypeValueId,
                     FileSizeInBytes = bytes.Length, DateUploaded = DateTime.UtcNow,
                 };
                 StoreBytes(file, fileName, bytes);

@@ -2,6 +2,7 @@ using System.Text;
 using AngleSharp.Dom;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 using BELMEZA.SP.Stubs.WebApi;
+using BELMEZA.SP.Tests.Home;
 using BELMEZA.SP.Web.RCL.Components.Home;
 using Bunit;
 using Microsoft.AspNetCore.Components;
@@ -14,40 +15,27 @@ namespace BELMEZA.SP.Tests.Wizard
 {
     public class ApplicationWizardTests : PortalContext
     {
-        private static readonly byte[] Signature = Encoding.UTF8.GetBytes("<svg><polyline points=\"1,1 2,2\"></polyline></svg>");
-
-        private static readonly TimeSpan Timeout = TimeSpan.FromSeconds(15);
-
         private IRenderedComponent<HomeComponent> _home;
 
-        private void Wait(Action assertion) => _home.WaitForAssertion(assertion, Timeout);
+        private void Wait(Action assertion) => _home.WaitForAssertion(assertion);
 
         /// <summary>
-        /// A stored application that passes every rule but the ones the change undoes.
+        /// A stored complete application with the status (and a Site Plan), changed as asked.
         /// </summary>
         private WaterSupplyLicenseApplication Seed(string status = "Not Submitted", bool withSitePlan = true, Action<WaterSupplyLicenseApplication> change = null)
         {
-            var application = new WaterSupplyLicenseApplication
-            {
-                Id = Guid.NewGuid(), RequestorName = "Lee Smith", RequestorPhoneNumber = "303-555-0100", RequestorCompanyName = "Smith Build", RequestorEmailAddress = "lee@example.com",
-                PropertyAddressLine1 = "9 Pine St", PropertyAddressCity = "Northfield", PropertyCountyValueId = Lookups.Counties[3].Id, PropertyAddressZipCode = "80202",
-                LegalDescriptionIsDescribedInTheMetesAndBoundsSystem = false, LegalDescriptionSubdivision = "Pines", LegalDescriptionBlock = "1", LegalDescriptionLot = "2", LegalDescriptionLotSizeInSqFt = 5000,
-                PropertyOwnerName = "Pat Doe", PropertyRoleValueId = Lookups.PropertyRoles[0].Id, PropertyOwnerAddressStreetAddress = "1 Main St", PropertyOwnerAddressCity = "Northfield",
-                PropertyOwnerAddressStateCode = "CO", PropertyOwnerAddressZipCode = "80000", PropertyOwnerPhoneNumber = "555-555-0101",
-                TapSizeValueId = Lookups.TapSizes[0].Id, TapAreExistingTapsWithinPropertyBoundariesId = Lookups.NoYesUnsureAnswers[0].Id,
-                WaterUseTypeValueId = Lookups.WaterUseTypes.First(t => t.Value == "Single family residence").Id,
-                AdditionalWaterUseIsHasAdditionalSourcesOfWater = false, AdditionalWaterUseIsPropertyHasCoolingTower = false,
-                CrossConnectionAcknowledgmentESignature = Signature, OwnerOrAuthorizedAgentAcknowledgmentESignature = Signature,
-                IsAreConditionsReadAndAgreedUpon = true, IsAccuracyNoticeReadAndAgreedUpon = true, IsAgreementReadAndAgreedUpon = true,
-            };
+            var application = Applications.Complete("9 Pine St");
             application.WaterSupplyLicenseApplicationStatuses.Add(new() { Id = Guid.NewGuid(), Date = DateTime.UtcNow.AddDays(-1), WaterSupplyLicenseApplicationStatusValueId = Lookups.Statuses.First(s => s.Value == status).Id });
             change?.Invoke(application);
             Store.SaveApplication(application, submit: false);
-            if (withSitePlan) Store.AddApplicationFile(application.Id, Lookups.FileTypes[0].Id, Guid.NewGuid(), "seeded plan.pdf", [1, 2, 3]);
+            if (withSitePlan) Store.AddApplicationFile(application.Id, Lookups.FileTypes[0].Id, "seeded plan.pdf", [1, 2, 3]);
             return application;
         }
 
         private WaterSupplyLicenseApplication Stored(Guid id) => Store.GetApplication(id);
+
+        private WaterSupplyLicenseApplicationFile SitePlan(Guid id) =>
+            Stored(id).WaterSupplyLicenseApplicationFiles.SingleOrDefault(f => f.WaterSupplyLicenseApplicationFileTypeValue.Value == "Site Plan");
 
         private void OpenHome()
         {
@@ -65,7 +53,7 @@ namespace BELMEZA.SP.Tests.Wizard
         private void OpenEdit(WaterSupplyLicenseApplication application)
         {
             if (_home == null) OpenHome();
-            _home.WaitForElement("a[title=Edit]", Timeout).Click();
+            _home.WaitForElement("a[title=Edit]").Click();
             Wait(() => Assert.Equal(application.RequestorName, Field("RequestorName").GetAttribute("value")));
         }
 
@@ -183,8 +171,7 @@ namespace BELMEZA.SP.Tests.Wizard
 
             Save();
             Wait(() => Assert.True(ModalShown("waterSupplyLicenseApplicationUploadFileModal", false)));
-            var file = Assert.Single(Stored(application.Id).WaterSupplyLicenseApplicationFiles);
-            Assert.Equal("Site Plan", file.WaterSupplyLicenseApplicationFileTypeValue.Value);
+            Assert.Equal("site plan.pdf", SitePlan(application.Id).FilenameAndExtension);
             Assert.Equal(bytes, Store.GetFile("site plan.pdf"));
             Wait(() => Assert.Contains("Your updates have been saved successfully.", _home.Markup));
             Assert.DoesNotContain("Pending uploads", Wizard.TextContent);
@@ -193,10 +180,10 @@ namespace BELMEZA.SP.Tests.Wizard
             Link("Delete").Click();
             Wait(() => Assert.Contains("Are you sure you want to delete \"site plan.pdf\"?", _home.Markup));
             _home.Find("#waterSupplyLicenseApplicationFileDeletionConfirmationModal .modal-footer .btn-danger, #waterSupplyLicenseApplicationFileDeletionConfirmationModal .modal-footer button:last-child").Click();
-            Wait(() => Assert.Empty(Stored(application.Id).WaterSupplyLicenseApplicationFiles));
+            Wait(() => Assert.Null(SitePlan(application.Id)));
             Assert.Null(Store.GetFile("site plan.pdf"));
             Assert.Contains("\"site plan.pdf\" has been deleted successfully.", _home.Markup);
-            Assert.Empty(Wizard.QuerySelectorAll(".card-body"));
+            Assert.StartsWith("fixture-schedule.xlsx", Wizard.QuerySelector(".card-body").TextContent.Trim());
         }
 
         [Fact]
@@ -281,7 +268,7 @@ namespace BELMEZA.SP.Tests.Wizard
             Wait(() => Assert.Contains("Your updates have been saved successfully.", _home.Markup));
             var stored = Stored(application.Id);
             Assert.Equal("Pine duplex", stored.ProjectName);
-            Assert.Equal("new plan.pdf", stored.WaterSupplyLicenseApplicationFiles.Single().FilenameAndExtension);
+            Assert.Equal("new plan.pdf", SitePlan(application.Id).FilenameAndExtension);
             Assert.Equal("Not Submitted", stored.CurrentWaterSupplyLicenseApplicationStatusValue);
         }
 
