@@ -5,6 +5,7 @@ using BELMEZA.SP.Web.RCL.Components.Home.Modals.Models;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.SignatureProcessSteps._Base;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.SignatureProcessSteps.Shared;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Input.Dropzone;
+using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Models;
 using BELMEZA.SP.Web.RCL.Shared.SVGs;
 using BELMEZA.SP.Web.Shared.Services.Data.Interfaces;
 using Microsoft.AspNetCore.Components;
@@ -238,7 +239,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
         /// Handles logic when the input file changes.
         /// </summary>
         /// <param name="e">The input file change event args.</param>
-        private void OnInputFileChange(InputFileChangeEventArgs e)
+        private async Task OnInputFileChange(InputFileChangeEventArgs e)
         {
             // We clicked the file browse dialog button now we
             // need to validate the user's selection
@@ -249,8 +250,8 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
             if (_inputFileCollectionValidationResult.IsAllInputFilesAreValid == true)
             {
                 // e.File is the first selected file; the input accepts one PDF, but up to 10 files
-                // are passed to validation.
-                _fileToUpload = e.File;
+                // are passed to validation. It is read now, as the input leaves with the step.
+                _fileToUpload = await BufferedBrowserFile.Read(e.File);
             }
 
             // Forces a re-render so the pending file or the validation errors show at once.

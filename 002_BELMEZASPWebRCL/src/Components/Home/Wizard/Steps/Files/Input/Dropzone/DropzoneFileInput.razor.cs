@@ -2,6 +2,7 @@ using BELMEZA.SP.Shared.Client.Utility;
 using BELMEZA.SP.Shared.Enums;
 using BELMEZA.SP.Shared.Models.Domain.File;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
+using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Models;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -191,8 +192,8 @@ public class DropzoneFileInput : ComponentBase, IAsyncDisposable
         if (_inputFileCollectionValidationResult.IsAllInputFilesAreValid)
         {
             // GetMultipleFiles is called again with the same limit, so the callback gets the same
-            // set that was just validated.
-            await HandleFilesAddedToDropzone.InvokeAsync(e.GetMultipleFiles(10));
+            // set that was just validated, read into memory for the upload on Save or Submit.
+            await HandleFilesAddedToDropzone.InvokeAsync(await BufferedBrowserFile.Read(e.GetMultipleFiles(10)));
         }
 
         // This is needed because the validation result is set outside any parameter change, so the
