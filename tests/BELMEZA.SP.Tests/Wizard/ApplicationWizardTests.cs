@@ -179,10 +179,10 @@ namespace BELMEZA.SP.Tests.Wizard
 
             Link("Delete").Click();
             Wait(() => Assert.Contains("Are you sure you want to delete \"site plan.pdf\"?", _home.Markup));
-            _home.Find("#waterSupplyLicenseApplicationFileDeletionConfirmationModal .modal-footer .btn-danger, #waterSupplyLicenseApplicationFileDeletionConfirmationModal .modal-footer button:last-child").Click();
-            Wait(() => Assert.Null(SitePlan(application.Id)));
+            _home.Find("#waterSupplyLicenseApplicationFileDeletionConfirmationModal .btn-danger").Click();
+            Wait(() => Assert.Contains("\"site plan.pdf\" has been deleted successfully.", _home.Markup));
+            Assert.Null(SitePlan(application.Id));
             Assert.Null(Store.GetFile("site plan.pdf"));
-            Assert.Contains("\"site plan.pdf\" has been deleted successfully.", _home.Markup);
             Assert.StartsWith("fixture-schedule.xlsx", Wizard.QuerySelector(".card-body").TextContent.Trim());
         }
 
@@ -196,12 +196,12 @@ namespace BELMEZA.SP.Tests.Wizard
             });
             OpenEdit(application);
             Step("Acknowledgments");
-            foreach (var pad in _home.FindAll("svg[aria-label='Signature pad']").Select((_, i) => i))
+            for (int pad = 0; pad < 2; pad++)
             {
-                var svg = _home.FindAll("svg[aria-label='Signature pad']")[pad];
-                svg.PointerDown(new PointerEventArgs { OffsetX = 10, OffsetY = 10 });
-                _home.FindAll("svg[aria-label='Signature pad']")[pad].PointerMove(new PointerEventArgs { OffsetX = 40, OffsetY = 30 });
-                _home.FindAll("svg[aria-label='Signature pad']")[pad].PointerUp(new PointerEventArgs { OffsetX = 40, OffsetY = 30 });
+                IElement Pad() => _home.FindAll("svg[aria-label='Signature pad']")[pad];
+                Pad().PointerDown(new PointerEventArgs { OffsetX = 10, OffsetY = 10 });
+                Pad().PointerMove(new PointerEventArgs { OffsetX = 40, OffsetY = 30 });
+                Pad().PointerUp(new PointerEventArgs { OffsetX = 40, OffsetY = 30 });
             }
 
             Link("Download").Click();
@@ -214,6 +214,7 @@ namespace BELMEZA.SP.Tests.Wizard
             Link("here").Click();
             Wait(() => Assert.Contains("Request sent", Wizard.TextContent));
 
+            Step("Review");
             Save();
             Wait(() => Assert.Contains("Your updates have been saved successfully.", _home.Markup));
             var stored = Stored(application.Id);
