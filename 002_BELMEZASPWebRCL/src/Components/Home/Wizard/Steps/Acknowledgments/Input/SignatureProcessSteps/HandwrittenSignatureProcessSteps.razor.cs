@@ -1,9 +1,11 @@
 using BELMEZA.SP.Shared.Enums;
 using BELMEZA.SP.Shared.Models.Domain.File;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
+using BELMEZA.SP.Web.RCL.Components.Home.Modals.Models;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.SignatureProcessSteps._Base;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.SignatureProcessSteps.Shared;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Input.Dropzone;
+using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Models;
 using BELMEZA.SP.Web.RCL.Shared.SVGs;
 using BELMEZA.SP.Web.Shared.Services.Data.Interfaces;
 using Microsoft.AspNetCore.Components;
@@ -38,10 +40,19 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
         /// </summary>
         private InputFileCollectionValidationResult? _inputFileCollectionValidationResult;
         /// <summary>
-        /// Held only until Save or Submit, as the markup tells the user; it is set only after
-        /// validation passes.
+        /// Held in the wizard's pending uploads until Save or Submit uploads it, as the markup tells
+        /// the user; it is set only after validation passes.
         /// </summary>
-        private IBrowserFile? _fileToUpload;
+        private IBrowserFile? _fileToUpload
+        {
+            get => (AcknowledgmentType == AcknowledgmentType.Distributor ? PendingUploads.DistributorAcknowledgment : PendingUploads.ParticipationEquivalentAllocationAcknowledgment)?.File;
+            set
+            {
+                var pendingUpload = value == null ? null : new PendingUpload(value);
+                if (AcknowledgmentType == AcknowledgmentType.Distributor) PendingUploads.DistributorAcknowledgment = pendingUpload;
+                else PendingUploads.ParticipationEquivalentAllocationAcknowledgment = pendingUpload;
+            }
+        }
 
         /// <summary>
         /// Cache for UploadedHandwrittenSignatureFile; while it stays null the getter re-reads the
@@ -63,6 +74,11 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
         /// Handles opening the download application file modal.
         /// </summary>
         [Parameter] public EventCallback<WaterSupplyLicenseApplicationFile> HandleOpenDownloadApplicationFileModal { get; set; }
+
+        /// <summary>
+        /// The wizard's files waiting for Save or Submit.
+        /// </summary>
+        [CascadingParameter] public PendingUploads PendingUploads { get; set; } = default!;
 
         #endregion
 
@@ -223,7 +239,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
         /// Handles logic when the input file changes.
         /// </summary>
         /// <param name="e">The input file change event args.</param>
-        private void OnInputFileChange(InputFileChangeEventArgs e)
+        private async Task OnInputFileChange(InputFileChangeEventArgs e)
         {
             // We clicked the file browse dialog button now we
             // need to validate the user's selection
@@ -234,8 +250,8 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
             if (_inputFileCollectionValidationResult.IsAllInputFilesAreValid == true)
             {
                 // e.File is the first selected file; the input accepts one PDF, but up to 10 files
-                // are passed to validation.
-                _fileToUpload = e.File;
+                // are passed to validation. It is read now, as the input leaves with the step.
+                _fileToUpload = await BufferedBrowserFile.Read(e.File);
             }
 
             // Forces a re-render so the pending file or the validation errors show at once.
