@@ -1,5 +1,3 @@
-using System.Net;
-using System.Net.Http.Json;
 using BELMEZA.SP.Shared.Enums;
 using BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication.Request;
 using BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication.Response;
@@ -8,40 +6,20 @@ using BELMEZA.SP.Web.Shared.Services.Data.Interfaces;
 
 namespace BELMEZA.SP.Web.Shared.Services.Data
 {
-    /// <summary>
-    /// Reads water supply license applications from the API. A record that is not found comes back
-    /// as null.
-    /// </summary>
-    public class WaterSupplyLicenseApplicationService : IWaterSupplyLicenseApplicationService
+    public class WaterSupplyLicenseApplicationService : DataServiceBase, IWaterSupplyLicenseApplicationService
     {
-        private readonly HttpClient _httpClient;
-
-        public WaterSupplyLicenseApplicationService(HttpClient httpClient)
+        public WaterSupplyLicenseApplicationService(HttpClient httpClient) : base(httpClient)
         {
-            _httpClient = httpClient;
         }
 
-        public async Task<WaterSupplyLicenseApplication> GetById(Guid applicationId)
-        {
-            var response = await _httpClient.PostAsJsonAsync("watersupplylicenseapplication/getbyid", new GetWaterSupplyLicenseApplicationByIdRequest { WaterSupplyLicenseApplicationId = applicationId });
+        public async Task<WaterSupplyLicenseApplication> GetById(Guid applicationId) =>
+            (await Post<GetWaterSupplyLicenseApplicationByIdResponse>("watersupplylicenseapplication/getbyid", new GetWaterSupplyLicenseApplicationByIdRequest { WaterSupplyLicenseApplicationId = applicationId }))?.WaterSupplyLicenseApplication;
 
-            if (response.StatusCode == HttpStatusCode.NotFound)
-            {
-                return null;
-            }
-
-            response.EnsureSuccessStatusCode();
-
-            return (await response.Content.ReadFromJsonAsync<GetWaterSupplyLicenseApplicationByIdResponse>()).WaterSupplyLicenseApplication;
-        }
-
-        public async Task<byte[]> GetAcknowledgmentForm(Guid applicationId, AcknowledgmentType acknowledgmentType)
-        {
-            var response = await _httpClient.PostAsJsonAsync("watersupplylicenseapplication/getacknowledgmentform", new GetAcknowledgmentFormRequest { WaterSupplyLicenseApplicationId = applicationId, AcknowledgmentType = acknowledgmentType });
-
-            response.EnsureSuccessStatusCode();
-
-            return (await response.Content.ReadFromJsonAsync<GetAcknowledgmentFormResponse>()).AcknowledgmentForm;
-        }
+        /// <summary>
+        /// The form is made from a stored application; one that is not stored throws.
+        /// </summary>
+        public async Task<byte[]> GetAcknowledgmentForm(Guid applicationId, AcknowledgmentType acknowledgmentType) =>
+            (await Post<GetAcknowledgmentFormResponse>("watersupplylicenseapplication/getacknowledgmentform", new GetAcknowledgmentFormRequest { WaterSupplyLicenseApplicationId = applicationId, AcknowledgmentType = acknowledgmentType })
+                ?? throw new InvalidOperationException($"Water supply license application with id {applicationId} not found.")).AcknowledgmentForm;
     }
 }
