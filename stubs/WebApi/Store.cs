@@ -49,7 +49,8 @@ namespace BELMEZA.SP.Stubs.WebApi
         {
             lock (_lock)
             {
-                var page = Page(_applications.Values, request.SearchTerm, request.ActiveSortOrderKey, request.PageSize, request.PageIndex,
+                var applications = _applications.Values.Where(a => request.ApplicationStatus == null || a.CurrentWaterSupplyLicenseApplicationStatusValue == request.ApplicationStatus);
+                var page = Page(applications, request.SearchTerm, request.ActiveSortOrderKey, request.PageSize, request.PageIndex,
                     a => [a.PropertyAddressLine1, a.ProjectId, a.WaterUseTypeValue?.Value, a.CurrentWaterSupplyLicenseApplicationStatusValue, DateText(a.DateSubmitted)],
                     new() { ["DateSubmitted"] = a => a.DateSubmitted, ["Address"] = a => a.PropertyAddressLine1, ["TypeOfUse"] = a => a.WaterUseTypeValue?.Value, ["CurrentStatus"] = a => a.CurrentWaterSupplyLicenseApplicationStatusValue });
                 return Copy(new ApplicationsPage

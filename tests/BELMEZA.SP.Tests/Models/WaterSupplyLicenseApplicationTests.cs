@@ -70,6 +70,7 @@ namespace BELMEZA.SP.Tests.Models
             var application = Signed();
             application.Id = Guid.NewGuid();
             application.PropertyAddressLine1 = "1 Main St";
+            application.TapAreExistingTapsWithinPropertyBoundariesId = Guid.NewGuid();
             application.IsAgreementReadAndAgreedUpon = true;
             application.DateSubmitted = DateTime.UtcNow;
             application.WaterSupplyLicenseApplicationStatuses.Add(new WaterSupplyLicenseApplicationStatus());
@@ -79,6 +80,7 @@ namespace BELMEZA.SP.Tests.Models
             Assert.Equal(Guid.Empty, copy.Id);
             Assert.True(copy.IsCopy);
             Assert.Equal("1 Main St", copy.PropertyAddressLine1);
+            Assert.Equal(application.TapAreExistingTapsWithinPropertyBoundariesId, copy.TapAreExistingTapsWithinPropertyBoundariesId);
             Assert.Same(application.WaterSupplyLicenseApplicationFiles, copy.WaterSupplyLicenseApplicationFiles);
             Assert.Null(copy.CrossConnectionAcknowledgmentESignature);
             Assert.False(copy.IsAgreementReadAndAgreedUpon);

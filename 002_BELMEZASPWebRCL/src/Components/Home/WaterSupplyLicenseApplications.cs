@@ -50,6 +50,7 @@ public class WaterSupplyLicenseApplications : ApplicationTableBase<WaterSupplyLi
     private BELMEZA.SP.Web.RCL.Components.Home.Modals.ApplicationFileMessagesModal _applicationFileMessagesModal;
     private BELMEZA.SP.Web.RCL.Components.Shared.Modals.PayBillModal _payBillModal;
     private BELMEZA.SP.Shared.Client.Models.CallbackArgs.NotificationModalCallbackArgs _notificationModalCallbackArgs = new();
+    private string _applicationStatus;
     #endregion
 
 
@@ -292,12 +293,12 @@ public class WaterSupplyLicenseApplications : ApplicationTableBase<WaterSupplyLi
     #region Getters
 
     /// <summary>
-    /// GetData reads the current search term, sort key, page size and page index. The caller must
-    /// set those fields before calling it.
+    /// GetData reads the current search term, status, sort key, page size and page index. The
+    /// caller must set those fields before calling it.
     /// </summary>
     protected override async Task GetData()
     {
-        var getPagedForPortalUserResponse = await GetPagedForPortalUserResponse(_searchTerm, _activeSortOrderKey, _pageSize, _pageIndex);
+        var getPagedForPortalUserResponse = await GetPagedForPortalUserResponse(_searchTerm, _applicationStatus, _activeSortOrderKey, _pageSize, _pageIndex);
         // The response is cached in application state before it is applied, so returning to this
         // page reuses it in OnAfterRenderAsync instead of fetching again.
         _applicationState.GetWaterSupplyLicenseApplicationsPagedForPortalUserResponse = getPagedForPortalUserResponse;
@@ -324,11 +325,12 @@ public class WaterSupplyLicenseApplications : ApplicationTableBase<WaterSupplyLi
         StateHasChanged();
     }
 
-    private async Task<GetPagedForPortalUserResponse> GetPagedForPortalUserResponse(string searchTerm, string activeSortOrderKey, int pageSize, int pageIndex)
+    private async Task<GetPagedForPortalUserResponse> GetPagedForPortalUserResponse(string searchTerm, string applicationStatus, string activeSortOrderKey, int pageSize, int pageIndex)
     {
         var response = await HttpClient.PostAsJsonAsync("watersupplylicenseapplication/getpagedforportaluser", new GetPagedForPortalUserRequest()
         {
             SearchTerm = searchTerm,
+            ApplicationStatus = applicationStatus,
             ActiveSortOrderKey = activeSortOrderKey,
             PageSize = pageSize,
             PageIndex = pageIndex,
@@ -351,7 +353,18 @@ public class WaterSupplyLicenseApplications : ApplicationTableBase<WaterSupplyLi
 
     private async Task OnApplicationStatusChange(string? applicationStatus = null)
     {
-
+        try
+        {
+            // A new status starts again from the first page; "All statuses" (empty) sends none.
+            _pageIndex = 1;
+            _applicationStatus = string.IsNullOrEmpty(applicationStatus) ? null : applicationStatus;
+            await GetData();
+        }
+        catch (Exception ex)
+        {
+            Logger.LogError(ex, ex.Message);
+            Navigation.NavigateTo("/error", forceLoad: true);
+        }
     }
 
     /// <summary>

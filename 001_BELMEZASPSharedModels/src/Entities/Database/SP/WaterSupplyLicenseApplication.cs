@@ -390,6 +390,7 @@ namespace BELMEZA.SP.Shared.Models.Entities.Database.SP
                 PropertyOwnerPhoneNumber = this.PropertyOwnerPhoneNumber,
                 TapSizeValueId = this.TapSizeValueId,
                 TapSizeValue = this.TapSizeValue,
+                TapAreExistingTapsWithinPropertyBoundariesId = this.TapAreExistingTapsWithinPropertyBoundariesId,
                 TapAreExistingTapsWithinPropertyBoundariesValue = this.TapAreExistingTapsWithinPropertyBoundariesValue,
                 WaterUseTypeValueId = this.WaterUseTypeValueId,
                 WaterUseIsFireProtectionRequiredForProperty = this.WaterUseIsFireProtectionRequiredForProperty,

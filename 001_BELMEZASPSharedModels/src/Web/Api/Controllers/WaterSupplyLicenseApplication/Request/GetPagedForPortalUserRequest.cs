@@ -8,6 +8,11 @@ namespace BELMEZA.SP.Web.Shared.Models.Api.Controllers.WaterSupplyLicenseApplica
     {
         public string SearchTerm { get; set; }
 
+        /// <summary>
+        /// When set, only records whose current status value equals it.
+        /// </summary>
+        public string ApplicationStatus { get; set; }
+
         public string ActiveSortOrderKey { get; set; }
 
         public int PageSize { get; set; }
