@@ -133,7 +133,7 @@ namespace BELMEZA.SP.Tests.Estimates
 
             page.WaitForAssertion(() => Assert.True(ModalShown("notificationModal")));
             Assert.Null(Store.GetEstimate(id));
-            Assert.Contains("has been deleted successfully", page.Markup);
+            page.WaitForAssertion(() => Assert.Contains("has been deleted successfully", page.Markup));
             await Act(page, () => page.Find("span.input-group-text").Click());
             page.WaitForAssertion(() => Assert.Contains("No estimates found", page.Markup));
         }
