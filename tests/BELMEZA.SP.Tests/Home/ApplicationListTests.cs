@@ -56,18 +56,18 @@ namespace BELMEZA.SP.Tests.Home
         }
 
         [Fact]
-        public void J3_status_filter_keeps_only_that_status_and_counts_it()
+        public async Task J3_status_filter_keeps_only_that_status_and_counts_it()
         {
             Seed("3 Ash St", "4 Fir St", "5 Yew St", "6 Elm St", "7 Oak St");
             Store.SaveApplication(Applications.Draft("1 Birch Rd"), submit: true);
             Store.SaveApplication(Applications.Draft("2 Birch Rd"), submit: true);
             var home = Render<HomeComponent>();
             home.WaitForAssertion(() => Assert.Contains("Showing page 1 of 2 (7 records)", home.Markup));
-            home.InvokeAsync(() => home.Find("select[aria-label=Status]").Change("Received")).Wait();
+            await home.InvokeAsync(() => home.Find("select[aria-label=Status]").Change("Received"));
             home.WaitForAssertion(() => Assert.Equal(new[] { "1 Birch Rd", "2 Birch Rd" }, Addresses(home).OrderBy(a => a)));
             Assert.Contains("Showing page 1 of 1 (2 records)", home.Markup);
 
-            home.InvokeAsync(() => home.Find("select[aria-label=Status]").Change("")).Wait();
+            await home.InvokeAsync(() => home.Find("select[aria-label=Status]").Change(""));
             home.WaitForAssertion(() => Assert.Contains("Showing page 1 of 2 (7 records)", home.Markup));
             Assert.Equal(5, Addresses(home).Count);
         }
