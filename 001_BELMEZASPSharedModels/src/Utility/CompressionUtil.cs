@@ -20,13 +20,22 @@ namespace BELMEZA.SP.Shared.Utility
             return output.ToArray();
         }
 
-        public static byte[] Decompress(byte[] bytes)
+        /// <summary>
+        /// Reads at most maxLength bytes, so a caller that only measures the result can stop one byte
+        /// past its limit.
+        /// </summary>
+        public static byte[] Decompress(byte[] bytes, int maxLength = int.MaxValue)
         {
             using MemoryStream input = new(bytes);
             using GZipStream gzip = new(input, CompressionMode.Decompress);
             using MemoryStream output = new();
 
-            gzip.CopyTo(output);
+            byte[] buffer = new byte[81920];
+            int read;
+            while (output.Length < maxLength && (read = gzip.Read(buffer, 0, (int)Math.Min(buffer.Length, maxLength - output.Length))) > 0)
+            {
+                output.Write(buffer, 0, read);
+            }
 
             return output.ToArray();
         }

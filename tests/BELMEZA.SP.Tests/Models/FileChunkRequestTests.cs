@@ -44,7 +44,7 @@ namespace BELMEZA.SP.Tests.Models
 
             var errors = Errors(request);
             Assert.Contains("BufferByteCount cannot be greater than FileSize.", errors);
-            Assert.Contains("Offset cannot be greater than FileSize.", errors);
+            Assert.Contains("Offset plus BufferByteCount cannot be greater than FileSize.", errors);
         }
 
         [Fact]
@@ -60,7 +60,7 @@ namespace BELMEZA.SP.Tests.Models
         {
             var chunk = Request("plan.pdf").FileChunk;
             chunk.Buffer = CompressionUtil.Compress(new byte[FileSharedUtil.MAX_BUFFER_SIZE + 1]);
-            Assert.Contains($"Buffer is {FileSharedUtil.MAX_BUFFER_SIZE + 1} bytes in length.  It cannot be larger than {FileSharedUtil.MAX_BUFFER_SIZE} bytes.", Errors(chunk));
+            Assert.Contains($"Buffer is more than {FileSharedUtil.MAX_BUFFER_SIZE} bytes in length.  It cannot be larger than {FileSharedUtil.MAX_BUFFER_SIZE} bytes.", Errors(chunk));
 
             chunk.Buffer = Array.Empty<byte>();
             Assert.Contains("Buffer must contain at least 1 bytes.", Errors(chunk));

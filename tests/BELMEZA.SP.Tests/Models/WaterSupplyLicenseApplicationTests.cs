@@ -74,6 +74,7 @@ namespace BELMEZA.SP.Tests.Models
             application.IsAgreementReadAndAgreedUpon = true;
             application.DateSubmitted = DateTime.UtcNow;
             application.WaterSupplyLicenseApplicationStatuses.Add(new WaterSupplyLicenseApplicationStatus());
+            application.WaterSupplyLicenseApplicationFiles.Add(new WaterSupplyLicenseApplicationFile { Id = Guid.NewGuid() });
 
             var copy = (WaterSupplyLicenseApplication)application.Clone();
 
@@ -81,7 +82,9 @@ namespace BELMEZA.SP.Tests.Models
             Assert.True(copy.IsCopy);
             Assert.Equal("1 Main St", copy.PropertyAddressLine1);
             Assert.Equal(application.TapAreExistingTapsWithinPropertyBoundariesId, copy.TapAreExistingTapsWithinPropertyBoundariesId);
-            Assert.Same(application.WaterSupplyLicenseApplicationFiles, copy.WaterSupplyLicenseApplicationFiles);
+            Assert.Equal(application.WaterSupplyLicenseApplicationFiles, copy.WaterSupplyLicenseApplicationFiles);
+            copy.WaterSupplyLicenseApplicationFiles.Clear();
+            Assert.Single(application.WaterSupplyLicenseApplicationFiles);
             Assert.Null(copy.CrossConnectionAcknowledgmentESignature);
             Assert.False(copy.IsAgreementReadAndAgreedUpon);
             Assert.Null(copy.DateSubmitted);

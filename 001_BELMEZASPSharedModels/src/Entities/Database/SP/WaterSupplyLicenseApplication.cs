@@ -411,7 +411,7 @@ namespace BELMEZA.SP.Shared.Models.Entities.Database.SP
                 AdditionalWaterUseIsIncludesGrowHouseFacility = this.AdditionalWaterUseIsIncludesGrowHouseFacility,
                 AdditionalWaterUseIsIncludesCommercialLaundryOnSite = this.AdditionalWaterUseIsIncludesCommercialLaundryOnSite,
                 AdditionalWaterUseIsIncludesCarWashFacilityOnSite = this.AdditionalWaterUseIsIncludesCarWashFacilityOnSite,
-                WaterSupplyLicenseApplicationFiles = this.WaterSupplyLicenseApplicationFiles,
+                WaterSupplyLicenseApplicationFiles = new List<WaterSupplyLicenseApplicationFile>(this.WaterSupplyLicenseApplicationFiles),
             };
         }
     }

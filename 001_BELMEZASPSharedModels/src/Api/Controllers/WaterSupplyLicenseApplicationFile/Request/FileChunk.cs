@@ -37,9 +37,9 @@ namespace BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication
         public int Offset { get; set; }
 
         /// <summary>
-        /// Decompresses the whole buffer to measure it. The size limit applies to the decompressed
-        /// bytes, not to what was sent. For example, a 10-byte buffer that expands beyond
-        /// MAX_BUFFER_SIZE is rejected.
+        /// Decompresses the buffer up to one byte past MAX_BUFFER_SIZE to measure it. The size limit
+        /// applies to the decompressed bytes, not to what was sent. For example, a 10-byte buffer that
+        /// expands beyond MAX_BUFFER_SIZE is rejected.
         /// </summary>
         public IEnumerable<ValidationResult> Validate(ValidationContext validationContext)
         {
@@ -47,11 +47,11 @@ namespace BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication
 
             if (Buffer != null && Buffer.Any())
             {
-                var decompressedByteArray = CompressionUtil.Decompress(Buffer);
+                var decompressedByteArray = CompressionUtil.Decompress(Buffer, FileSharedUtil.MAX_BUFFER_SIZE + 1);
 
                 if (decompressedByteArray.Length > FileSharedUtil.MAX_BUFFER_SIZE)
                 {
-                    validationResults.Add(new ValidationResult($"{Buffer_PropertyName} is {decompressedByteArray.Length} bytes in length.  It cannot be larger than {FileSharedUtil.MAX_BUFFER_SIZE} bytes.", new List<string> { Buffer_PropertyName }));
+                    validationResults.Add(new ValidationResult($"{Buffer_PropertyName} is more than {FileSharedUtil.MAX_BUFFER_SIZE} bytes in length.  It cannot be larger than {FileSharedUtil.MAX_BUFFER_SIZE} bytes.", new List<string> { Buffer_PropertyName }));
                 }
             }
 
@@ -62,8 +62,8 @@ namespace BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication
                 validationResults.Add(new ValidationResult($"{Buffer_PropertyName} must contain at least {FileSharedUtil.MIN_BUFFER_SIZE} bytes.", new List<string> { Buffer_PropertyName }));
             }
 
-            // All results are collected before any is yielded, so the decompression runs fully
-            // before the caller sees the first error.
+            // All results are collected before any is yielded, so the decompression runs before
+            // the caller sees the first error.
             if (validationResults.Any())
             {
                 foreach (var validationResult in validationResults)

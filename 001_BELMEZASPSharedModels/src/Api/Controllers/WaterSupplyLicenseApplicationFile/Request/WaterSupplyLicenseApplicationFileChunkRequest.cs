@@ -39,10 +39,10 @@ namespace BELMEZA.SP.Shared.Models.Api.Controllers.WaterSupplyLicenseApplication
                 if (this.FileChunk.BufferByteCount > this.FileSize)
                     results.Add(new ValidationResult($"{nameof(FileChunk.BufferByteCount)} cannot be greater than {nameof(WaterSupplyLicenseApplicationFileChunkRequest.FileSize)}.", new List<string>() { nameof(FileChunk.BufferByteCount) }));
 
-                // An offset equal to FileSize passes; only an offset strictly greater than
-                // FileSize is rejected.
-                if (this.FileChunk.Offset > this.FileSize)
-                    results.Add(new ValidationResult($"{nameof(FileChunk.Offset)} cannot be greater than {nameof(WaterSupplyLicenseApplicationFileChunkRequest.FileSize)}.", new List<string>() { nameof(FileChunk.Offset) }));
+                // The chunk must end within the file: its offset plus its byte count cannot pass
+                // FileSize.
+                if ((long)this.FileChunk.Offset + this.FileChunk.BufferByteCount > this.FileSize)
+                    results.Add(new ValidationResult($"{nameof(FileChunk.Offset)} plus {nameof(FileChunk.BufferByteCount)} cannot be greater than {nameof(WaterSupplyLicenseApplicationFileChunkRequest.FileSize)}.", new List<string>() { nameof(FileChunk.Offset) }));
 
                 // File name character and reserved word checks run only on the final chunk, so
                 // earlier chunks with a bad name still pass.
