@@ -2,6 +2,8 @@ using System.Text;
 using AngleSharp.Dom;
 using BELMEZA.SP.Stubs.WebApi;
 using BELMEZA.SP.Web.RCL.Components.Home;
+using BELMEZA.SP.Web.RCL.Components.Home.Features.ApplicationSummary.FileSummary;
+using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Input.Files.Uploads;
 using Bunit;
 using Xunit;
 
@@ -83,6 +85,21 @@ namespace BELMEZA.SP.Tests.Home
         }
 
         [Fact]
+        public void A_file_summary_or_card_handed_another_file_shows_that_file_s_size()
+        {
+            var files = Store.GetApplication(_id).WaterSupplyLicenseApplicationFiles.OrderBy(f => f.FileSizeInBytes).ToList();
+
+            var summary = Render<UploadedFileSummary>(p => p.Add(c => c.ApplicationFile, files[0]));
+            Assert.Contains("18 bytes", summary.Markup);
+            summary.Render(p => p.Add(c => c.ApplicationFile, files[1]));
+            Assert.Contains("20.0 KB", summary.Markup);
+
+            var card = Render<UploadedFile>(p => p.Add(c => c.ApplicationFile, files[1]));
+            card.Render(p => p.Add(c => c.ApplicationFile, files[0]));
+            Assert.Contains("18 bytes", card.Markup);
+        }
+
+        [Fact]
         public void J10_reads_the_messages_of_an_application_and_of_one_file()
         {
             Open("Messages");
@@ -95,6 +112,10 @@ namespace BELMEZA.SP.Tests.Home
             Shows("waterSupplyLicenseApplicationFileMessagesModal", "The fixture count matches the plan.");
             Assert.Contains("\"fixture-schedule.xlsx\" | Messages", Modal("waterSupplyLicenseApplicationFileMessagesModal").TextContent);
             Assert.True(ModalShown("waterSupplyLicenseApplicationFileMessagesModal"));
+
+            Store.DeleteApplication(_id);
+            Open("Messages");
+            Shows("waterSupplyLicenseApplicationMessagesModal", "No messages found");
         }
 
         [Fact]
@@ -105,6 +126,10 @@ namespace BELMEZA.SP.Tests.Home
             Shows("waterSupplyLicenseApplicationStatusHistoryModal", "Received");
             Assert.Contains("Not Submitted", Modal("waterSupplyLicenseApplicationStatusHistoryModal").TextContent);
             Assert.True(ModalShown("waterSupplyLicenseApplicationStatusHistoryModal"));
+
+            Store.DeleteApplication(_id);
+            Open("Status History");
+            Shows("waterSupplyLicenseApplicationStatusHistoryModal", "No statuses found");
         }
 
         [Fact]

@@ -176,6 +176,8 @@ namespace BELMEZA.SP.Tests.Wizard
             Assert.Single(JSInterop.Invocations["sp.openInputFileBrowseDialog"]);
             await Pick(0, InputFileContent.CreateFromText("plan", "plan.txt"));
             Assert.Contains("The file type is not allowed.  Allowable file types are: .pdf, .xlsx.", Wizard.TextContent);
+            await Act(() => _home.FindComponents<InputFile>()[1].UploadFiles(Enumerable.Range(0, 11).Select(i => InputFileContent.CreateFromBinary(Bytes(10), $"other {i}.pdf")).ToArray()));
+            Assert.Contains("No more than 10 files may be chosen at once; 11 were chosen.", Wizard.TextContent);
             await Pick(0, InputFileContent.CreateFromBinary(bytes, "site plan.pdf"));
             Assert.Contains("Pending uploads", Wizard.TextContent);
 
@@ -225,6 +227,7 @@ namespace BELMEZA.SP.Tests.Wizard
             Wait(() => Assert.Contains("Request sent", Wizard.TextContent));
 
             await Step("Review");
+            Assert.Contains("signed form.pdf", Wizard.QuerySelectorAll("h4").First(h => h.TextContent == "Distributor acknowledgment").ParentElement.TextContent);
             await Save();
             Wait(() => Assert.Contains("Your updates have been saved successfully.", _home.Markup));
             var stored = Stored(application.Id);

@@ -44,7 +44,7 @@ public class ApplicationMessagesModal : WaterSupplyLicenseApplicationModalBase
                     __builder3.AddComponentParameter(14, "IsBeingDisplayedInModal", true);
                     __builder3.CloseComponent();
                 }
-                else if (_application.WaterSupplyLicenseApplicationMessages is not null && _application.WaterSupplyLicenseApplicationMessages.Any())
+                else if (_application?.WaterSupplyLicenseApplicationMessages is not null && _application.WaterSupplyLicenseApplicationMessages.Any())
                 {
                     __builder3.OpenElement(15, "div");
                     __builder3.AddAttribute(16, "class", "messages");

@@ -31,8 +31,8 @@ public partial class ApplicationWizardModal : WaterSupplyLicenseApplicationModal
 	private const string ParticipationEquivalentAllocationAcknowledgmentFileType = "Participation Equivalent Allocation Acknowledgment";
 
 	/// <summary>
-	/// _application is still null here, so this first EditContext wraps null; Open replaces it
-	/// before the wizard is rendered.
+	/// _application starts as an empty application, so this first EditContext wraps that; Open
+	/// replaces both before the wizard is shown.
 	/// </summary>
 	protected override void OnInitialized()
 	{

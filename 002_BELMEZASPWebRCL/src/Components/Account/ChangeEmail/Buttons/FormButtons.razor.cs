@@ -37,9 +37,9 @@ public class FormButtonsComponent : ComponentBase
 
 		builder.OpenComponent<NavLink>(6);
 		builder.AddComponentParameter(7, "class", "btn btn-secondary font-weight-bolder text-uppercase px-9 py-4");
-		// An empty href points the Cancel link at the app's base path. With NavLinkMatch.All it is
-		// marked active only on that exact path.
-		builder.AddComponentParameter(8, "href", "");
+		// Cancel goes to CancelRoute; without one, an empty href points it at the app's base path.
+		// With NavLinkMatch.All it is marked active only on that exact path.
+		builder.AddComponentParameter(8, "href", CancelRoute ?? "");
 		builder.AddComponentParameter(9, "Match", NavLinkMatch.All);
 		builder.AddAttribute(10, "ChildContent", (RenderFragment)(linkBuilder => linkBuilder.AddContent(11, "Cancel")));
 		builder.CloseComponent();

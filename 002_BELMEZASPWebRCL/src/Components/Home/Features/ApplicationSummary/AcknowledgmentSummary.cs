@@ -14,9 +14,8 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Features.ApplicationSummary
     {
         protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
         {
-            // With neither a file nor a signature, only IsRequired is consulted; a PendingUpload
-            // alone is not shown in this case.
-            if (File is null && ESignature is null)
+            // With neither a pending upload, a file nor a signature, only IsRequired is consulted.
+            if (PendingUpload is null && File is null && ESignature is null)
             {
                 if (IsRequired)
                 {

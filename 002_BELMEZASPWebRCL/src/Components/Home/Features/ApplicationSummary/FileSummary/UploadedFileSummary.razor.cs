@@ -31,11 +31,10 @@ public class UploadedFileSummary : ComponentBase
     #region Initialization
 
     /// <summary>
-    /// The size text is worked out once here, so a later change to ApplicationFile.FileSizeInBytes
-    /// is not shown until the component is created again. ApplicationFile must be set before this
-    /// runs, or the call throws.
+    /// The size text is worked out from each ApplicationFile passed in, so a reused instance shows
+    /// its new file's size. ApplicationFile must be set before this runs, or the call throws.
     /// </summary>
-    protected override void OnInitialized()
+    protected override void OnParametersSet()
     {
         _fileSizeDisplay = FileUtil.GetFileSizeDisplay(
             ApplicationFile.FileSizeInBytes

@@ -184,9 +184,11 @@ public class DropzoneFileInput : ComponentBase, IAsyncDisposable
             return;
         }
 
-        // GetMultipleFiles(10) throws if more than 10 files are chosen. The handler does not catch
-        // this.
-        _inputFileCollectionValidationResult = WaterSupplyLicenseFileClientUtil.ValidateBrowserFiles(UploadedApplicationFiles, ApplicationId, ApplicationFileType, e.GetMultipleFiles(10));
+        // GetMultipleFiles(10) throws if more than 10 files are chosen, so such a selection is
+        // reported in place instead, and none of it proceeds.
+        _inputFileCollectionValidationResult = e.FileCount > 10
+            ? new() { ValidationMessages = { $"No more than 10 files may be chosen at once; {e.FileCount} were chosen." } }
+            : WaterSupplyLicenseFileClientUtil.ValidateBrowserFiles(UploadedApplicationFiles, ApplicationId, ApplicationFileType, e.GetMultipleFiles(10));
 
         // Only proceed (i.e. add input files to the Dropzone file user interface) if all files are valid. An invalid file means none of the files should proceed.
         if (_inputFileCollectionValidationResult.IsAllInputFilesAreValid)

@@ -43,11 +43,10 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Input.Files.Uplo
 
         #endregion
 
-        protected override void OnInitialized()
+        protected override void OnParametersSet()
         {
-            // Runs once per component instance, so the icon and size text are fixed from the first
-            // ApplicationFile; a later parameter change does not refresh them. ApplicationFile
-            // must be non-null here.
+            // Runs for each ApplicationFile passed in, so a reused card shows its new file's icon
+            // and size. ApplicationFile must be non-null here.
             if (string.Equals(ApplicationFile.FileExtension, "pdf", StringComparison.CurrentCultureIgnoreCase))
             {
                 _imagePath = $"images/pdf.svg";
