@@ -5,6 +5,9 @@ using BELMEZA.SP.Web.RCL.Components.Help;
 using BELMEZA.SP.Web.RCL.Components.Resources;
 using BELMEZA.SP.Web.RCL.Components.ResponseTimes;
 using Bunit;
+using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.JSInterop;
 using Xunit;
 
 namespace BELMEZA.SP.Tests.Pages
@@ -45,6 +48,18 @@ namespace BELMEZA.SP.Tests.Pages
             Assert.Contains("Go home", Render<ErrorComponent>().Markup);
             Assert.Contains("Not Found", Render<_404Component>().Markup);
             Assert.Equal(2, JSInterop.Invocations["spShared.pushState"].Count(i => (string)i.Arguments[0] == "/"));
+        }
+
+        [Fact]
+        public void A_failing_history_push_sends_the_not_found_page_but_not_the_error_page_to_the_error_page()
+        {
+            JSInterop.SetupVoid("spShared.pushState", "/").SetException(new JSException("spShared.pushState is not a function"));
+            var navigation = Services.GetRequiredService<NavigationManager>();
+
+            Render<ErrorComponent>();
+            Assert.Equal("http://localhost/", navigation.Uri);
+            Render<_404Component>();
+            Assert.Equal("http://localhost/error", navigation.Uri);
         }
     }
 }

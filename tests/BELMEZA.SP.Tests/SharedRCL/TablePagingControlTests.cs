@@ -24,7 +24,8 @@ namespace BELMEZA.SP.Tests.SharedRCL
             var (pager, requested) = Render(pageIndex: 4, totalPages: 8);
 
             var numbers = pager.FindAll("a.datatable-pager-link-number").Select(a => a.TextContent).ToList();
-            Assert.Equal(new[] { "1", "2", "3", "4", "5", "6" }, numbers);
+            Assert.Equal(new[] { "1", "2", "3", "4", "5", "6", "8" }, numbers);
+            Assert.Equal("4", pager.Find("a.datatable-pager-link-active").TextContent);
 
             pager.FindAll("a.datatable-pager-link-number").Single(a => a.TextContent == "6").Click();
             pager.Find("a[title=Previous]").Click();
@@ -32,6 +33,17 @@ namespace BELMEZA.SP.Tests.SharedRCL
             pager.Find("a[title=Last]").Click();
 
             Assert.Equal(new[] { 6, 3, 1, 8 }, requested);
+        }
+
+        [Fact]
+        public void On_the_last_page_it_is_the_active_one_and_page_1_can_be_clicked()
+        {
+            var (pager, requested) = Render(pageIndex: 8, totalPages: 8);
+
+            Assert.Equal(new[] { "1", "6", "7", "8" }, pager.FindAll("a.datatable-pager-link-number").Select(a => a.TextContent));
+            Assert.Equal("8", pager.Find("a.datatable-pager-link-active").TextContent);
+            pager.FindAll("a.datatable-pager-link-number").Single(a => a.TextContent == "1").Click();
+            Assert.Equal(new[] { 1 }, requested);
         }
 
         [Fact]

@@ -28,8 +28,10 @@ namespace BELMEZA.SP.Shared.RCL.PageComponents._Base
             catch (System.Exception ex)
             {
                 Logger.LogError(ex, ex.Message);
-                // A failing JS call also goes to /error, which uses this base.
-                this.Navigation.NavigateTo("/error", true);
+                // A failing JS call goes to /error, unless this is the error page already, which
+                // would only fail and reload itself again.
+                if (this is not Error.ErrorComponent)
+                    this.Navigation.NavigateTo("/error", true);
             }
         }
 

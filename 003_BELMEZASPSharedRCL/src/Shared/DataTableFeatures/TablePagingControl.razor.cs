@@ -72,18 +72,40 @@ namespace BELMEZA.SP.Shared.RCL.Shared.DataTableFeatures
             // With one page or fewer, only the four arrow links render and no page numbers appear.
             if (TotalPages > 1)
             {
+                // Hidden page-number input kept in the markup; it has no binding or handler.
+                __builder.AddMarkupContent(21, "<li style=\"display: none;\"><input type=\"text\" class=\"datatable-pager-input form-control\" title=\"Page number\"></li>\r\n        ");
+                // Page 1 is always rendered: as the active entry on page 1, as a link to it on any
+                // other page.
+                if (PageIndex == 1)
+                {
+                    __builder.AddMarkupContent(22, "<li style><a class=\"datatable-pager-link datatable-pager-link-number datatable-pager-link-active\" aria-label=\"Go to page\">1</a></li>");
+                }
+                else
+                {
+                    __builder.OpenElement(63, "li");
+                    __builder.OpenElement(64, "a");
+                    __builder.AddAttribute(65, "tabindex", "0");
+                    __builder.AddAttribute(66, "class", "datatable-pager-link datatable-pager-link-number");
+                    __builder.AddAttribute(67, "aria-label", "Go to page");
+                    __builder.AddAttribute(
+                        68,
+                        "onclick",
+                        Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(
+                            this,
+                            () => OnPageChange.InvokeAsync(1)
+                        )
+                    );
+                    __builder.AddContent(69, 1);
+                    __builder.CloseElement();
+                    __builder.CloseElement();
+                }
+
                 // A leading "..." appears once there is a gap after page 1; with PageIndex 5 the
                 // window starts at 3.
                 if (PageIndex > 4)
                 {
                     __builder.AddMarkupContent(20, "<li><a class=\"datatable-pager-link datatable-pager-link-prev datatable-pager-link-disabled\" disabled=\"disabled\" aria-label=\"More pages\">...</a></li>");
                 }
-
-                // Hidden page-number input kept in the markup; it has no binding or handler.
-                __builder.AddMarkupContent(21, "<li style=\"display: none;\"><input type=\"text\" class=\"datatable-pager-input form-control\" title=\"Page number\"></li>\r\n        ");
-                // Page 1 is always rendered as static markup with the active class and no click
-                // handler, whichever page is current.
-                __builder.AddMarkupContent(22, "<li style><a class=\"datatable-pager-link datatable-pager-link-number datatable-pager-link-active\" aria-label=\"Go to page\">1</a></li>");
 
                 // Shows up to two pages before the current one; "i > 1" skips page 1, which is
                 // already rendered. With PageIndex 3 only page 2 appears.
@@ -117,7 +139,7 @@ namespace BELMEZA.SP.Shared.RCL.Shared.DataTableFeatures
                     }
                 }
                 //the active paged item
-                if (PageIndex > 1 && PageIndex < TotalPages)
+                if (PageIndex > 1)
                 {
                     __builder.OpenElement(30, "li");
                     __builder.OpenElement(31, "a");
@@ -172,6 +194,27 @@ namespace BELMEZA.SP.Shared.RCL.Shared.DataTableFeatures
                 if (PageIndex < TotalPages - 3)
                 {
                     __builder.AddMarkupContent(44, "<li><a class=\"datatable-pager-link datatable-pager-link-prev datatable-pager-link-disabled\" disabled=\"disabled\" aria-label=\"More pages\">...</a></li>");
+                }
+
+                // The last page closes the list whenever it is not the current one.
+                if (PageIndex < TotalPages)
+                {
+                    __builder.OpenElement(70, "li");
+                    __builder.OpenElement(71, "a");
+                    __builder.AddAttribute(72, "tabindex", "0");
+                    __builder.AddAttribute(73, "class", "datatable-pager-link datatable-pager-link-number");
+                    __builder.AddAttribute(74, "aria-label", "Go to page");
+                    __builder.AddAttribute(
+                        75,
+                        "onclick",
+                        Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(
+                            this,
+                            () => OnPageChange.InvokeAsync(TotalPages)
+                        )
+                    );
+                    __builder.AddContent(76, TotalPages);
+                    __builder.CloseElement();
+                    __builder.CloseElement();
                 }
             }
 
