@@ -4,7 +4,7 @@ using BELMEZA.SP.Shared.Models.Domain.CCB;
 
 namespace BELMEZA.SP.Shared.Models.DTOs
 {
-    // 61.1.1627.  Data Transfer Object For Water Supply License Applications.
+    // Data Transfer Object For Water Supply License Applications.
 
     public class WaterSupplyLicenseApplicationDTO
     {

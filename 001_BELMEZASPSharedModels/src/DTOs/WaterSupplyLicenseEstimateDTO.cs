@@ -2,7 +2,7 @@ using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 
 namespace BELMEZA.SP.Shared.Models.DTOs
 {
-    // 61.1.1603.  Data Transfer Object For Water Supply License Estimates.
+    // Data Transfer Object For Water Supply License Estimates.
 
     public class WaterSupplyLicenseEstimateDTO
     {

@@ -2,7 +2,7 @@ using Newtonsoft.Json;
 
 namespace BELMEZA.SP.Shared.Models.Domain.CCB
 {
-	// 61.1.2312.  Information About A CCB Account.
+	// Information About A CCB Account.
 
 	public class CCBAccount
 	{

@@ -119,7 +119,7 @@ public class StubInPermitApplication : FileBase, IApplication, IBilling, IValida
     {
         // An empty list means the object is valid. The method returns this list even when nothing
         // failed, so callers never receive null.
-        var r = new List<ValidationResult>();
+        var validationResults = new List<ValidationResult>();
 
         // Whitespace-only file names pass this check, because it only rejects null or empty
         // strings. The member name is attached so that a form can show the message next to the
@@ -127,11 +127,11 @@ public class StubInPermitApplication : FileBase, IApplication, IBilling, IValida
         // attribute has passed, so an applicant with a bad phone number or zip code does not see
         // this message until those errors are fixed.
         if (string.IsNullOrEmpty(Filename))
-            r.Add(new ValidationResult("Application file is required.", [ nameof(Filename) ]));
+            validationResults.Add(new ValidationResult("Application file is required.", [ nameof(Filename) ]));
 
         // This rule runs together with the attribute checks on the contact fields. The billing and
         // payment members are not mapped to the database and have no validation rules here, so an
         // application can be valid while it has no bill, no payment and no account number.
-        return r;
+        return validationResults;
     }
 }

@@ -10,7 +10,7 @@ namespace BELMEZA.SP.Shared.Models.Entities.Database.SP.Base
     /// </summary>
     public abstract class WaterSupplyLicenseTableBase : IValidatableObject, IWaterSupplyLicenseCommonRecord
     {
-        // 61.1.1609.  Project Identification, Property Location, Legal Description Of Property, And Tap Size.
+        // Project Identification, Property Location, Legal Description Of Property, And Tap Size.
 
         #region Project Identification
         [Required(AllowEmptyStrings = false, ErrorMessage = "Address is required.")]
