@@ -37,13 +37,13 @@ namespace BELMEZA.SP.Shared.RCL.Shared.DataTableFeatures
             // Page navigation comes first, followed by the info block with the size selector and
             // the record count.
             __builder.OpenComponent<TablePagingControl>(2);
-            __builder.AddComponentParameter(3, "PageIndex", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Int32>(PageIndex));
-            __builder.AddComponentParameter(4, "TotalPages", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Int32>(TotalPages));
-            __builder.AddComponentParameter(5, "HasPreviousPage", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(HasPreviousPage));
-            __builder.AddComponentParameter(6, "HasNextPage", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Boolean>(HasNextPage));
+            __builder.AddComponentParameter(3, "PageIndex", PageIndex);
+            __builder.AddComponentParameter(4, "TotalPages", TotalPages);
+            __builder.AddComponentParameter(5, "HasPreviousPage", HasPreviousPage);
+            __builder.AddComponentParameter(6, "HasNextPage", HasNextPage);
             // The callback is rewrapped with this component as its receiver. When it fires, this
             // footer re-renders along with the original handler's owner.
-            __builder.AddComponentParameter(7, "OnPageChange", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::Microsoft.AspNetCore.Components.EventCallback<System.Int32>>(global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Int32>(this, OnPageChange)));
+            __builder.AddComponentParameter(7, "OnPageChange", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<System.Int32>(this, OnPageChange));
             __builder.CloseComponent();
             __builder.AddMarkupContent(8, "\r\n\r\n    ");
             __builder.OpenElement(9, "div");
@@ -51,15 +51,15 @@ namespace BELMEZA.SP.Shared.RCL.Shared.DataTableFeatures
             __builder.OpenComponent<TablePageSizeControl>(11);
             // The page size change is forwarded as raw ChangeEventArgs. The parent parses the
             // selected value.
-            __builder.AddComponentParameter(12, "OnChange", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::Microsoft.AspNetCore.Components.EventCallback<global::Microsoft.AspNetCore.Components.ChangeEventArgs>>(global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::Microsoft.AspNetCore.Components.ChangeEventArgs>(this, HandlePageSizeChange)));
+            __builder.AddComponentParameter(12, "OnChange", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::Microsoft.AspNetCore.Components.ChangeEventArgs>(this, HandlePageSizeChange));
             __builder.CloseComponent();
             __builder.AddMarkupContent(13, "\r\n        ");
             __builder.OpenComponent<TablePageCountDisplay>(14);
             // The count display gets the total record count, page index and total pages, but not
             // the page size.
-            __builder.AddComponentParameter(15, "TotalRecordCount", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Int32>(TotalRecordCount));
-            __builder.AddComponentParameter(16, "PageIndex", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Int32>(PageIndex));
-            __builder.AddComponentParameter(17, "TotalPages", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<System.Int32>(TotalPages));
+            __builder.AddComponentParameter(15, "TotalRecordCount", TotalRecordCount);
+            __builder.AddComponentParameter(16, "PageIndex", PageIndex);
+            __builder.AddComponentParameter(17, "TotalPages", TotalPages);
             __builder.CloseComponent();
             __builder.CloseElement();
             __builder.CloseElement();

@@ -48,7 +48,7 @@ namespace BELMEZA.SP.Shared.RCL.Shared.DataTableFeatures
                 "onclick",
                 Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(
                     this,
-                    new Func<Task>(Search)
+                    Search
                 )
             );
             __builder.AddAttribute(14, "class", "input-group-text");

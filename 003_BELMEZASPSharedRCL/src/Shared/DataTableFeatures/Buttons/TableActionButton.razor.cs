@@ -21,8 +21,8 @@ namespace BELMEZA.SP.Shared.RCL.Shared.DataTableFeatures.Buttons
                 __builder.AddAttribute(3, "style", "cursor:not-allowed;");
                 __builder.AddAttribute(4, "title", Text);
                 __builder.OpenComponent<BELMEZA.SP.Shared.RCL.Shared.Display.NavIcon>(5);
-                __builder.AddComponentParameter(6, "Icon", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Icon));
-                __builder.AddComponentParameter(7, "IsDisabled", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+                __builder.AddComponentParameter(6, "Icon", Icon);
+                __builder.AddComponentParameter(7, "IsDisabled", true);
                 __builder.CloseComponent();
                 __builder.CloseElement();
             }
@@ -34,7 +34,7 @@ namespace BELMEZA.SP.Shared.RCL.Shared.DataTableFeatures.Buttons
                 __builder.AddAttribute(11, "title", Text);
                 __builder.AddAttribute(12, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, HandleClick));
                 __builder.OpenComponent<BELMEZA.SP.Shared.RCL.Shared.Display.NavIcon>(13);
-                __builder.AddComponentParameter(14, "Icon", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(Icon));
+                __builder.AddComponentParameter(14, "Icon", Icon);
                 __builder.CloseComponent();
                 __builder.CloseElement();
             }
