@@ -1,19 +1,10 @@
-#pragma warning disable 1591
-
 namespace BELMEZA.SP.Web.RCL.Components.Home.Modals
 {
-    #line default
     using Microsoft.AspNetCore.Components;
     using BELMEZA.SP.Web.RCL.Components.Home._Base;
-    #nullable restore
-    #line (1,2)-(6,1) "Components/Home/Modals/ApplicationSummaryModal.razor"
 
-#line default
-#line hidden
-#nullable disable
     public partial class ApplicationSummaryModal : WaterSupplyLicenseApplicationModalBase
     {
-        #pragma warning disable 1998
         /// <summary>
         /// Renders the summary dialog: a spinner while _application is null, otherwise the
         /// read-only summary with agreements shown.
@@ -23,41 +14,17 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Modals
             // The Id must match the string passed to spShared.showModal in Open, or the dialog
             // cannot be shown from code.
             __builder.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.Modal>(0);
-            __builder.AddComponentParameter(1, "Id", (object)(
-#nullable restore
-#line (9,27)-(9,64) "Components/Home/Modals/ApplicationSummaryModal.razor"
-                                 "waterSupplyLicenseApplicationSummaryModal"
-
-#line default
-#line hidden
-#nullable disable
-            ));
-            __builder.AddComponentParameter(2, "Style", (object)("overflow-y:auto;"));
+            __builder.AddComponentParameter(1, "Id", "waterSupplyLicenseApplicationSummaryModal");
+            __builder.AddComponentParameter(2, "Style", "overflow-y:auto;");
             // Everything inside the modal is built in nested render fragments; the sequence
             // numbers stay fixed per source position so the diff algorithm can match frames across
             // renders.
             __builder.AddAttribute(3, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
                 __builder2.OpenElement(4, "div");
-                __builder2.AddAttribute(5, "class", 
-#nullable restore
-#line 12 "Components/Home/Modals/ApplicationSummaryModal.razor"
-                 ModalDialogClasses
-
-#line default
-#line hidden
-#nullable disable
-                );
+                __builder2.AddAttribute(5, "class", ModalDialogClasses);
                 __builder2.AddAttribute(6, "role", "document");
                 __builder2.OpenElement(7, "div");
-                __builder2.AddAttribute(8, "class", 
-#nullable restore
-#line 13 "Components/Home/Modals/ApplicationSummaryModal.razor"
-                     ModalContentClasses
-
-#line default
-#line hidden
-#nullable disable
-                );
+                __builder2.AddAttribute(8, "class", ModalContentClasses);
                 __builder2.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.ModalHeader>(9);
                 __builder2.AddComponentParameter(10, "Title", "Application | Summary");
                 __builder2.CloseComponent();
@@ -67,71 +34,24 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Modals
                     // The branch keys on _application being null, not on _isLoading, so the
                     // spinner stays up until GetById returns and ResetModal must clear
                     // _application to bring it back.
-                    if (
-#nullable restore
-#line (15,32)-(15,44) "Components/Home/Modals/ApplicationSummaryModal.razor"
-              _application == null
-
-#line default
-#line hidden
-#nullable disable
-                    ) {
+                    if (_application == null)
+                    {
                         __builder3.OpenComponent<global::BELMEZA.SP.Shared.RCL.LoadingIndicator.SpinnerAlignCenter>(14);
-                        __builder3.AddComponentParameter(15, "IsBeingDisplayedInModal", (object)(
-#nullable restore
-#line (17,48)-(17,62) "Components/Home/Modals/ApplicationSummaryModal.razor"
-                                      true
-
-#line default
-#line hidden
-#nullable disable
-                        ));
+                        __builder3.AddComponentParameter(15, "IsBeingDisplayedInModal", true);
                         __builder3.CloseComponent();
                     }
                     else
                     {
                         __builder3.OpenComponent<global::BELMEZA.SP.Web.RCL.Components.Home.Features.ApplicationSummary.ApplicationSummaryComponent>(16);
-                        __builder3.AddComponentParameter(17, "Application", (object)(
-#nullable restore
-#line (22,36)-(22,53) "Components/Home/Modals/ApplicationSummaryModal.razor"
-                     _application
-
-#line default
-#line hidden
-#nullable disable
-                        ));
+                        __builder3.AddComponentParameter(17, "Application", _application);
                         // Both file callbacks are handlers from the base class, so the summary
                         // component can open the download and messages dialogs without owning
                         // them.
-                        __builder3.AddComponentParameter(18, "HandleOpenDownloadApplicationFileModal", (object)global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::BELMEZA.SP.Shared.Models.Entities.Database.SP.WaterSupplyLicenseApplicationFile>(this, 
-#nullable restore
-#line (24,56)-(24,143) "Components/Home/Modals/ApplicationSummaryModal.razor"
-                                                                          HandleOpenDownloadApplicationFileModal
-
-#line default
-#line hidden
-#nullable disable
-                        ));
-                        __builder3.AddComponentParameter(19, "HandleOpenApplicationFileMessagesModal", (object)global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::BELMEZA.SP.Shared.Models.Entities.Database.SP.WaterSupplyLicenseApplicationFile>(this, 
-#nullable restore
-#line (25,68)-(25,160) "Components/Home/Modals/ApplicationSummaryModal.razor"
-                                                                          HandleOpenApplicationFileMessagesModal
-
-#line default
-#line hidden
-#nullable disable
-                        ));
+                        __builder3.AddComponentParameter(18, "HandleOpenDownloadApplicationFileModal", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::BELMEZA.SP.Shared.Models.Entities.Database.SP.WaterSupplyLicenseApplicationFile>(this, HandleOpenDownloadApplicationFileModal));
+                        __builder3.AddComponentParameter(19, "HandleOpenApplicationFileMessagesModal", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::BELMEZA.SP.Shared.Models.Entities.Database.SP.WaterSupplyLicenseApplicationFile>(this, HandleOpenApplicationFileMessagesModal));
                         // The summary dialog always passes true here, so agreements are shown for
                         // a submitted application.
-                        __builder3.AddComponentParameter(20, "IsShowAgreements", 
-#nullable restore
-#line 26 "Components/Home/Modals/ApplicationSummaryModal.razor"
-                                     true
-
-#line default
-#line hidden
-#nullable disable
-                        );
+                        __builder3.AddComponentParameter(20, "IsShowAgreements", true);
                         __builder3.CloseComponent();
                     }
                 }
@@ -148,7 +68,5 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Modals
             ));
             __builder.CloseComponent();
         }
-        #pragma warning restore 1998
     }
 }
-#pragma warning restore 1591

@@ -1,5 +1,3 @@
-#pragma warning disable 1591
-
 namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Modals
 {
     using global::System;
