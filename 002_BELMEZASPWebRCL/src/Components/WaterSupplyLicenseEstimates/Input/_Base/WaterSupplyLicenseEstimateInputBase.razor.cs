@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Components;
 namespace BELMEZA.SP.Web.RCL.Components.WaterSupplyLicenseEstimates.Input._Base;
 
 /// <summary>
-/// Child inputs read the estimate from the CascadingValue in Input.razor instead of a direct
+/// Child inputs read the estimate from the CascadingValue in InputComponent.razor instead of a direct
 /// parameter.
 /// </summary>
 public class WaterSupplyLicenseEstimateInputBase : ComponentBase

@@ -8,7 +8,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
 /// Renders two radio choices side by side, handwritten and e-signature, each compared against
 /// SelectedSignatureType to decide which one shows as chosen.
 /// </summary>
-public class SignatureTypeSelections : ComponentBase
+public class SignatureTypeSelection : ComponentBase
 {
 	[Parameter] public AcknowledgmentType AcknowledgmentType { get; set; }
 	[Parameter] public SignatureType SelectedSignatureType { get; set; }
