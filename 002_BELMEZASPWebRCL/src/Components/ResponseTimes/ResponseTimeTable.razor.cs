@@ -32,7 +32,7 @@ public class ResponseTimeTable : ComponentBase {
                 __builder.OpenElement(11, "td");
                 __builder.AddAttribute(12, "class", "font-size-h4 p-7");
                 // Days are shown exactly as stored; no unit or rounding is applied.
-                __builder.AddContent(13, (object)r.DaysToComplete);
+                __builder.AddContent(13, r.DaysToComplete);
                 __builder.CloseElement();
                 __builder.CloseElement();
                 e = !e;
@@ -45,7 +45,7 @@ public class ResponseTimeTable : ComponentBase {
             __builder.AddAttribute(18, "class", "pl-7 pr-7");
             __builder.AddAttribute(19, "style", "padding-top:63px;padding-bottom:63px;");
             __builder.OpenComponent<BELMEZA.SP.Web.RCL.Shared.Notifications.NoRecordsFoundNotification>(20);
-            __builder.AddComponentParameter(21, "Message", (object)"No response times found");
+            __builder.AddComponentParameter(21, "Message", "No response times found");
             __builder.CloseComponent();
             __builder.CloseElement();
             __builder.CloseElement();

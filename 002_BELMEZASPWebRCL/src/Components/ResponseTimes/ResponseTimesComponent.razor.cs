@@ -11,7 +11,7 @@ namespace BELMEZA.SP.Web.RCL.Components.ResponseTimes;
 public class ResponseTimesComponent : PageComponentBase {
     protected override void BuildRenderTree(RenderTreeBuilder __builder) {
         __builder.OpenComponent<BELMEZA.SP.Web.RCL.Shared.Chrome.Subheader>(0);
-        __builder.AddComponentParameter(1, "Title", (object)"Response Times");
+        __builder.AddComponentParameter(1, "Title", "Response Times");
         __builder.CloseComponent();
         __builder.AddMarkupContent(2, "\r\n\r\n");
         __builder.OpenElement(3, "div");
@@ -20,7 +20,7 @@ public class ResponseTimesComponent : PageComponentBase {
         __builder.AddAttribute(6, "class", "container");
         if (_isLoading) {
             __builder.OpenComponent<BELMEZA.SP.Web.RCL.Shared.Alerts.CenteredContainerAlert>(7);
-            __builder.AddComponentParameter(8, "Message", (object)"Loading...");
+            __builder.AddComponentParameter(8, "Message", "Loading...");
             __builder.CloseComponent();
         } else {
             __builder.OpenElement(9, "div");

@@ -53,9 +53,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications
             __builder.OpenElement(5, "div");
             __builder.AddAttribute(6, "class", "card-toolbar");
             __builder.OpenComponent<ApplicationsCardTools>(7);
-            __builder.AddComponentParameter(8, "HandleOpenStubInPermitApplicationModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers
-                    .TypeCheck(Microsoft.AspNetCore.Components.EventCallback.Factory.Create((object)this, 
-                    (Func<Task>)(() => HandleOpenApplicationModal()))));
+            __builder.AddComponentParameter(8, "HandleOpenStubInPermitApplicationModal", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleOpenApplicationModal));
             __builder.CloseComponent();
             __builder.CloseElement();
             __builder.CloseElement();
@@ -65,8 +63,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications
             __builder.OpenElement(12, "div");
             __builder.AddAttribute(13, "class", "mb-lg-6");
             __builder.OpenComponent<BELMEZA.SP.Web.RCL.Shared.DataTableFeatures.TableFilters>(14);
-            __builder.AddComponentParameter(15, "OnSearch", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EventCallback<string>>(
-                EventCallback.Factory.Create<string>((object)this, OnSearch)));
+            __builder.AddComponentParameter(15, "OnSearch", EventCallback.Factory.Create<string>(this, OnSearch));
             __builder.CloseComponent();
             __builder.CloseElement();
             __builder.AddMarkupContent(16, "\r\n\r\n        ");
@@ -86,71 +83,38 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications
                 // change to one handler should be made in both blocks so the two views keep
                 // matching.
                 __builder.OpenComponent<ApplicationTable>(20);
-                __builder.AddComponentParameter(21, "PageOfRecords", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<IEnumerable<StubInPermitApplication>>(_pageOfRecords));
-                __builder.AddComponentParameter(22, "Sort", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EventCallback<string>>(
-                    EventCallback.Factory.Create<string>((object)this, Sort)));
-                __builder.AddComponentParameter(23, "HandleOpenDownloadApplicationFileModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck
-                        (EventCallback.Factory.Create<StubInPermitApplication>((object)this, 
-                        (Func<StubInPermitApplication, Task>)(stubInPermitApplication => 
-                            HandleOpenDownloadApplicationFileModal(stubInPermitApplication)))));
-                __builder.AddComponentParameter(24, "HandleOpenStubInPermitApplicationSummaryModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers
-                        .TypeCheck(EventCallback.Factory.Create<Guid>((object)this, 
-                        (Func<Guid, Task>)(stubInPermitApplicationId => 
-                            HandleOpenApplicationSummaryModal(stubInPermitApplicationId)))));
-                __builder.AddComponentParameter(25, "HandleOpenPayBillModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck
-                        (EventCallback.Factory.Create<PayBillModalCallbackArgs>((object)this, 
-                        (Func<PayBillModalCallbackArgs, Task>)(args => 
-                            HandleOpenPayBillModal(args)))));
-                __builder.AddComponentParameter(26, "HandleDownloadStubInPermitApplicationRecordSummary", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers
-                        .TypeCheck(EventCallback.Factory.Create<Guid>((object)this, 
-                        (Func<Guid, Task>)(stubInPermitApplicationId => 
-                            HandleDownloadStubInPermitApplicationRecordSummary(stubInPermitApplicationId)))));
-                __builder.AddComponentParameter(27, "HandleOpenStubInPermitApplicationDeletionConfirmationModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers
-                        .TypeCheck(EventCallback.Factory.Create<StubInPermitApplication>((object)this, 
-                        (Func<StubInPermitApplication, Task>)(stubInPermitApplication => 
-                            HandleOpenApplicationDeletionConfirmationModal(stubInPermitApplication)))));
+                __builder.AddComponentParameter(21, "PageOfRecords", _pageOfRecords);
+                __builder.AddComponentParameter(22, "Sort", EventCallback.Factory.Create<string>(this, Sort));
+                __builder.AddComponentParameter(23, "HandleOpenDownloadApplicationFileModal", EventCallback.Factory.Create<StubInPermitApplication>(this, HandleOpenDownloadApplicationFileModal));
+                __builder.AddComponentParameter(24, "HandleOpenStubInPermitApplicationSummaryModal", EventCallback.Factory.Create<Guid>(this, HandleOpenApplicationSummaryModal));
+                __builder.AddComponentParameter(25, "HandleOpenPayBillModal", EventCallback.Factory.Create<PayBillModalCallbackArgs>(this, HandleOpenPayBillModal));
+                __builder.AddComponentParameter(26, "HandleDownloadStubInPermitApplicationRecordSummary", EventCallback.Factory.Create<Guid>(this, HandleDownloadStubInPermitApplicationRecordSummary));
+                __builder.AddComponentParameter(27, "HandleOpenStubInPermitApplicationDeletionConfirmationModal", EventCallback.Factory.Create<StubInPermitApplication>(this, HandleOpenApplicationDeletionConfirmationModal));
                 __builder.CloseComponent();
                 __builder.AddMarkupContent(28, "\r\n                    ");
                 __builder.OpenComponent<ApplicationCards>(29);
-                __builder.AddComponentParameter(30, "PageOfRecords", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<IEnumerable<StubInPermitApplication>>(_pageOfRecords));
-                __builder.AddComponentParameter(31, "HandleOpenDownloadApplicationFileModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck
-                        (EventCallback.Factory.Create<StubInPermitApplication>((object)this, 
-                        (Func<StubInPermitApplication, Task>)(stubInPermitApplication => 
-                            HandleOpenDownloadApplicationFileModal(stubInPermitApplication)))));
-                __builder.AddComponentParameter(32, "HandleOpenStubInPermitApplicationSummaryModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers
-                        .TypeCheck(EventCallback.Factory.Create<Guid>((object)this, 
-                        (Func<Guid, Task>)(stubInPermitApplicationId => 
-                            HandleOpenApplicationSummaryModal(stubInPermitApplicationId)))));
-                __builder.AddComponentParameter(33, "HandleOpenPayBillModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck
-                        (EventCallback.Factory.Create<PayBillModalCallbackArgs>((object)this, 
-                        (Func<PayBillModalCallbackArgs, Task>)(args => 
-                            HandleOpenPayBillModal(args)))));
-                __builder.AddComponentParameter(34, "HandleDownloadStubInPermitApplicationRecordSummary", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers
-                        .TypeCheck(EventCallback.Factory.Create<Guid>((object)this, 
-                        (Func<Guid, Task>)(stubInPermitApplicationId => 
-                            HandleDownloadStubInPermitApplicationRecordSummary(stubInPermitApplicationId)))));
-                __builder.AddComponentParameter(35, "HandleOpenStubInPermitApplicationDeletionConfirmationModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers
-                        .TypeCheck(EventCallback.Factory.Create<StubInPermitApplication>((object)this, 
-                        (Func<StubInPermitApplication, Task>)(stubInPermitApplication => 
-                            HandleOpenApplicationDeletionConfirmationModal(stubInPermitApplication)))));
+                __builder.AddComponentParameter(30, "PageOfRecords", _pageOfRecords);
+                __builder.AddComponentParameter(31, "HandleOpenDownloadApplicationFileModal", EventCallback.Factory.Create<StubInPermitApplication>(this, HandleOpenDownloadApplicationFileModal));
+                __builder.AddComponentParameter(32, "HandleOpenStubInPermitApplicationSummaryModal", EventCallback.Factory.Create<Guid>(this, HandleOpenApplicationSummaryModal));
+                __builder.AddComponentParameter(33, "HandleOpenPayBillModal", EventCallback.Factory.Create<PayBillModalCallbackArgs>(this, HandleOpenPayBillModal));
+                __builder.AddComponentParameter(34, "HandleDownloadStubInPermitApplicationRecordSummary", EventCallback.Factory.Create<Guid>(this, HandleDownloadStubInPermitApplicationRecordSummary));
+                __builder.AddComponentParameter(35, "HandleOpenStubInPermitApplicationDeletionConfirmationModal", EventCallback.Factory.Create<StubInPermitApplication>(this, HandleOpenApplicationDeletionConfirmationModal));
                 __builder.CloseComponent();
             }
             else
             {
                 __builder.OpenComponent<NoRecordsFoundNotification>(36);
-                __builder.AddComponentParameter(37, "Message", (object)"No applications found");
+                __builder.AddComponentParameter(37, "Message", "No applications found");
                 __builder.CloseComponent();
             }
             __builder.OpenComponent<BELMEZA.SP.Shared.RCL.Shared.DataTableFeatures.TableFooter>(38);
-            __builder.AddComponentParameter(39, "TotalRecordCount", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<int>(_totalRecordCount));
-            __builder.AddComponentParameter(40, "PageIndex", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<int>(_pageIndex));
-            __builder.AddComponentParameter(41, "TotalPages", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<int>(_totalPages));
-            __builder.AddComponentParameter(42, "HasPreviousPage", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(_hasPreviousPage));
-            __builder.AddComponentParameter(43, "HasNextPage", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(_hasNextPage));
-            __builder.AddComponentParameter(44, "OnPageChange", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EventCallback<int>>(
-                EventCallback.Factory.Create<int>((object)this, OnPageChange)));
-            __builder.AddComponentParameter(45, "HandlePageSizeChange", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EventCallback<ChangeEventArgs>>(
-                EventCallback.Factory.Create<ChangeEventArgs>((object)this, HandlePageSizeChange)));
+            __builder.AddComponentParameter(39, "TotalRecordCount", _totalRecordCount);
+            __builder.AddComponentParameter(40, "PageIndex", _pageIndex);
+            __builder.AddComponentParameter(41, "TotalPages", _totalPages);
+            __builder.AddComponentParameter(42, "HasPreviousPage", _hasPreviousPage);
+            __builder.AddComponentParameter(43, "HasNextPage", _hasNextPage);
+            __builder.AddComponentParameter(44, "OnPageChange", EventCallback.Factory.Create<int>(this, OnPageChange));
+            __builder.AddComponentParameter(45, "HandlePageSizeChange", EventCallback.Factory.Create<ChangeEventArgs>(this, HandlePageSizeChange));
             __builder.CloseComponent();
             __builder.CloseElement();
             __builder.CloseElement();
@@ -160,48 +124,44 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications
             // captured on the first render. The Handle* methods call these references and depend
             // on them being set.
             __builder.OpenComponent<ApplicationModal>(47);
-            __builder.AddComponentParameter(48, "IsModalLarge", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
-            __builder.AddComponentParameter(49, "IsScrollable", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
-            __builder.AddComponentParameter(50, "HttpClient", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<HttpClient>(HttpClient));
-            __builder.AddComponentReferenceCapture(51, (Action<object>)(__value => _applicationModal = (BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals.ApplicationModal)__value));
+            __builder.AddComponentParameter(48, "IsModalLarge", true);
+            __builder.AddComponentParameter(49, "IsScrollable", true);
+            __builder.AddComponentParameter(50, "HttpClient", HttpClient);
+            __builder.AddComponentReferenceCapture(51, __value => _applicationModal = (BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals.ApplicationModal)__value);
             __builder.CloseComponent();
             __builder.AddMarkupContent(52, "\r\n");
             __builder.OpenComponent<BELMEZA.SP.Web.RCL.Shared.Modals.RecordSubmittedSuccessfullyModal>(53);
             __builder.CloseComponent();
             __builder.AddMarkupContent(54, "\r\n\r\n");
             __builder.OpenComponent<ApplicationSummaryModal>(55);
-            __builder.AddComponentParameter(56, "IsModalLarge", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
-            __builder.AddComponentParameter(57, "IsScrollable", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
-            __builder.AddComponentParameter(58, "HandleOpenDownloadApplicationFileModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck
-                    (EventCallback.Factory.Create<StubInPermitApplication>((object)this, 
-                    (Func<StubInPermitApplication, Task>)(stubInPermitApplication => 
-                        HandleOpenDownloadApplicationFileModal(stubInPermitApplication)))));
-            __builder.AddComponentReferenceCapture(59, (Action<object>)(__value => _applicationSummaryModal = (BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals.ApplicationSummaryModal)__value));
+            __builder.AddComponentParameter(56, "IsModalLarge", true);
+            __builder.AddComponentParameter(57, "IsScrollable", true);
+            __builder.AddComponentParameter(58, "HandleOpenDownloadApplicationFileModal", EventCallback.Factory.Create<StubInPermitApplication>(this, HandleOpenDownloadApplicationFileModal));
+            __builder.AddComponentReferenceCapture(59, __value => _applicationSummaryModal = (BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals.ApplicationSummaryModal)__value);
             __builder.CloseComponent();
             __builder.AddMarkupContent(60, "\r\n");
             __builder.OpenComponent<ApplicationDeletionConfirmationModal>(61);
-            __builder.AddComponentParameter(62, "HandleOpenNotificationModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<EventCallback<NotificationModalCallbackArgs>>(
-                EventCallback.Factory.Create<NotificationModalCallbackArgs>((object)this, HandleOpenNotificationModal)));
-            __builder.AddComponentParameter(78, "HttpClient", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<HttpClient>(HttpClient));
-            __builder.AddComponentReferenceCapture(63, (Action<object>)(__value => _applicationDeletionConfirmationModal = (BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals.ApplicationDeletionConfirmationModal)__value));
+            __builder.AddComponentParameter(62, "HandleOpenNotificationModal", EventCallback.Factory.Create<NotificationModalCallbackArgs>(this, HandleOpenNotificationModal));
+            __builder.AddComponentParameter(78, "HttpClient", HttpClient);
+            __builder.AddComponentReferenceCapture(63, __value => _applicationDeletionConfirmationModal = (BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals.ApplicationDeletionConfirmationModal)__value);
             __builder.CloseComponent();
             __builder.AddMarkupContent(64, "\r\n\r\n");
             __builder.OpenComponent<DownloadApplicationFileModal>(65);
             // Marked topmost because it can open on top of the summary modal through that modal's
             // file-download callback.
-            __builder.AddComponentParameter(66, "IsTopmostStackedModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
-            __builder.AddComponentParameter(79, "HttpClient", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<HttpClient>(HttpClient));
-            __builder.AddComponentReferenceCapture(67, (Action<object>)(__value => _downloadApplicationFileModal = (BELMEZA.SP.Web.RCL.Components.Shared.Modals.DownloadApplicationFileModal)__value));
+            __builder.AddComponentParameter(66, "IsTopmostStackedModal", true);
+            __builder.AddComponentParameter(79, "HttpClient", HttpClient);
+            __builder.AddComponentReferenceCapture(67, __value => _downloadApplicationFileModal = (BELMEZA.SP.Web.RCL.Components.Shared.Modals.DownloadApplicationFileModal)__value);
             __builder.CloseComponent();
             __builder.AddMarkupContent(68, "\r\n\r\n");
             __builder.OpenComponent<BELMEZA.SP.Web.RCL.Shared.Modals.NotificationModal>(69);
-            __builder.AddComponentParameter(70, "Title", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(_notificationModalCallbackArgs.Title));
-            __builder.AddComponentParameter(71, "Message", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(_notificationModalCallbackArgs.Message));
-            __builder.AddComponentParameter(72, "IsTopmostStackedModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+            __builder.AddComponentParameter(70, "Title", _notificationModalCallbackArgs.Title);
+            __builder.AddComponentParameter(71, "Message", _notificationModalCallbackArgs.Message);
+            __builder.AddComponentParameter(72, "IsTopmostStackedModal", true);
             __builder.CloseComponent();
             __builder.AddMarkupContent(73, "\r\n\r\n");
             __builder.OpenComponent<PayBillModal>(74);
-            __builder.AddComponentReferenceCapture(75, (Action<object>)(__value => _payBillModal = (BELMEZA.SP.Web.RCL.Components.Shared.Modals.PayBillModal)__value));
+            __builder.AddComponentReferenceCapture(75, __value => _payBillModal = (BELMEZA.SP.Web.RCL.Components.Shared.Modals.PayBillModal)__value);
             __builder.CloseComponent();
             __builder.AddMarkupContent(76, "\r\n\r\n");
             __builder.OpenComponent<BELMEZA.SP.Web.RCL.Components.Shared.Modals.ReturnedPaymentModal>(77);

@@ -1,7 +1,6 @@
 using BELMEZA.SP.Shared.RCL.Modals;
 using BELMEZA.SP.Shared.RCL._Base;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.Rendering;
 
 namespace BELMEZA.SP.Web.RCL.Shared.Modals
@@ -23,7 +22,7 @@ namespace BELMEZA.SP.Web.RCL.Shared.Modals
             __builder.OpenComponent<Modal>(0);
             // The id must stay unique on the page, because the showModal script call finds the
             // dialog by this string.
-            __builder.AddComponentParameter(1, "Id", (object)RuntimeHelpers.TypeCheck("notificationModal"));
+            __builder.AddComponentParameter(1, "Id", "notificationModal");
             __builder.AddAttribute(2, "ChildContent", (RenderFragment)((RenderTreeBuilder __builder2) =>
             {
                 __builder2.OpenElement(3, "div");
@@ -33,7 +32,7 @@ namespace BELMEZA.SP.Web.RCL.Shared.Modals
                 __builder2.AddAttribute(7, "class", base.ModalContentClasses);
                 __builder2.OpenComponent<ModalHeader>(8);
                 // Title is passed through as given, so a null title reaches ModalHeader unchanged.
-                __builder2.AddComponentParameter(9, "Title", (object)RuntimeHelpers.TypeCheck(Title));
+                __builder2.AddComponentParameter(9, "Title", Title);
                 __builder2.CloseComponent();
                 __builder2.AddMarkupContent(10, "\r\n            ");
                 __builder2.OpenComponent<ModalBody>(11);

@@ -2,7 +2,6 @@ using System;
 using BELMEZA.SP.Shared.RCL.Modals;
 using BELMEZA.SP.Shared.RCL._Base;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.Extensions.Logging;
@@ -21,7 +20,7 @@ namespace BELMEZA.SP.Web.RCL.Shared.Modals
             __builder.OpenComponent<Modal>(0);
             // HandleOpenResponseTimesPage passes this same id to the script, so both strings must
             // change together.
-            __builder.AddComponentParameter(1, "Id", (object)RuntimeHelpers.TypeCheck("recordSubmittedSuccessfullyModal"));
+            __builder.AddComponentParameter(1, "Id", "recordSubmittedSuccessfullyModal");
             __builder.AddAttribute(2, "ChildContent", (RenderFragment)((RenderTreeBuilder __builder2) =>
             {
                 __builder2.OpenElement(3, "div");
@@ -44,7 +43,7 @@ namespace BELMEZA.SP.Web.RCL.Shared.Modals
                     // The href of "#" only makes the anchor focusable and clickable; navigation is
                     // done by the click handler instead.
                     __builder3.AddAttribute(18, "href", "#");
-                    __builder3.AddAttribute<MouseEventArgs>(19, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, new Action(this.HandleOpenResponseTimesPage)));
+                    __builder3.AddAttribute<MouseEventArgs>(19, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, this.HandleOpenResponseTimesPage));
                     __builder3.AddMarkupContent(20, "<span class=\"text-body text-decoration-underline\">response times</span>");
                     __builder3.CloseElement();
                     __builder3.AddMarkupContent(21, "\r\n                    for how long it will take for us to respond to service requests.\r\n                ");

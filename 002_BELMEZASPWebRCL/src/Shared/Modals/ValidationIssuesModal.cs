@@ -6,7 +6,6 @@ using BELMEZA.SP.Shared.RCL.LoadingIndicator;
 using BELMEZA.SP.Shared.RCL.Modals;
 using BELMEZA.SP.Web.RCL._Base;
 using Microsoft.AspNetCore.Components;
-using Microsoft.AspNetCore.Components.CompilerServices;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.Extensions.Logging;
@@ -29,7 +28,7 @@ namespace BELMEZA.SP.Web.RCL.Shared.Modals
         protected override void BuildRenderTree(RenderTreeBuilder __builder)
         {
             __builder.OpenComponent<Modal>(0);
-            __builder.AddComponentParameter(1, "Id", (object)RuntimeHelpers.TypeCheck("validationIssuesModal"));
+            __builder.AddComponentParameter(1, "Id", "validationIssuesModal");
             __builder.AddAttribute(2, "ChildContent", (RenderFragment)((RenderTreeBuilder __builder2) =>
             {
                 __builder2.OpenElement(3, "div");
@@ -47,7 +46,7 @@ namespace BELMEZA.SP.Web.RCL.Shared.Modals
                         __builder3.OpenElement(10, "div");
                         __builder3.AddAttribute(11, "class", "mt-7");
                         __builder3.OpenComponent<SpinnerAlignCenter>(12);
-                        __builder3.AddComponentParameter(13, "IsBeingDisplayedInModal", (object)RuntimeHelpers.TypeCheck(true));
+                        __builder3.AddComponentParameter(13, "IsBeingDisplayedInModal", true);
                         __builder3.CloseComponent();
                         __builder3.CloseElement();
                     }

@@ -44,7 +44,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Applications
 
             builder.OpenComponent<TableHeaderSortable>(8);
             builder.AddComponentParameter(9, "Text", "Date Submitted");
-            builder.AddComponentParameter(10, "WidthInPixels", (int?)125);
+            builder.AddComponentParameter(10, "WidthInPixels", 125);
             builder.AddComponentParameter(11, "OnClick", Sort);
             // Key is the value passed to Sort and must match what the parent's sorting recognises.
             builder.AddComponentParameter(12, "Key", "DateSubmitted");
@@ -52,21 +52,21 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Applications
 
             builder.OpenComponent<TableHeaderSortable>(13);
             builder.AddComponentParameter(14, "Text", "Address");
-            builder.AddComponentParameter(15, "WidthInPixels", (int?)130);
+            builder.AddComponentParameter(15, "WidthInPixels", 130);
             builder.AddComponentParameter(16, "OnClick", Sort);
             builder.AddComponentParameter(17, "Key", "Address");
             builder.CloseComponent();
 
             builder.OpenComponent<TableHeaderSortable>(18);
             builder.AddComponentParameter(19, "Text", "Type Of Use");
-            builder.AddComponentParameter(20, "WidthInPixels", (int?)100);
+            builder.AddComponentParameter(20, "WidthInPixels", 100);
             builder.AddComponentParameter(21, "OnClick", Sort);
             builder.AddComponentParameter(22, "Key", "TypeOfUse");
             builder.CloseComponent();
 
             builder.OpenComponent<TableHeaderSortable>(23);
             builder.AddComponentParameter(24, "Text", "Status");
-            builder.AddComponentParameter(25, "WidthInPixels", (int?)100);
+            builder.AddComponentParameter(25, "WidthInPixels", 100);
             builder.AddComponentParameter(26, "OnClick", Sort);
             builder.AddComponentParameter(27, "Key", "CurrentStatus");
             builder.CloseComponent();
@@ -75,12 +75,12 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Applications
             // click handler.
             builder.OpenComponent<TableHeaderNonSortable>(28);
             builder.AddComponentParameter(29, "Text", "Payment Status");
-            builder.AddComponentParameter(30, "WidthInPixels", (int?)125);
+            builder.AddComponentParameter(30, "WidthInPixels", 125);
             builder.CloseComponent();
 
             builder.OpenComponent<TableHeaderNonSortable>(31);
             builder.AddComponentParameter(32, "Text", "Actions");
-            builder.AddComponentParameter(33, "WidthInPixels", (int?)105);
+            builder.AddComponentParameter(33, "WidthInPixels", 105);
             builder.CloseComponent();
 
             builder.CloseElement();

@@ -26,7 +26,7 @@ public class ApplicationCopyConfirmationModal : WaterSupplyLicenseApplicationMod
 	protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
 	{
 		__builder.OpenComponent<BELMEZA.SP.Shared.RCL.Modals.Modal>(0);
-		__builder.AddComponentParameter(1, "Id", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("waterSupplyLicenseApplicationCopyConfirmationModal"));
+		__builder.AddComponentParameter(1, "Id", "waterSupplyLicenseApplicationCopyConfirmationModal");
 		__builder.AddAttribute(2, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
 			__builder2.OpenElement(3, "div");
 			__builder2.AddAttribute(4, "class", ModalDialogClasses);
@@ -41,10 +41,10 @@ public class ApplicationCopyConfirmationModal : WaterSupplyLicenseApplicationMod
 			__builder2.AddAttribute(12, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
 				// _applicationDTO stays null until Open assigns it, so a spinner shows in place of
 				// the summary before then.
-				if ((object)_applicationDTO == null)
+				if (_applicationDTO == null)
 				{
 					__builder3.OpenComponent<BELMEZA.SP.Shared.RCL.LoadingIndicator.SpinnerAlignCenter>(13);
-					__builder3.AddComponentParameter(14, "IsBeingDisplayedInModal", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+					__builder3.AddComponentParameter(14, "IsBeingDisplayedInModal", true);
 					__builder3.CloseComponent();
 				}
 				else
@@ -53,7 +53,7 @@ public class ApplicationCopyConfirmationModal : WaterSupplyLicenseApplicationMod
 					__builder3.AddComponentParameter(16, "Message", "Would you like to make a copy of this water supply license application?");
 					__builder3.CloseComponent();
 					__builder3.OpenComponent<ApplicationSummary>(17);
-					__builder3.AddComponentParameter(18, "WaterSupplyLicenseApplicationDTO", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<BELMEZA.SP.Shared.Models.DTOs.WaterSupplyLicenseApplicationDTO>(_applicationDTO));
+					__builder3.AddComponentParameter(18, "WaterSupplyLicenseApplicationDTO", _applicationDTO);
 					__builder3.CloseComponent();
 				}
 			}));
@@ -65,11 +65,11 @@ public class ApplicationCopyConfirmationModal : WaterSupplyLicenseApplicationMod
 			__builder2.CloseComponent();
 			__builder2.AddMarkupContent(23, "\r\n                ");
 			__builder2.OpenComponent<BELMEZA.SP.Shared.RCL.Modals.Buttons.ModalOperationButton>(24);
-			__builder2.AddComponentParameter(25, "IsOperationExecuting", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(_isCopying));
+			__builder2.AddComponentParameter(25, "IsOperationExecuting", _isCopying);
 			__builder2.AddComponentParameter(26, "OperationIsExecutingMessage", "Copying...");
 			// The handler is recreated on every render; HandleCopy reads _applicationDTO when
 			// clicked, so it always acts on the application last passed to Open.
-			__builder2.AddComponentParameter(27, "OperationEventCallback", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleCopy)));
+			__builder2.AddComponentParameter(27, "OperationEventCallback", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleCopy));
 			__builder2.AddComponentParameter(28, "ButtonText", "Copy");
 			__builder2.CloseComponent();
 			__builder2.CloseElement();

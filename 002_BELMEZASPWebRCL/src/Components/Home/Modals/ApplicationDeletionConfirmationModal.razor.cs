@@ -16,7 +16,7 @@ public class ApplicationDeletionConfirmationModal : WaterSupplyLicenseApplicatio
 	protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
 	{
 		__builder.OpenComponent<BELMEZA.SP.Shared.RCL.Modals.Modal>(0);
-		__builder.AddComponentParameter(1, "Id", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("waterSupplyLicenseApplicationDeletionConfirmationModal"));
+		__builder.AddComponentParameter(1, "Id", "waterSupplyLicenseApplicationDeletionConfirmationModal");
 		// Content is built by RenderModalContent, whose sequence numbers continue from 3 so they
 		// do not clash with the outer builder's 0 to 2.
 		__builder.AddAttribute(2, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)(RenderModalContent));
@@ -97,10 +97,10 @@ public class ApplicationDeletionConfirmationModal : WaterSupplyLicenseApplicatio
 		__builder2.OpenComponent<BELMEZA.SP.Shared.RCL.Modals.ModalBody>(11);
 		__builder2.AddAttribute(12, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
 			// A spinner shows until Open supplies the application to summarise.
-			if ((object)_applicationDTO == null)
+			if (_applicationDTO == null)
 			{
 				__builder3.OpenComponent<BELMEZA.SP.Shared.RCL.LoadingIndicator.SpinnerAlignCenter>(13);
-				__builder3.AddComponentParameter(14, "IsBeingDisplayedInModal", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+				__builder3.AddComponentParameter(14, "IsBeingDisplayedInModal", true);
 				__builder3.CloseComponent();
 			}
 			else
@@ -109,7 +109,7 @@ public class ApplicationDeletionConfirmationModal : WaterSupplyLicenseApplicatio
 				__builder3.AddComponentParameter(16, "Message", "Are you sure you want to delete this water supply license application?");
 				__builder3.CloseComponent();
 				__builder3.OpenComponent<ApplicationSummary>(17);
-				__builder3.AddComponentParameter(18, "WaterSupplyLicenseApplicationDTO", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<BELMEZA.SP.Shared.Models.DTOs.WaterSupplyLicenseApplicationDTO>(_applicationDTO));
+				__builder3.AddComponentParameter(18, "WaterSupplyLicenseApplicationDTO", _applicationDTO);
 				__builder3.CloseComponent();
 			}
 		}));
@@ -122,10 +122,10 @@ public class ApplicationDeletionConfirmationModal : WaterSupplyLicenseApplicatio
 		__builder2.AddMarkupContent(23, "\r\n                ");
 		__builder2.OpenComponent<BELMEZA.SP.Shared.RCL.Modals.Buttons.ModalOperationButton>(24);
 		// Marks the button as a destructive operation, unlike the copy dialog's button.
-		__builder2.AddComponentParameter(25, "IsDeleteOperation", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
-		__builder2.AddComponentParameter(26, "IsOperationExecuting", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(_isDeleting));
+		__builder2.AddComponentParameter(25, "IsDeleteOperation", true);
+		__builder2.AddComponentParameter(26, "IsOperationExecuting", _isDeleting);
 		__builder2.AddComponentParameter(27, "OperationIsExecutingMessage", "Deleting...");
-		__builder2.AddComponentParameter(28, "OperationEventCallback", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleDelete)));
+		__builder2.AddComponentParameter(28, "OperationEventCallback", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleDelete));
 		__builder2.AddComponentParameter(29, "ButtonText", "Delete");
 		__builder2.CloseComponent();
 		__builder2.CloseElement();

@@ -21,7 +21,7 @@ public class ApplicationFileMessagesModal : WaterSupplyLicenseApplicationModalBa
 	protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
 	{
 		__builder.OpenComponent<BELMEZA.SP.Shared.RCL.Modals.Modal>(0);
-		__builder.AddComponentParameter(1, "Id", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("waterSupplyLicenseApplicationFileMessagesModal"));
+		__builder.AddComponentParameter(1, "Id", "waterSupplyLicenseApplicationFileMessagesModal");
 		__builder.AddAttribute(2, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
 			__builder2.OpenElement(3, "div");
 			__builder2.AddAttribute(4, "class", ModalDialogClasses);
@@ -32,7 +32,7 @@ public class ApplicationFileMessagesModal : WaterSupplyLicenseApplicationModalBa
 			__builder2.AddAttribute(9, "class", "modal-header");
 			// The header title needs the file name, so it is left out until a file is set, while
 			// the close button always renders.
-			if ((object)_applicationFile != null)
+			if (_applicationFile != null)
 			{
 				__builder2.OpenElement(10, "h5");
 				__builder2.AddAttribute(11, "class", "modal-title");
@@ -57,7 +57,7 @@ public class ApplicationFileMessagesModal : WaterSupplyLicenseApplicationModalBa
 				if (_applicationFile == null)
 				{
 					__builder3.OpenComponent<BELMEZA.SP.Shared.RCL.LoadingIndicator.SpinnerAlignCenter>(24);
-					__builder3.AddComponentParameter(25, "IsBeingDisplayedInModal", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+					__builder3.AddComponentParameter(25, "IsBeingDisplayedInModal", true);
 					__builder3.CloseComponent();
 				}
 				else if (_applicationFile.WaterSupplyLicenseApplicationFileMessages != null && _applicationFile.WaterSupplyLicenseApplicationFileMessages.Any())
@@ -70,9 +70,9 @@ public class ApplicationFileMessagesModal : WaterSupplyLicenseApplicationModalBa
 						__builder3.OpenComponent<MessageComponent>(28);
 						// Each message must have its TapSalesRepresentative loaded, since its Name
 						// is read with no null check.
-						__builder3.AddComponentParameter(29, "TapSalesRepresentativeName", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(fileMessage.TapSalesRepresentative.Name));
-						__builder3.AddComponentParameter(30, "Date", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<DateTime>(fileMessage.Date));
-						__builder3.AddComponentParameter(31, "Text", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(fileMessage.Message));
+						__builder3.AddComponentParameter(29, "TapSalesRepresentativeName", fileMessage.TapSalesRepresentative.Name);
+						__builder3.AddComponentParameter(30, "Date", fileMessage.Date);
+						__builder3.AddComponentParameter(31, "Text", fileMessage.Message);
 						__builder3.CloseComponent();
 					}
 					__builder3.CloseElement();

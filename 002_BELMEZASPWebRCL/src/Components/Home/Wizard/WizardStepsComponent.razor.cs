@@ -43,19 +43,19 @@ public class WizardStepsComponent : ComponentBase {
                     __builder2.OpenComponent<FilesWizardStep>(5);
                     // Files is the only step given the messages and notification callbacks; the
                     // others get just the download one.
-                    __builder2.AddComponentParameter(6, "HandleOpenDownloadApplicationFileModal", (object)EventCallback.Factory.Create<WaterSupplyLicenseApplicationFile>(this, HandleOpenDownloadApplicationFileModal));
-                    __builder2.AddComponentParameter(7, "HandleOpenApplicationFileMessagesModal", (object)EventCallback.Factory.Create<WaterSupplyLicenseApplicationFile>(this, HandleOpenApplicationFileMessagesModal));
-                    __builder2.AddComponentParameter(8, "HandleOpenNotificationModal", (object)EventCallback.Factory.Create<NotificationModalCallbackArgs>(this, HandleOpenNotificationModal));
+                    __builder2.AddComponentParameter(6, "HandleOpenDownloadApplicationFileModal", EventCallback.Factory.Create<WaterSupplyLicenseApplicationFile>(this, HandleOpenDownloadApplicationFileModal));
+                    __builder2.AddComponentParameter(7, "HandleOpenApplicationFileMessagesModal", EventCallback.Factory.Create<WaterSupplyLicenseApplicationFile>(this, HandleOpenApplicationFileMessagesModal));
+                    __builder2.AddComponentParameter(8, "HandleOpenNotificationModal", EventCallback.Factory.Create<NotificationModalCallbackArgs>(this, HandleOpenNotificationModal));
                     __builder2.CloseComponent();
                 }
                 else if (CurrentApplicationWizardStep == ApplicationWizardStep.Acknowledgments) {
                     __builder2.OpenComponent<AcknowledgmentsWizardStep>(9);
-                    __builder2.AddComponentParameter(10, "HandleOpenDownloadApplicationFileModal", (object)EventCallback.Factory.Create<WaterSupplyLicenseApplicationFile>(this, HandleOpenDownloadApplicationFileModal));
+                    __builder2.AddComponentParameter(10, "HandleOpenDownloadApplicationFileModal", EventCallback.Factory.Create<WaterSupplyLicenseApplicationFile>(this, HandleOpenDownloadApplicationFileModal));
                     __builder2.CloseComponent();
                 }
                 else {
                     __builder2.OpenComponent<ReviewWizardStep>(11);
-                    __builder2.AddComponentParameter(12, "HandleOpenDownloadApplicationFileModal", (object)EventCallback.Factory.Create<WaterSupplyLicenseApplicationFile>(this, HandleOpenDownloadApplicationFileModal));
+                    __builder2.AddComponentParameter(12, "HandleOpenDownloadApplicationFileModal", EventCallback.Factory.Create<WaterSupplyLicenseApplicationFile>(this, HandleOpenDownloadApplicationFileModal));
                     __builder2.CloseComponent();
                 }
             })

@@ -36,7 +36,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Applications
 
             builder.OpenComponent<TableHeaderSortable>(8);
             builder.AddComponentParameter(9, "Text", "Date Submitted");
-            builder.AddComponentParameter(10, "WidthInPixels", (int?)125);
+            builder.AddComponentParameter(10, "WidthInPixels", 125);
             builder.AddComponentParameter(11, "OnClick", EventCallback.Factory.Create<string>(this, Sort));
             // Keys are sent back to Sort as-is. Renaming one changes what the sort handler
             // receives.
@@ -46,7 +46,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Applications
 
             builder.OpenComponent<TableHeaderSortable>(14);
             builder.AddComponentParameter(15, "Text", "Application File");
-            builder.AddComponentParameter(16, "WidthInPixels", (int?)125);
+            builder.AddComponentParameter(16, "WidthInPixels", 125);
             builder.AddComponentParameter(17, "OnClick", EventCallback.Factory.Create<string>(this, Sort));
             builder.AddComponentParameter(18, "Key", "ApplicationFile");
             builder.CloseComponent();
@@ -54,7 +54,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Applications
 
             builder.OpenComponent<TableHeaderSortable>(20);
             builder.AddComponentParameter(21, "Text", "Owner/Agent");
-            builder.AddComponentParameter(22, "WidthInPixels", (int?)130);
+            builder.AddComponentParameter(22, "WidthInPixels", 130);
             builder.AddComponentParameter(23, "OnClick", EventCallback.Factory.Create<string>(this, Sort));
             builder.AddComponentParameter(24, "Key", "OwnerOrAgentName");
             builder.CloseComponent();
@@ -64,13 +64,13 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Applications
             // sort.
             builder.OpenComponent<TableHeaderNonSortable>(26);
             builder.AddComponentParameter(27, "Text", "Payment Status");
-            builder.AddComponentParameter(28, "WidthInPixels", (int?)125);
+            builder.AddComponentParameter(28, "WidthInPixels", 125);
             builder.CloseComponent();
             builder.AddMarkupContent(29, "\r\n            ");
 
             builder.OpenComponent<TableHeaderNonSortable>(30);
             builder.AddComponentParameter(31, "Text", "Actions");
-            builder.AddComponentParameter(32, "WidthInPixels", (int?)110);
+            builder.AddComponentParameter(32, "WidthInPixels", 110);
             builder.CloseComponent();
 
             builder.CloseElement();

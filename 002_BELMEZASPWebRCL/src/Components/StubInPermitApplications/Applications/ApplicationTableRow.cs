@@ -31,7 +31,7 @@ public class ApplicationTableRow : _Base.ApplicationRecordBase {
         __builder.AddAttribute(15, "class", "text-body text-decoration-underline");
         // Passes the whole record, not its Id, so the parent can open the file modal without a
         // lookup.
-        __builder.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(16, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>((object)this, () => {
+        __builder.AddAttribute<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(16, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => {
             return HandleOpenDownloadApplicationFileModal.InvokeAsync(StubInPermitApplication);
         }));
         __builder.AddContent(17, StubInPermitApplication.FilenameAndExtension);
@@ -54,10 +54,10 @@ public class ApplicationTableRow : _Base.ApplicationRecordBase {
         // Payment status, bill and payment are handed over as they are, so the status cell shows
         // whatever the record holds.
         __builder.OpenComponent<Shared.Billing.PaymentStatusDisplay>(29);
-        __builder.AddComponentParameter(30, "ApplicationType", (object)global::BELMEZA.SP.Shared.Enums.ApplicationType.StubInPermitApplication);
-        __builder.AddComponentParameter(31, "PaymentStatus", (object)StubInPermitApplication.PaymentStatus);
-        __builder.AddComponentParameter(32, "Bill", (object)StubInPermitApplication.Bill);
-        __builder.AddComponentParameter(33, "Payment", (object)StubInPermitApplication.Payment);
+        __builder.AddComponentParameter(30, "ApplicationType", global::BELMEZA.SP.Shared.Enums.ApplicationType.StubInPermitApplication);
+        __builder.AddComponentParameter(31, "PaymentStatus", StubInPermitApplication.PaymentStatus);
+        __builder.AddComponentParameter(32, "Bill", StubInPermitApplication.Bill);
+        __builder.AddComponentParameter(33, "Payment", StubInPermitApplication.Payment);
         __builder.CloseComponent();
         __builder.CloseElement();
         __builder.CloseElement();
@@ -71,14 +71,14 @@ public class ApplicationTableRow : _Base.ApplicationRecordBase {
         __builder.OpenComponent<Tools.ApplicationCardTools>(41);
         // Table view makes the tools render the inline View and Pay Bill buttons as well as the
         // dropdown.
-        __builder.AddComponentParameter(42, "IsTableView", (object)true);
-        __builder.AddComponentParameter(43, "StubInPermitApplication", (object)StubInPermitApplication);
+        __builder.AddComponentParameter(42, "IsTableView", true);
+        __builder.AddComponentParameter(43, "StubInPermitApplication", StubInPermitApplication);
         // The row only forwards its inherited callbacks to the tools; the parent that set them
         // handles the actions.
-        __builder.AddComponentParameter(44, "HandleOpenStubInPermitApplicationSummaryModal", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::System.Guid>((object)this, HandleOpenStubInPermitApplicationSummaryModal));
-        __builder.AddComponentParameter(45, "HandleOpenPayBillModal", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Shared.Modals.CallbackArgs.PayBillModalCallbackArgs>((object)this, HandleOpenPayBillModal));
-        __builder.AddComponentParameter(46, "HandleDownloadStubInPermitApplicationRecordSummary", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::System.Guid>((object)this, HandleDownloadStubInPermitApplicationRecordSummary));
-        __builder.AddComponentParameter(47, "HandleOpenStubInPermitApplicationDeletionConfirmationModal", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::BELMEZA.SP.Shared.Models.Entities.Database.SP.StubInPermitApplication>((object)this, HandleOpenStubInPermitApplicationDeletionConfirmationModal));
+        __builder.AddComponentParameter(44, "HandleOpenStubInPermitApplicationSummaryModal", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::System.Guid>(this, HandleOpenStubInPermitApplicationSummaryModal));
+        __builder.AddComponentParameter(45, "HandleOpenPayBillModal", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Shared.Modals.CallbackArgs.PayBillModalCallbackArgs>(this, HandleOpenPayBillModal));
+        __builder.AddComponentParameter(46, "HandleDownloadStubInPermitApplicationRecordSummary", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::System.Guid>(this, HandleDownloadStubInPermitApplicationRecordSummary));
+        __builder.AddComponentParameter(47, "HandleOpenStubInPermitApplicationDeletionConfirmationModal", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<global::BELMEZA.SP.Shared.Models.Entities.Database.SP.StubInPermitApplication>(this, HandleOpenStubInPermitApplicationDeletionConfirmationModal));
         __builder.CloseComponent();
         __builder.CloseElement();
         __builder.CloseElement();

@@ -84,7 +84,7 @@ public class OwnerOrAgentAddressInput : StubInPermitApplicationInputBase
             content.AddComponentParameter(1, "class", "form-control");
             content.AddComponentParameter(2, "Value", Application.OwnerOrAgentAddressStateCode);
             content.AddComponentParameter(3, "ValueChanged", EventCallback.Factory.Create<string>(this,
-                (Action<string>)(value => Application.OwnerOrAgentAddressStateCode = value)));
+                value => Application.OwnerOrAgentAddressStateCode = value));
             content.AddComponentParameter(4, "ValueExpression", valueExpression);
             content.AddComponentParameter(5, "ChildContent", (RenderFragment)(options =>
             {

@@ -21,14 +21,14 @@ public class EstimateDeletionConfirmationModal : EstimateModalBase
         __builder.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.Modal>(0);
         // This id must match the one passed to spShared.showModal in Open and HandleDelete.
         // Changing it in only one place leaves the dialog unable to open or close.
-        __builder.AddComponentParameter(1, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("waterSupplyLicenseEstimateDeletionConfirmationModal"));
+        __builder.AddComponentParameter(1, "Id", "waterSupplyLicenseEstimateDeletionConfirmationModal");
         __builder.AddAttribute(2, "ChildContent", (global::Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
             __builder2.OpenElement(3, "div");
-            __builder2.AddAttribute(4, "class", (object?)ModalDialogClasses);
+            __builder2.AddAttribute(4, "class", ModalDialogClasses);
             __builder2.AddAttribute(5, "role", "document");
 
             __builder2.OpenElement(6, "div");
-            __builder2.AddAttribute(7, "class", (object?)ModalContentClasses);
+            __builder2.AddAttribute(7, "class", ModalContentClasses);
 
             __builder2.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.ModalHeader>(8);
             __builder2.AddComponentParameter(9, "Title", "Estimate | Delete");
@@ -42,7 +42,7 @@ public class EstimateDeletionConfirmationModal : EstimateModalBase
                 if (_estimate is null)
                 {
                     __builder3.OpenComponent<global::BELMEZA.SP.Shared.RCL.LoadingIndicator.SpinnerAlignCenter>(13);
-                    __builder3.AddComponentParameter(14, "IsBeingDisplayedInModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+                    __builder3.AddComponentParameter(14, "IsBeingDisplayedInModal", true);
                     __builder3.CloseComponent();
                 }
                 else
@@ -55,10 +55,10 @@ public class EstimateDeletionConfirmationModal : EstimateModalBase
                     __builder3.CloseElement();
 
                     __builder3.OpenComponent<global::BELMEZA.SP.Web.RCL.Components.WaterSupplyLicenseEstimates.Features.EstimateSummary.EstimateSummaryComponent>(19);
-                    __builder3.AddComponentParameter(20, "Estimate", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::BELMEZA.SP.Shared.Models.Entities.Database.SP.WaterSupplyLicenseEstimate>(_estimate));
+                    __builder3.AddComponentParameter(20, "Estimate", _estimate);
                     // Agreements are hidden in this dialog. The summary dialog is the one that
                     // shows them.
-                    __builder3.AddComponentParameter(21, "IsShowAgreements", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(false));
+                    __builder3.AddComponentParameter(21, "IsShowAgreements", false);
                     __builder3.CloseComponent();
                 }
             }));
@@ -73,11 +73,11 @@ public class EstimateDeletionConfirmationModal : EstimateModalBase
             __builder2.AddMarkupContent(26, "\r\n                ");
 
             __builder2.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.Buttons.ModalOperationButton>(27);
-            __builder2.AddComponentParameter(28, "IsDeleteOperation", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+            __builder2.AddComponentParameter(28, "IsDeleteOperation", true);
             // While true, the button shows "Deleting..." instead of "Delete".
-            __builder2.AddComponentParameter(29, "IsOperationExecuting", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(_isDeleting));
+            __builder2.AddComponentParameter(29, "IsOperationExecuting", _isDeleting);
             __builder2.AddComponentParameter(30, "OperationIsExecutingMessage", "Deleting...");
-            __builder2.AddComponentParameter(31, "OperationEventCallback", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::Microsoft.AspNetCore.Components.EventCallback>(global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleDelete)));
+            __builder2.AddComponentParameter(31, "OperationEventCallback", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleDelete));
             __builder2.AddComponentParameter(32, "ButtonText", "Delete");
             __builder2.CloseComponent();
             __builder2.CloseElement();

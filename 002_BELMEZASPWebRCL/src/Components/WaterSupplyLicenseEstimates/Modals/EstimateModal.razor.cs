@@ -34,14 +34,14 @@ public class EstimateModal : EstimateModalBase
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.Modal>(0);
-        __builder.AddComponentParameter(1, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("waterSupplyLicenseEstimateModal"));
+        __builder.AddComponentParameter(1, "Id", "waterSupplyLicenseEstimateModal");
         __builder.AddAttribute(2, "ChildContent", (global::Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
             __builder2.OpenElement(3, "div");
-            __builder2.AddAttribute(4, "class", (object?)ModalDialogClasses);
+            __builder2.AddAttribute(4, "class", ModalDialogClasses);
             __builder2.AddAttribute(5, "role", "document");
 
             __builder2.OpenElement(6, "div");
-            __builder2.AddAttribute(7, "class", (object?)ModalContentClasses);
+            __builder2.AddAttribute(7, "class", ModalContentClasses);
 
             __builder2.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.ModalHeader>(8);
             __builder2.AddComponentParameter(9, "Title", "Water Supply License Estimate");
@@ -51,13 +51,13 @@ public class EstimateModal : EstimateModalBase
             __builder2.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.ModalBody>(11);
             __builder2.AddAttribute(12, "ChildContent", (global::Microsoft.AspNetCore.Components.RenderFragment)((__builder3) => {
                 __builder3.OpenComponent<global::BELMEZA.SP.Web.RCL.Components.WaterSupplyLicenseEstimates.Input.InputComponent>(13);
-                __builder3.AddComponentParameter(14, "Estimate", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::BELMEZA.SP.Shared.Models.Entities.Database.SP.WaterSupplyLicenseEstimate>(_estimate));
+                __builder3.AddComponentParameter(14, "Estimate", _estimate);
                 // This must be the same EditContext that HandleSubmit validates. Open replaces
                 // both it and the estimate, and this render passes the new pair down.
-                __builder3.AddComponentParameter(15, "EditContext", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.Forms.EditContext>(_editContext));
+                __builder3.AddComponentParameter(15, "EditContext", _editContext);
                 // The form's own submit and the footer Submit button both lead to HandleSubmit, so
                 // Enter and clicking behave the same.
-                __builder3.AddComponentParameter(16, "HandleSubmit", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::Microsoft.AspNetCore.Components.EventCallback>(global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleSubmit)));
+                __builder3.AddComponentParameter(16, "HandleSubmit", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleSubmit));
                 __builder3.CloseComponent();
             }));
             __builder2.CloseComponent();
@@ -71,9 +71,9 @@ public class EstimateModal : EstimateModalBase
             __builder2.AddMarkupContent(21, "\r\n                ");
 
             __builder2.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.Buttons.ModalOperationButton>(22);
-            __builder2.AddComponentParameter(23, "IsOperationExecuting", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(_isSubmitting));
+            __builder2.AddComponentParameter(23, "IsOperationExecuting", _isSubmitting);
             __builder2.AddComponentParameter(24, "OperationIsExecutingMessage", "Submitting...");
-            __builder2.AddComponentParameter(25, "OperationEventCallback", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::Microsoft.AspNetCore.Components.EventCallback>(global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleSubmit)));
+            __builder2.AddComponentParameter(25, "OperationEventCallback", global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleSubmit));
             __builder2.AddComponentParameter(26, "ButtonText", "Submit");
             __builder2.CloseComponent();
             __builder2.CloseElement();

@@ -20,16 +20,16 @@ public class EstimateSummaryModal : EstimateModalBase
         __builder.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.Modal>(0);
         // This must match the id passed to spShared.showModal in Open, or the dialog will not
         // appear.
-        __builder.AddComponentParameter(1, "Id", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>("waterSupplyLicenseEstimateSummaryModal"));
+        __builder.AddComponentParameter(1, "Id", "waterSupplyLicenseEstimateSummaryModal");
         // Lets long summaries, including agreements, scroll inside the dialog.
-        __builder.AddComponentParameter(2, "Style", (object)"overflow-y:auto;");
+        __builder.AddComponentParameter(2, "Style", "overflow-y:auto;");
         __builder.AddAttribute(3, "ChildContent", (global::Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
             __builder2.OpenElement(4, "div");
-            __builder2.AddAttribute(5, "class", (object?)ModalDialogClasses);
+            __builder2.AddAttribute(5, "class", ModalDialogClasses);
             __builder2.AddAttribute(6, "role", "document");
 
             __builder2.OpenElement(7, "div");
-            __builder2.AddAttribute(8, "class", (object?)ModalContentClasses);
+            __builder2.AddAttribute(8, "class", ModalContentClasses);
 
             __builder2.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.ModalHeader>(9);
             __builder2.AddComponentParameter(10, "Title", "Estimate | Summary");
@@ -43,14 +43,14 @@ public class EstimateSummaryModal : EstimateModalBase
                 if (_estimate is null)
                 {
                     __builder3.OpenComponent<global::BELMEZA.SP.Shared.RCL.LoadingIndicator.SpinnerAlignCenter>(14);
-                    __builder3.AddComponentParameter(15, "IsBeingDisplayedInModal", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+                    __builder3.AddComponentParameter(15, "IsBeingDisplayedInModal", true);
                     __builder3.CloseComponent();
                 }
                 else
                 {
                     __builder3.OpenComponent<global::BELMEZA.SP.Web.RCL.Components.WaterSupplyLicenseEstimates.Features.EstimateSummary.EstimateSummaryComponent>(16);
-                    __builder3.AddComponentParameter(17, "Estimate", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::BELMEZA.SP.Shared.Models.Entities.Database.SP.WaterSupplyLicenseEstimate>(_estimate));
-                    __builder3.AddComponentParameter(18, "IsShowAgreements", (object)Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<bool>(true));
+                    __builder3.AddComponentParameter(17, "Estimate", _estimate);
+                    __builder3.AddComponentParameter(18, "IsShowAgreements", true);
                     __builder3.CloseComponent();
                 }
             }));

@@ -20,27 +20,27 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Features.ApplicationSummary
                 if (IsRequired)
                 {
                     __builder.OpenComponent<Notification>(0);
-                    __builder.AddComponentParameter(1, "Message", (string)("[required and pending]"));
+                    __builder.AddComponentParameter(1, "Message", "[required and pending]");
                     __builder.CloseComponent();
                 }
                 else
                 {
                     __builder.OpenComponent<Notification>(2);
-                    __builder.AddComponentParameter(3, "Message", (string)("[not required]"));
+                    __builder.AddComponentParameter(3, "Message", "[not required]");
                     __builder.CloseComponent();
                 }
             }
             else if (PendingUpload is not null)
             {
                 __builder.OpenComponent<PendingUploadFileSummary>(4);
-                __builder.AddComponentParameter(5, "PendingUpload", (PendingUpload)(PendingUpload));
+                __builder.AddComponentParameter(5, "PendingUpload", PendingUpload);
                 __builder.CloseComponent();
             }
             else if (File is not null)
             {
                 __builder.OpenComponent<UploadedFileSummary>(6);
-                __builder.AddComponentParameter(7, "ApplicationFile", (BELMEZA.SP.Shared.Models.Entities.Database.SP.WaterSupplyLicenseApplicationFile)(File));
-                __builder.AddComponentParameter(8, "HandleOpenDownloadApplicationFileModal", (Microsoft.AspNetCore.Components.EventCallback<BELMEZA.SP.Shared.Models.Entities.Database.SP.WaterSupplyLicenseApplicationFile>)(Microsoft.AspNetCore.Components.EventCallback.Factory.Create<BELMEZA.SP.Shared.Models.Entities.Database.SP.WaterSupplyLicenseApplicationFile>(this, HandleOpenDownloadApplicationFileModal)));
+                __builder.AddComponentParameter(7, "ApplicationFile", File);
+                __builder.AddComponentParameter(8, "HandleOpenDownloadApplicationFileModal", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<BELMEZA.SP.Shared.Models.Entities.Database.SP.WaterSupplyLicenseApplicationFile>(this, HandleOpenDownloadApplicationFileModal));
                 __builder.CloseComponent();
             }
             else if (ESignature is not null)
@@ -48,15 +48,15 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Features.ApplicationSummary
                 // Signatures are shown disabled and without a clear button so they cannot be
                 // edited from the summary.
                 __builder.OpenComponent<SignaturePadControl>(9);
-                __builder.AddComponentParameter(10, "ESignature", (byte[])(ESignature));
-                __builder.AddComponentParameter(11, "IsDisabled", (bool)(true));
-                __builder.AddComponentParameter(12, "IsShowClearButton", (bool)(false));
+                __builder.AddComponentParameter(10, "ESignature", ESignature);
+                __builder.AddComponentParameter(11, "IsDisabled", true);
+                __builder.AddComponentParameter(12, "IsShowClearButton", false);
                 __builder.CloseComponent();
             }
             else
             {
                 __builder.OpenComponent<Notification>(13);
-                __builder.AddComponentParameter(14, "Message", (string)("[not found]"));
+                __builder.AddComponentParameter(14, "Message", "[not found]");
                 __builder.CloseComponent();
             }
         }

@@ -17,26 +17,26 @@ public class ApplicationCardTools : Components.Shared.Tools._Base.RecordCardTool
         // repeats the same View and Pay Bill actions.
         if (IsTableView) {
             __builder.OpenComponent<global::BELMEZA.SP.Shared.RCL.Shared.DataTableFeatures.Buttons.TableActionButton>(2);
-            __builder.AddComponentParameter(3, "Text", (object)"View");
-            __builder.AddComponentParameter(4, "Icon", (object)"la la-file-alt");
-            __builder.AddComponentParameter(5, "HandleClick", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create((object)this, () => {
+            __builder.AddComponentParameter(3, "Text", "View");
+            __builder.AddComponentParameter(4, "Icon", "la la-file-alt");
+            __builder.AddComponentParameter(5, "HandleClick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, () => {
                 return HandleOpenStubInPermitApplicationSummaryModal.InvokeAsync(StubInPermitApplication.Id);
             }));
             __builder.CloseComponent();
             __builder.AddMarkupContent(6, "\r\n        ");
             __builder.OpenComponent<PayBillActionButton>(7);
-            __builder.AddComponentParameter(8, "Text", (object)"Pay Bill");
-            __builder.AddComponentParameter(9, "Icon", (object)"la la-usd");
+            __builder.AddComponentParameter(8, "Text", "Pay Bill");
+            __builder.AddComponentParameter(9, "Icon", "la la-usd");
             // Paying is blocked once the bill is paid in full or a payment is awaiting
             // confirmation, which prevents a second payment. This condition is repeated for the
             // dropdown item below, and both must change together.
-            __builder.AddComponentParameter(10, "IsDisabled", (object)(StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Paid_In_Full || StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Processing));
-            __builder.AddComponentParameter(11, "HandleOpenPayBillModal", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Components.Shared.Modals.CallbackArgs.PayBillModalCallbackArgs>((object)this, HandleOpenPayBillModal));
+            __builder.AddComponentParameter(10, "IsDisabled", (StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Paid_In_Full || StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Processing));
+            __builder.AddComponentParameter(11, "HandleOpenPayBillModal", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Components.Shared.Modals.CallbackArgs.PayBillModalCallbackArgs>(this, HandleOpenPayBillModal));
             // Account number, customer id and bill are passed so the pay button can build its own
             // modal arguments.
-            __builder.AddComponentParameter(12, "AccountNumber", (object)StubInPermitApplication.AccountNumber);
-            __builder.AddComponentParameter(13, "CustomerId", (object)StubInPermitApplication.CustomerId);
-            __builder.AddComponentParameter(14, "Bill", (object)StubInPermitApplication.Bill);
+            __builder.AddComponentParameter(12, "AccountNumber", StubInPermitApplication.AccountNumber);
+            __builder.AddComponentParameter(13, "CustomerId", StubInPermitApplication.CustomerId);
+            __builder.AddComponentParameter(14, "Bill", StubInPermitApplication.Bill);
             __builder.CloseComponent();
         }
         __builder.OpenElement(15, "a");
@@ -56,17 +56,17 @@ public class ApplicationCardTools : Components.Shared.Tools._Base.RecordCardTool
         __builder.OpenElement(26, "ul");
         __builder.AddAttribute(27, "class", "navi flex-column navi-hover py-5");
         __builder.OpenComponent<global::BELMEZA.SP.Web.RCL.Components.Shared.Navigation.NavItems.NavItem>(28);
-        __builder.AddComponentParameter(29, "Text", (object)"View");
-        __builder.AddComponentParameter(30, "Icon", (object)"la la-file-alt");
-        __builder.AddComponentParameter(31, "HandleClick", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create((object)this, () => {
+        __builder.AddComponentParameter(29, "Text", "View");
+        __builder.AddComponentParameter(30, "Icon", "la la-file-alt");
+        __builder.AddComponentParameter(31, "HandleClick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, () => {
             return HandleOpenStubInPermitApplicationSummaryModal.InvokeAsync(StubInPermitApplication.Id);
         }));
         __builder.CloseComponent();
         __builder.AddMarkupContent(32, "\r\n            ");
         __builder.OpenComponent<global::BELMEZA.SP.Web.RCL.Components.Shared.Navigation.NavItems.NavItem>(33);
-        __builder.AddComponentParameter(34, "Text", (object)"Download Record Summary");
-        __builder.AddComponentParameter(35, "Icon", (object)"la la-download");
-        __builder.AddComponentParameter(36, "HandleClick", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create((object)this, () => {
+        __builder.AddComponentParameter(34, "Text", "Download Record Summary");
+        __builder.AddComponentParameter(35, "Icon", "la la-download");
+        __builder.AddComponentParameter(36, "HandleClick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, () => {
             return HandleDownloadStubInPermitApplicationRecordSummary.InvokeAsync(StubInPermitApplication.Id);
         }));
         __builder.CloseComponent();
@@ -74,38 +74,38 @@ public class ApplicationCardTools : Components.Shared.Tools._Base.RecordCardTool
         // markup frame.
         __builder.AddMarkupContent(37, "\r\n            <li class=\"dropdown-divider\"></li>\r\n            ");
         __builder.OpenComponent<global::BELMEZA.SP.Web.RCL.Components.Shared.Navigation.NavItems.DownloadBillNavItem>(38);
-        __builder.AddComponentParameter(39, "Text", (object)"Download Bill");
-        __builder.AddComponentParameter(40, "Icon", (object)"la la-file-invoice-dollar");
+        __builder.AddComponentParameter(39, "Text", "Download Bill");
+        __builder.AddComponentParameter(40, "Icon", "la la-file-invoice-dollar");
         // The filename depends only on application type and file type, so every row gets the same
         // bill filename.
-        __builder.AddComponentParameter(41, "Filename", (object)BillingUtil.GetDownloadFilename(global::BELMEZA.SP.Shared.Enums.ApplicationType.StubInPermitApplication, global::BELMEZA.SP.Shared.Enums.DownloadFileType.Bill, null));
-        __builder.AddComponentParameter(42, "Bill", (object)StubInPermitApplication.Bill);
+        __builder.AddComponentParameter(41, "Filename", BillingUtil.GetDownloadFilename(global::BELMEZA.SP.Shared.Enums.ApplicationType.StubInPermitApplication, global::BELMEZA.SP.Shared.Enums.DownloadFileType.Bill, null));
+        __builder.AddComponentParameter(42, "Bill", StubInPermitApplication.Bill);
         __builder.CloseComponent();
         __builder.AddMarkupContent(43, "\r\n            ");
         __builder.OpenComponent<Components.Shared.Navigation.NavItems.PayBillNavItem>(44);
-        __builder.AddComponentParameter(45, "Text", (object)"Pay Bill");
-        __builder.AddComponentParameter(46, "Icon", (object)"la la-usd");
-        __builder.AddComponentParameter(47, "IsDisabled", (object)(StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Paid_In_Full || StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Processing));
-        __builder.AddComponentParameter(48, "HandleOpenPayBillModal", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Components.Shared.Modals.CallbackArgs.PayBillModalCallbackArgs>((object)this, HandleOpenPayBillModal));
-        __builder.AddComponentParameter(49, "AccountNumber", (object)StubInPermitApplication.AccountNumber);
-        __builder.AddComponentParameter(50, "CustomerId", (object)StubInPermitApplication.CustomerId);
-        __builder.AddComponentParameter(51, "Bill", (object)StubInPermitApplication.Bill);
+        __builder.AddComponentParameter(45, "Text", "Pay Bill");
+        __builder.AddComponentParameter(46, "Icon", "la la-usd");
+        __builder.AddComponentParameter(47, "IsDisabled", (StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Paid_In_Full || StubInPermitApplication.PaymentStatus == global::BELMEZA.SP.Shared.Enums.PaymentStatus.Processing));
+        __builder.AddComponentParameter(48, "HandleOpenPayBillModal", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Components.Shared.Modals.CallbackArgs.PayBillModalCallbackArgs>(this, HandleOpenPayBillModal));
+        __builder.AddComponentParameter(49, "AccountNumber", StubInPermitApplication.AccountNumber);
+        __builder.AddComponentParameter(50, "CustomerId", StubInPermitApplication.CustomerId);
+        __builder.AddComponentParameter(51, "Bill", StubInPermitApplication.Bill);
         __builder.CloseComponent();
         __builder.AddMarkupContent(52, "\r\n            ");
         __builder.OpenComponent<global::BELMEZA.SP.Web.RCL.Components.Shared.Navigation.NavItems.DownloadReceiptNavItem>(53);
-        __builder.AddComponentParameter(54, "Text", (object)"Download Receipt");
-        __builder.AddComponentParameter(55, "Icon", (object)"la la-file-invoice-dollar");
-        __builder.AddComponentParameter(56, "Filename", (object)BillingUtil.GetDownloadFilename(global::BELMEZA.SP.Shared.Enums.ApplicationType.StubInPermitApplication, global::BELMEZA.SP.Shared.Enums.DownloadFileType.Receipt, null));
+        __builder.AddComponentParameter(54, "Text", "Download Receipt");
+        __builder.AddComponentParameter(55, "Icon", "la la-file-invoice-dollar");
+        __builder.AddComponentParameter(56, "Filename", BillingUtil.GetDownloadFilename(global::BELMEZA.SP.Shared.Enums.ApplicationType.StubInPermitApplication, global::BELMEZA.SP.Shared.Enums.DownloadFileType.Receipt, null));
         // The receipt item receives the Payment, not the Bill, and may be null when nothing has
         // been paid.
-        __builder.AddComponentParameter(57, "Payment", (object)StubInPermitApplication.Payment);
+        __builder.AddComponentParameter(57, "Payment", StubInPermitApplication.Payment);
         __builder.CloseComponent();
         __builder.AddMarkupContent(58, "\r\n            \r\n            <li class=\"dropdown-divider\"></li>\r\n            ");
         __builder.OpenComponent<global::BELMEZA.SP.Web.RCL.Components.Shared.Navigation.NavItems.NavItem>(59);
-        __builder.AddComponentParameter(60, "Text", (object)"Delete");
-        __builder.AddComponentParameter(61, "Icon", (object)"la la-trash");
+        __builder.AddComponentParameter(60, "Text", "Delete");
+        __builder.AddComponentParameter(61, "Icon", "la la-trash");
         // Delete only asks the parent to confirm; nothing is removed here.
-        __builder.AddComponentParameter(62, "HandleClick", (object)Microsoft.AspNetCore.Components.EventCallback.Factory.Create((object)this, () => {
+        __builder.AddComponentParameter(62, "HandleClick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, () => {
             return HandleOpenStubInPermitApplicationDeletionConfirmationModal.InvokeAsync(StubInPermitApplication);
         }));
         __builder.CloseComponent();

@@ -14,7 +14,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.General
         {
             // Sections render in this order on the page, with Requestor first and Project second.
             __builder.OpenComponent<BELMEZA.SP.Web.RCL.Components.Shared.Input._Shared.InputSection>(0);
-            __builder.AddComponentParameter(1, "Title", (object)"Requestor");
+            __builder.AddComponentParameter(1, "Title", "Requestor");
             __builder.AddAttribute(2, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
                 __builder2.OpenComponent<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.General.Input.RequestorInput>(3);
                 __builder2.CloseComponent();
@@ -28,7 +28,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.General
             __builder.OpenComponent<BELMEZA.SP.Web.RCL.Components.Shared.Input._Shared.InputSection>(7);
             // The title marks the project section as optional; nothing here makes its fields
             // required.
-            __builder.AddComponentParameter(8, "Title", (object)"Project (if applicable)");
+            __builder.AddComponentParameter(8, "Title", "Project (if applicable)");
             __builder.AddAttribute(9, "ChildContent", (Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
                 __builder2.OpenComponent<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.General.Input.ProjectInput>(10);
                 __builder2.CloseComponent();

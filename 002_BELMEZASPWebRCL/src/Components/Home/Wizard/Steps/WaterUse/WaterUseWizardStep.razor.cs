@@ -26,8 +26,8 @@ public class WaterUseWizardStep : WizardStepBase {
             "ChildContent",
             (RenderFragment)(__builder2 => {
                 __builder2.OpenComponent<TapInput>(3);
-                __builder2.AddComponentParameter(4, "WaterSupplyLicenseCommonRecord", (IWaterSupplyLicenseCommonRecord)Application);
-                __builder2.AddComponentParameter(5, "OnSelectValueChanged", EventCallback.Factory.Create(this, new Action(OnSelectValueChanged)));
+                __builder2.AddComponentParameter(4, "WaterSupplyLicenseCommonRecord", Application);
+                __builder2.AddComponentParameter(5, "OnSelectValueChanged", EventCallback.Factory.Create(this, OnSelectValueChanged));
                 __builder2.CloseComponent();
             })
         );
@@ -43,9 +43,9 @@ public class WaterUseWizardStep : WizardStepBase {
             "ChildContent",
             (RenderFragment)(__builder2 => {
                 __builder2.OpenComponent<WaterUseInput>(12);
-                __builder2.AddComponentParameter(13, "WaterSupplyLicenseCommonRecord", (IWaterSupplyLicenseCommonRecord)Application);
-                __builder2.AddComponentParameter(14, "OnSelectValueChanged", EventCallback.Factory.Create(this, new Action(OnSelectValueChanged)));
-                __builder2.AddComponentParameter(15, "OnInputLostFocus", EventCallback.Factory.Create(this, new Action(OnInputLostFocus)));
+                __builder2.AddComponentParameter(13, "WaterSupplyLicenseCommonRecord", Application);
+                __builder2.AddComponentParameter(14, "OnSelectValueChanged", EventCallback.Factory.Create(this, OnSelectValueChanged));
+                __builder2.AddComponentParameter(15, "OnInputLostFocus", EventCallback.Factory.Create(this, OnInputLostFocus));
                 __builder2.CloseComponent();
             })
         );
@@ -61,7 +61,7 @@ public class WaterUseWizardStep : WizardStepBase {
             "ChildContent",
             (RenderFragment)(__builder2 => {
                 __builder2.OpenComponent<AdditionalWaterUseInput>(22);
-                __builder2.AddComponentParameter(23, "OnSelectValueChanged", EventCallback.Factory.Create(this, new Action(OnSelectValueChanged)));
+                __builder2.AddComponentParameter(23, "OnSelectValueChanged", EventCallback.Factory.Create(this, OnSelectValueChanged));
                 __builder2.CloseComponent();
             })
         );

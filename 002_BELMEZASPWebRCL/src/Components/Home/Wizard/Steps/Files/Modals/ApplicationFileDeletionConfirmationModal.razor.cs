@@ -28,7 +28,7 @@ public partial class ApplicationFileDeletionConfirmationModal : WaterSupplyLicen
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.Modal>(0);
-        __builder.AddComponentParameter(1, "Id", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::System.String>("waterSupplyLicenseApplicationFileDeletionConfirmationModal"));
+        __builder.AddComponentParameter(1, "Id", "waterSupplyLicenseApplicationFileDeletionConfirmationModal");
         __builder.AddAttribute(2, "ChildContent", (global::Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
             __builder2.OpenElement(3, "div");
             __builder2.AddAttribute(4, "class", ModalDialogClasses);
@@ -93,7 +93,7 @@ public partial class ApplicationFileDeletionConfirmationModal : WaterSupplyLicen
             // While the flag is true the button shows "Deleting..." instead of "Delete".
             __builder2.AddComponentParameter(39, "IsOperationExecuting", _isDeleting);
             __builder2.AddComponentParameter(40, "OperationIsExecutingMessage", "Deleting...");
-            __builder2.AddComponentParameter(41, "OperationEventCallback", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleDelete)));
+            __builder2.AddComponentParameter(41, "OperationEventCallback", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleDelete));
             __builder2.AddComponentParameter(42, "ButtonText", "Delete");
             __builder2.CloseComponent();
             __builder2.CloseElement();

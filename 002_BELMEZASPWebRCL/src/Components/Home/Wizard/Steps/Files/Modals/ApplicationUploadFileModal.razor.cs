@@ -36,8 +36,8 @@ public partial class ApplicationUploadFileModal : WaterSupplyLicenseApplicationM
     protected override void BuildRenderTree(RenderTreeBuilder __builder)
     {
         __builder.OpenComponent<global::BELMEZA.SP.Shared.RCL.Modals.Modal>(0);
-        __builder.AddComponentParameter(1, "Id", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::System.String>("waterSupplyLicenseApplicationUploadFileModal"));
-        __builder.AddComponentParameter(2, "IsStatic", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::System.Boolean>(true));
+        __builder.AddComponentParameter(1, "Id", "waterSupplyLicenseApplicationUploadFileModal");
+        __builder.AddComponentParameter(2, "IsStatic", true);
         __builder.AddAttribute(3, "ChildContent", (global::Microsoft.AspNetCore.Components.RenderFragment)((__builder2) => {
             __builder2.OpenElement(4, "div");
             __builder2.AddAttribute(5, "class", ModalDialogClasses);

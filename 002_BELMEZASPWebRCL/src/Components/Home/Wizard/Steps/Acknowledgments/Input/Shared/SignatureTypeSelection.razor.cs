@@ -28,14 +28,14 @@ public class SignatureTypeSelection : ComponentBase
 		__builder.OpenElement(5, "div");
 		__builder.AddAttribute(6, "class", "col-lg-6");
 		__builder.OpenComponent<SignatureTypeRadioButton>(7);
-		__builder.AddComponentParameter(8, "AcknowledgmentType", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<BELMEZA.SP.Shared.Enums.AcknowledgmentType>(AcknowledgmentType));
+		__builder.AddComponentParameter(8, "AcknowledgmentType", AcknowledgmentType);
 		// Each radio button carries its own fixed SignatureType while both receive the same
 		// SelectedSignatureType, so exactly one matches the selection at a time.
-		__builder.AddComponentParameter(9, "SignatureType", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType>(BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType.Handwritten));
-		__builder.AddComponentParameter(10, "SelectedSignatureType", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType>(SelectedSignatureType));
+		__builder.AddComponentParameter(9, "SignatureType", BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType.Handwritten);
+		__builder.AddComponentParameter(10, "SelectedSignatureType", SelectedSignatureType);
 		// The parent's callback is rewrapped with this component as receiver, so after a choice is
 		// made this component re-renders along with the parent.
-		__builder.AddComponentParameter(11, "HandleSignatureTypeChanged", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType>>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType>(this, HandleSignatureTypeChanged)));
+		__builder.AddComponentParameter(11, "HandleSignatureTypeChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType>(this, HandleSignatureTypeChanged));
 		__builder.AddComponentParameter(12, "Label", "Handwritten Signature");
 		__builder.AddComponentParameter(13, "Description", "Print a form with an application summary to be signed by the interested party.  Upload it after it is signed.");
 		__builder.CloseComponent();
@@ -44,12 +44,12 @@ public class SignatureTypeSelection : ComponentBase
 		__builder.OpenElement(15, "div");
 		__builder.AddAttribute(16, "class", "col-lg-6");
 		__builder.OpenComponent<SignatureTypeRadioButton>(17);
-		__builder.AddComponentParameter(18, "AcknowledgmentType", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<BELMEZA.SP.Shared.Enums.AcknowledgmentType>(AcknowledgmentType));
+		__builder.AddComponentParameter(18, "AcknowledgmentType", AcknowledgmentType);
 		// Same parameters as the handwritten option except the fixed value, label and description;
 		// keep the two blocks in step when adding parameters.
-		__builder.AddComponentParameter(19, "SignatureType", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType>(BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType.eSignature));
-		__builder.AddComponentParameter(20, "SelectedSignatureType", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType>(SelectedSignatureType));
-		__builder.AddComponentParameter(21, "HandleSignatureTypeChanged", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<Microsoft.AspNetCore.Components.EventCallback<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType>>(Microsoft.AspNetCore.Components.EventCallback.Factory.Create<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType>(this, HandleSignatureTypeChanged)));
+		__builder.AddComponentParameter(19, "SignatureType", BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType.eSignature);
+		__builder.AddComponentParameter(20, "SelectedSignatureType", SelectedSignatureType);
+		__builder.AddComponentParameter(21, "HandleSignatureTypeChanged", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.Enums.SignatureType>(this, HandleSignatureTypeChanged));
 		__builder.AddComponentParameter(22, "Label", "e-signature");
 		__builder.AddComponentParameter(23, "Description", "Request an e-signature from the interested party.  You will receive a notication when the interested party signs.");
 		__builder.CloseComponent();

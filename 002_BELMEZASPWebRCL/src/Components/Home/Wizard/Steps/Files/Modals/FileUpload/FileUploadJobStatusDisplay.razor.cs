@@ -64,7 +64,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Modals.FileUploa
                 builder.AddAttribute(22, "tabindex", "0");
                 // Uploaded and total sizes use the same second argument to GetFileSizeDisplay, so
                 // both parts of the "x of y uploaded" line are formatted the same way.
-                builder.AddContent(23, FileUtil.GetFileSizeDisplay((long)file.BytesUploaded, 1) + " of " + FileUtil.GetFileSizeDisplay(file.BrowserFile.Size, 1) + " uploaded");
+                builder.AddContent(23, FileUtil.GetFileSizeDisplay(file.BytesUploaded, 1) + " of " + FileUtil.GetFileSizeDisplay(file.BrowserFile.Size, 1) + " uploaded");
                 builder.CloseElement();
 
                 // Errored files show a heading followed by the reasons. Reasons from

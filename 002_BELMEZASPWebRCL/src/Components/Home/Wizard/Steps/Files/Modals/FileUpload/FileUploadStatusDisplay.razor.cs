@@ -66,7 +66,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Modals.FileUploa
                     {
                         // This branch also takes negative values. A value above 100 matches no
                         // branch and leaves the box empty.
-                        builder.AddContent(13, FileUtil.GetFileSizeDisplay((long)FileUploading.BytesUploaded, 1) + " of " + FileUtil.GetFileSizeDisplay(FileUploading.BrowserFile.Size, 1) + " uploaded");
+                        builder.AddContent(13, FileUtil.GetFileSizeDisplay(FileUploading.BytesUploaded, 1) + " of " + FileUtil.GetFileSizeDisplay(FileUploading.BrowserFile.Size, 1) + " uploaded");
                     }
                 }
                 else
