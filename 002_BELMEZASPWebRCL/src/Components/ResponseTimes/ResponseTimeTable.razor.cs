@@ -20,22 +20,22 @@ public class ResponseTimeTable : ComponentBase {
             __builder.AddMarkupContent(4, "<tr class=\"bg-white\"><td class=\"font-size-h4 font-weight-bolder p-7\">Work Type</td>\r\n                <td class=\"font-size-h4 font-weight-bolder p-7\">Days to Complete</td></tr>");
             // Toggles after each row so the background alternates between light and white,
             // starting with light.
-            bool e = false;
-            foreach (ResponseTime r in _applicationState.ResponseTimes) {
+            bool isWhiteRow = false;
+            foreach (ResponseTime responseTime in _applicationState.ResponseTimes) {
                 __builder.OpenElement(5, "tr");
-                __builder.AddAttribute(6, "class", e ? "bg-white" : "bg-light");
+                __builder.AddAttribute(6, "class", isWhiteRow ? "bg-white" : "bg-light");
                 __builder.OpenElement(7, "td");
                 __builder.AddAttribute(8, "class", "font-size-h4 p-7");
-                __builder.AddContent(9, r.WorkType);
+                __builder.AddContent(9, responseTime.WorkType);
                 __builder.CloseElement();
                 __builder.AddMarkupContent(10, "\r\n                    ");
                 __builder.OpenElement(11, "td");
                 __builder.AddAttribute(12, "class", "font-size-h4 p-7");
                 // Days are shown exactly as stored; no unit or rounding is applied.
-                __builder.AddContent(13, r.DaysToComplete);
+                __builder.AddContent(13, responseTime.DaysToComplete);
                 __builder.CloseElement();
                 __builder.CloseElement();
-                e = !e;
+                isWhiteRow = !isWhiteRow;
             }
         } else {
             __builder.OpenElement(14, "tr");

@@ -43,10 +43,10 @@ public class ResponseTimesComponent : PageComponentBase {
             try {
                 await SetActiveMenuItem("responseTimesMenuItem");
                 await ApplicationStateService.SetAll();
-            } catch (Exception f) {
+            } catch (Exception exception) {
                 // Any failure is logged and forces a full reload of the error page, so the page
                 // never shows partial state.
-                Logger.LogError(f, f.Message, Array.Empty<object>());
+                Logger.LogError(exception, exception.Message);
                 Navigation.NavigateTo("/error", true);
             } finally {
                 // Cleared in finally so the loading message cannot stay up after a failure.

@@ -56,7 +56,7 @@ public class UserFlowSharedCallbackComponent : ComponentBase
         }
         else
         {
-            var stuff = string.Concat("Error: ", error);
+            var errorText = string.Concat("Error: ", error);
 
             _navigation.TryGetQueryString<string>("error_description", out var description);
 
@@ -64,7 +64,7 @@ public class UserFlowSharedCallbackComponent : ComponentBase
             // gives "Description: ".
             description = string.Concat("Description: ", description);
 
-            throw new Exception(string.Concat(stuff, " | ", description));
+            throw new Exception(string.Concat(errorText, " | ", description));
         }
     }
 }

@@ -44,7 +44,7 @@ public class TapInput : Components._Base.WaterSupplyLicenseInputBase
                 // can't be completed until ApplicationState holds values.
                 if (ApplicationState.TapSizeValues != null && ApplicationState.TapSizeValues.Any())
                 {
-                    foreach (TapSizeValue f in ApplicationState.TapSizeValues)
+                    foreach (TapSizeValue tapSizeValue in ApplicationState.TapSizeValues)
                     {
                         // Every loop pass reuses sequence numbers 12 to 14. This is allowed inside
                         // a loop, but the options have no @key, so reordering the list re-diffs by
@@ -52,8 +52,8 @@ public class TapInput : Components._Base.WaterSupplyLicenseInputBase
                         optionsBuilder.OpenElement(12, "option");
                         // The option value is the Id's default string form, which
                         // InputSelect<Guid?> parses back into a Guid when a choice is made.
-                        optionsBuilder.AddAttribute(13, "value", f.Id);
-                        optionsBuilder.AddContent(14, f.Value);
+                        optionsBuilder.AddAttribute(13, "value", tapSizeValue.Id);
+                        optionsBuilder.AddContent(14, tapSizeValue.Value);
                         optionsBuilder.CloseElement();
                     }
                 }
@@ -91,11 +91,11 @@ public class TapInput : Components._Base.WaterSupplyLicenseInputBase
                 // guard as the tap sizes.
                 if (ApplicationState.NoYesUnsureAnswerValues != null && ApplicationState.NoYesUnsureAnswerValues.Any())
                 {
-                    foreach (NoYesUnsureAnswerValue f in ApplicationState.NoYesUnsureAnswerValues)
+                    foreach (NoYesUnsureAnswerValue answerValue in ApplicationState.NoYesUnsureAnswerValues)
                     {
                         optionsBuilder.OpenElement(32, "option");
-                        optionsBuilder.AddAttribute(33, "value", f.Id);
-                        optionsBuilder.AddContent(34, f.Value);
+                        optionsBuilder.AddAttribute(33, "value", answerValue.Id);
+                        optionsBuilder.AddContent(34, answerValue.Value);
                         optionsBuilder.CloseElement();
                     }
                 }

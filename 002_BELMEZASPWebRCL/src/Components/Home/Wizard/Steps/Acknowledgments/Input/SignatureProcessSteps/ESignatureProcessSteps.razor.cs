@@ -229,9 +229,9 @@ public class ESignatureProcessSteps : SignatureProcessStepsBase
                 Application.ParticipationEquivalentAllocationAcknowledgmentESignatureRequestSentOn = DateTime.UtcNow;
             }
         }
-        catch (Exception Exception)
+        catch (Exception exception)
         {
-            Logger.LogError(Exception, Exception.Message);
+            Logger.LogError(exception, exception.Message);
 
             // forceLoad reloads the whole page rather than navigating within the client, so the
             // component's in-memory state is discarded.

@@ -23,7 +23,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
 
         #endregion
 
-        #region Paramters
+        #region Parameters
 
         /// <summary>
         /// The acknowledgment type for this component.
