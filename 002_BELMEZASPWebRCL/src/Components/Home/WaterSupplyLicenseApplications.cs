@@ -1,5 +1,4 @@
 using System.Net.Http.Json;
-using System.Text;
 using BELMEZA.SP.Shared.Client.Models.CallbackArgs;
 using BELMEZA.SP.Shared.Models.DTOs;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
@@ -455,11 +454,11 @@ public class WaterSupplyLicenseApplications : ApplicationTableBase<WaterSupplyLi
             {
                 // Every download gets the same fixed file name whatever the application id, so the
                 // browser may add its own suffix when the same name is saved again.
-                var fileName = new StringBuilder("BELMEZA Water Supply License Application.pdf");
+                var fileName = "BELMEZA Water Supply License Application.pdf";
                 // window.downloadFileFromStream must be defined by the host page's script. The
                 // arguments are passed as an array that matches its (fileName, streamRef)
                 // parameters.
-                await _jsRuntime.InvokeVoidAsync("window.downloadFileFromStream", [fileName.ToString(), recordSummaryFormStreamReference]);
+                await _jsRuntime.InvokeVoidAsync("window.downloadFileFromStream", [fileName, recordSummaryFormStreamReference]);
             }
         }
         catch (Exception ex)

@@ -19,7 +19,6 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications
     using Microsoft.Extensions.Logging;
     using Microsoft.JSInterop;
     using System.Net.Http.Json;
-    using System.Text;
 
     /// <summary>
     /// Portal list of the signed-in user's stub-in permit applications. Paging, search and sort
@@ -330,11 +329,11 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications
                 using var recordSummaryFormMemoryStream = new MemoryStream(recordSummaryForm);
                 using var recordSummaryFormStreamReference = new DotNetStreamReference(recordSummaryFormMemoryStream);
 
-                StringBuilder fileNameStringBuilder = new("BELMEZA Stub-in Permit Application.pdf");
+                string fileName = "BELMEZA Stub-in Permit Application.pdf";
 
                 // The JS function window.downloadFileFromStream must exist on the host page. The
                 // file name is fixed, so every download is saved under the same name.
-                await _jsRuntime.InvokeVoidAsync("window.downloadFileFromStream", fileNameStringBuilder.ToString(), recordSummaryFormStreamReference);
+                await _jsRuntime.InvokeVoidAsync("window.downloadFileFromStream", fileName, recordSummaryFormStreamReference);
             }
             catch (Exception ex)
             {

@@ -294,10 +294,8 @@ public class ChangeEmailComponent : PageComponentBase
                 
                 // The body is read before the status is checked because a 400 response carries the
                 // "already in use" flag. A non-JSON body throws and leads to the error page.
-                var sendChangeEmailVerificationCodeEmailResponse =
-                    await response.Content.ReadFromJsonAsync<SendChangeEmailVerificationCodeEmailResponse>();
-                
-                _sendChangeEmailVerificationCodeEmailResponse = sendChangeEmailVerificationCodeEmailResponse!;
+                _sendChangeEmailVerificationCodeEmailResponse =
+                    (await response.Content.ReadFromJsonAsync<SendChangeEmailVerificationCodeEmailResponse>())!;
 
                 if (response.StatusCode == HttpStatusCode.OK)
                 {

@@ -151,8 +151,7 @@ public partial class ApplicationWizardModal : WaterSupplyLicenseApplicationModal
 	{
 		// No bound check: on the first step this yields a value below the first enum member, so
 		// the wizard must hide Previous there.
-		var upperBound = (int)_currentApplicationWizardStep - 1;
-		_currentApplicationWizardStep = (ApplicationWizardStep)upperBound;
+		_currentApplicationWizardStep--;
 
 		await JsRuntime.InvokeVoidAsync("sp.scrollToTopOfModal");
 
@@ -162,8 +161,7 @@ public partial class ApplicationWizardModal : WaterSupplyLicenseApplicationModal
 	private async Task HandleNextClick()
 	{
 		// Likewise unchecked at the top end; the wizard must hide Next on the last step.
-		var upperBound = (int)_currentApplicationWizardStep + 1;
-		_currentApplicationWizardStep = (ApplicationWizardStep)upperBound;
+		_currentApplicationWizardStep++;
 
 		await JsRuntime.InvokeVoidAsync("sp.scrollToTopOfModal");
 
@@ -181,9 +179,7 @@ public partial class ApplicationWizardModal : WaterSupplyLicenseApplicationModal
 
 			// Validate runs every registered validator on the whole model, so issues on steps not
 			// currently shown also block saving.
-			var validation = _editContext.Validate();
-
-			if (!validation)
+			if (!_editContext.Validate())
 			{
 				await _validationIssuesModal.Open(_editContext);
 			}
@@ -232,9 +228,7 @@ public partial class ApplicationWizardModal : WaterSupplyLicenseApplicationModal
 				return;
 			}
 
-			var validation = _editContext.Validate();
-
-			if (!validation)
+			if (!_editContext.Validate())
 			{
 				await _validationIssuesModal.Open(_editContext);
 			}

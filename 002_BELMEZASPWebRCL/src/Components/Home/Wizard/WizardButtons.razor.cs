@@ -60,9 +60,8 @@ public class WizardButtons : ComponentBase {
         __builder.AddAttribute(1, "class", "d-flex justify-content-between");
         __builder.OpenElement(2, "div");
         __builder.AddAttribute(3, "class", "mr-2");
-        // Relies on the enum's zero value being the first step: Previous is hidden only when the
-        // step's underlying value is zero or below.
-        if (CurrentApplicationWizardStep > 0) {
+        // Previous is hidden on the first step, General, and on any value below it.
+        if (CurrentApplicationWizardStep > ApplicationWizardStep.General) {
             // While submitting, a disabled button with no handler takes the place of the live one,
             // so a click cannot start navigation mid-submit.
             if (IsSubmitting) {

@@ -29,7 +29,7 @@ public class ReadOnlyCheckbox : ComponentBase
 		builder.AddAttribute(8, "checked", BindConverter.FormatValue(this.Value));
 		// If an event did fire, it would only update this component's copy, since no callback
 		// informs the parent.
-		builder.AddAttribute(9, "onchange", EventCallback.Factory.CreateBinder(this, new Action<bool>(value => this.Value = value), this.Value));
+		builder.AddAttribute(9, "onchange", EventCallback.Factory.CreateBinder(this, value => this.Value = value, this.Value));
 		// Tells the renderer the checked attribute can be changed by the browser, so it is
 		// compared against live element state on re-render.
 		builder.SetUpdatesAttributeName("checked");

@@ -109,7 +109,7 @@ namespace BELMEZA.SP.Web.RCL.Components.StubInPermitApplications.Modals
                     _application.Id = Guid.NewGuid();
                     IBrowserFile file = _inputComponent.File;
                     using var stream = file.OpenReadStream(maxAllowedSize: 1073741824);
-                    byte[] buffer = new byte[262144];
+                    byte[] buffer = new byte[FileSharedUtil.MAX_BUFFER_SIZE];
                     for (int offset = 0, count; (count = await stream.ReadAsync(buffer)) != 0; offset += count)
                     {
                         var chunkResponse = await HttpClient.PostAsJsonAsync($"stubinpermitapplicationfile/uploadchunk/{_application.Id}", new WaterSupplyLicenseApplicationFileChunkRequest

@@ -76,7 +76,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Input
                 content.OpenComponent<DropzoneFileInput>(2);
                 content.AddComponentParameter(3, "IsFileLimitMet", isFileLimitMet);
                 content.AddComponentParameter(4, "IsMultipleFileUploadsAllowed", IsMultipleFileUploadsAllowed);
-                content.AddComponentParameter(5, "UploadedApplicationFiles", (ICollection<WaterSupplyLicenseApplicationFile>)_uploadedApplicationFiles);
+                content.AddComponentParameter(5, "UploadedApplicationFiles", _uploadedApplicationFiles);
                 content.AddComponentParameter(6, "ApplicationId", Application.Id);
                 content.AddComponentParameter(7, "ApplicationFileType", ApplicationFileType);
                 content.AddComponentParameter(8, "HandleFilesAddedToDropzone", EventCallback.Factory.Create<IReadOnlyList<IBrowserFile>>(this, HandleFilesAddedToDropzone));

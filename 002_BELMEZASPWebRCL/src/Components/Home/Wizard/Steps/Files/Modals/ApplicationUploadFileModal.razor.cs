@@ -344,16 +344,14 @@ public partial class ApplicationUploadFileModal : WaterSupplyLicenseApplicationM
 
         if (decimal.TryParse(fileSizeInBytes.ToString(), out decimal dFileSizeInBytes))
         {
-            var fileSize = dFileSizeInBytes;
-
             if (decimal.TryParse(bytesUploaded.ToString(), out decimal dBytesUploaded))
             {
-                var percentage = (dBytesUploaded / fileSize) * 100;
+                var percentage = (dBytesUploaded / dFileSizeInBytes) * 100;
                 percentage = decimal.Round(percentage);
 
-                if (int.TryParse(percentage.ToString(), out int dPercentageComplete))
+                if (int.TryParse(percentage.ToString(), out int roundedPercentage))
                 {
-                    percentageComplete = dPercentageComplete;
+                    percentageComplete = roundedPercentage;
                 }
             }
         }

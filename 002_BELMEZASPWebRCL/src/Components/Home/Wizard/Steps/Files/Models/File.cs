@@ -1,4 +1,5 @@
 using BELMEZA.SP.Shared.Models.Api.Validation;
+using BELMEZA.SP.Shared.Utility;
 using Microsoft.AspNetCore.Components.Forms;
 
 namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Files.Models;
@@ -61,7 +62,7 @@ public class File
     /// The chunk buffer is 262144 bytes (256 KiB), so a 1 MiB file takes four chunks.
     /// BufferByteCount holds how much of the last chunk is filled.
     /// </summary>
-    public byte[] Buffer { get; set; } = new byte[262144];
+    public byte[] Buffer { get; set; } = new byte[FileSharedUtil.MAX_BUFFER_SIZE];
 
     public int BufferByteCount { get; set; }
 

@@ -108,13 +108,12 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
             get
             {
                 // Only the two acknowledgment types are checked; any other type reports not
-                // downloaded. The flags are compared to true, so a null flag counts as not
                 // downloaded.
-                if (AcknowledgmentType == AcknowledgmentType.Distributor && Application.DistributorAcknowledgmentHandwrittenSignatureFileIsDownloaded == true)
+                if (AcknowledgmentType == AcknowledgmentType.Distributor && Application.DistributorAcknowledgmentHandwrittenSignatureFileIsDownloaded)
                 {
                     return true;
                 }
-                else if (AcknowledgmentType == AcknowledgmentType.ParticipationEquivalentAllocation && Application.ParticipationEquivalentAllocationAcknowledgmentHandwrittenSignatureFileIsDownloaded == true)
+                else if (AcknowledgmentType == AcknowledgmentType.ParticipationEquivalentAllocation && Application.ParticipationEquivalentAllocationAcknowledgmentHandwrittenSignatureFileIsDownloaded)
                 {
                     return true;
                 }
@@ -247,7 +246,7 @@ namespace BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.Acknowledgments.Input.
 
             // An invalid selection leaves _fileToUpload null, because it was cleared when the
             // dialog opened.
-            if (_inputFileCollectionValidationResult.IsAllInputFilesAreValid == true)
+            if (_inputFileCollectionValidationResult.IsAllInputFilesAreValid)
             {
                 // e.File is the first selected file; the input accepts one PDF, but up to 10 files
                 // are passed to validation. It is read now, as the input leaves with the step.

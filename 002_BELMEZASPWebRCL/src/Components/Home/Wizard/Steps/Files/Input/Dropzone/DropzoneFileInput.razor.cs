@@ -137,8 +137,7 @@ public class DropzoneFileInput : ComponentBase, IAsyncDisposable
 
     protected override void OnInitialized()
     {
-        Random random = new Random();
-        _inputFileId = random.Next(1, 10000);
+        _inputFileId = new Random().Next(1, 10000);
     }
 
     #region Dropzone Setup
