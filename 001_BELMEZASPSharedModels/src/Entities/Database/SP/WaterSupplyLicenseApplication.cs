@@ -315,7 +315,7 @@ namespace BELMEZA.SP.Shared.Models.Entities.Database.SP
             // answer instead.
             if (AdditionalWaterUseIsHasAdditionalSourcesOfWater.HasValue)
             {
-                if (AdditionalWaterUseIsHasAdditionalSourcesOfWater.Value == true && String.IsNullOrEmpty(AdditionalWaterUseHasAdditionalSourcesOfWaterExplanation))
+                if (AdditionalWaterUseIsHasAdditionalSourcesOfWater.Value && String.IsNullOrEmpty(AdditionalWaterUseHasAdditionalSourcesOfWaterExplanation))
                 {
                     result.Add(new ValidationResult("What is the additional source of water? is required.", new List<string> { nameof(AdditionalWaterUseHasAdditionalSourcesOfWaterExplanation) }));
                 }
