@@ -1,6 +1,5 @@
 using BELMEZA.SP.Shared.Models.Entities.Database.SP;
 using BELMEZA.SP.Shared.Models.Entities.Database.SP.Base;
-using BELMEZA.SP.Shared.Models.Entities.Database.SP.Interfaces;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps._Base;
 using BELMEZA.SP.Web.RCL.Components.Home.Wizard.Steps.WaterUse.Input;
 using BELMEZA.SP.Web.RCL.Components.Shared.Input;
